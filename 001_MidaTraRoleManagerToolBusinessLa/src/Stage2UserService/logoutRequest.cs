@@ -1,0 +1,27 @@
+namespace MidaTra.RoleManagerTool.BusinessLayer.Stage2UserService
+{
+    using System.ServiceModel;
+
+	[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThrough]
+	[System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+	public class logoutRequest 
+	{
+		[System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.dalmevo.co.jp/e-STUDIO/Common")]
+		public sessionTokenType sessionHeader;
+
+		[System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.dalmevo.co.jp/e-STUDIO/UserService/UserAuthentication", Order=0)]
+		public MidaTra.RoleManagerTool.BusinessLayer.Stage2UserService.logout logout;
+
+		public logoutRequest() 
+		{
+		}
+		
+		public logoutRequest(sessionTokenType sessionHeader, MidaTra.RoleManagerTool.BusinessLayer.Stage2UserService.logout logout) 
+		{
+			this.sessionHeader = sessionHeader;
+			this.logout = logout;
+		}
+	}
+}

@@ -1,0 +1,15 @@
+namespace MidaTra.RoleManagerTool.Data.Utils
+{
+	using System.Collections.Generic;
+
+	public static class Extensions
+	{
+		/// <summary>
+		/// Wraps the sequence with a relator that gives each element's related items.
+		/// </summary>
+		public static IRelMap<TFrom, TTo> ToRelMap<TFrom, TTo>(this IEnumerable<TFrom> me, System.Func<TFrom, IEnumerable<TTo>> relator)
+		{
+			return new RelMap<TFrom, TTo>(me, relator);
+		}
+	}
+}
