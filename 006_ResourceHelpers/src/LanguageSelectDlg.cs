@@ -31,7 +31,7 @@ namespace ResourceHelpers
             _cultures = cultures;
             _langSelected = langSelected;
             langCombo.DataSource = cultures.Select(ci => ci.DisplayName).ToList();
-            langCombo.SelectedText = Thread.CurrentThread.CurrentUICulture.DisplayName;
+            langCombo.SelectedItem = Thread.CurrentThread.CurrentUICulture.DisplayName;
             if (title != null)
             {
                 Text = title;
@@ -71,7 +71,9 @@ namespace ResourceHelpers
 
         private void LanguageSelectDlg_FormClosed(object sender, FormClosedEventArgs e)
         {
-            DialogResult = DialogResult.No;
+            // Closed without choosing a language; keeps the Yes set when one was chosen.
+            if (DialogResult != DialogResult.Yes)
+                DialogResult = DialogResult.No;
         }
 
         protected override void Dispose(bool disposing)

@@ -12,7 +12,6 @@ using System.Windows.Media;
 using MidaTra.RoleManagerTool.BusinessLayer.Implementation;
 using MidaTra.RoleManagerTool.BusinessLayer.Interfaces;
 using MidaTra.RoleManagerTool.Data;
-using MidaTra.RoleManagerTool.Utilities;
 using System.Collections.Generic;
 
 namespace RoleManagerTool
@@ -334,7 +333,7 @@ namespace RoleManagerTool
                 }
             }
 
-            txt_ndiscovered.Text = devices.Count.ToString() + " " + Properties.Resources.LABEL_N_DISCOVERED;
+            txt_ndiscovered.Text = devices.Count.ToString() + " " + RoleManagerTool.Resources.LABEL_N_DISCOVERED;
         }
 
         private void bgw_DoWork(object sender, DoWorkEventArgs e)
@@ -457,7 +456,7 @@ namespace RoleManagerTool
 
         private void Link_remove_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            MessageBoxResult mbr = MessageBox.Show(Properties.Resources.INFO_REMOVE_DEVICE, Properties.Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.YesNo, MessageBoxImage.Question);
+            MessageBoxResult mbr = MessageBox.Show(RoleManagerTool.Resources.INFO_REMOVE_DEVICE, RoleManagerTool.Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.YesNo, MessageBoxImage.Question);
             if (mbr != MessageBoxResult.Yes)
                 return;
 
@@ -481,7 +480,7 @@ namespace RoleManagerTool
                     devices.Remove(devices.Where(s => s.Name + s.IP == item).Select(s => s).Single());
                 }
 
-                txt_ndiscovered.Text = devices.Count.ToString() + " " + Properties.Resources.LABEL_N_DISCOVERED;
+                txt_ndiscovered.Text = devices.Count.ToString() + " " + RoleManagerTool.Resources.LABEL_N_DISCOVERED;
             }
 
             if (devices.Count <= 0)
@@ -573,7 +572,7 @@ namespace RoleManagerTool
 
                     // Notify the user of the error
                     MessageBox.Show(ddb.FormLevelError, 
-                                    Properties.Resources.EXIT_CONF_MSG_TITLE, 
+                                    RoleManagerTool.Resources.EXIT_CONF_MSG_TITLE, 
                                     MessageBoxButton.OK, 
                                     MessageBoxImage.Hand);
                     
@@ -584,7 +583,7 @@ namespace RoleManagerTool
                 case DeploymentNavCommand.eDeploymentCommand.NEXT:
 
                     Devices devices = LayoutRoot.Resources["Devices"] as Devices;
-                    this.txt_ndiscovered.Text = devices.Count.ToString() + " " + Properties.Resources.LABEL_N_DISCOVERED;
+                    this.txt_ndiscovered.Text = devices.Count.ToString() + " " + RoleManagerTool.Resources.LABEL_N_DISCOVERED;
                     VisualStateManager.GoToState(this, "DefaultState", true);
                     // ContinueSearch is set back to true so the next search is not stopped at once
                     // after an earlier stop.
@@ -608,7 +607,7 @@ namespace RoleManagerTool
             // Search paramaters did not follow the required format
             if( ddb.IPAddress == null || ddb.IPAddress.Length <= 0 || ddb.IPAddress.Length > maxHostNameLength )
             {
-                this.txt_errordevicerange.Text = Properties.Resources.ERROR_IPADDRESS_REQUIRED;
+                this.txt_errordevicerange.Text = RoleManagerTool.Resources.ERROR_IPADDRESS_REQUIRED;
                 bSucceeded = false;
             }
 
@@ -656,7 +655,7 @@ namespace RoleManagerTool
             {
                 if (!validationResults["IPAddressRange"])
                 {
-                    this.txt_errordevicerange.Text = Properties.Resources.ERROR_IPADDRESS_RANGE;
+                    this.txt_errordevicerange.Text = RoleManagerTool.Resources.ERROR_IPADDRESS_RANGE;
                     bSucceeded = false;
                 }
                 else
@@ -670,7 +669,7 @@ namespace RoleManagerTool
             {
                 if (!validationResults["IPAddress"])
                 {
-                    this.txt_errordevicerange.Text = Properties.Resources.ERROR_INVALID_IPADDRESS;
+                    this.txt_errordevicerange.Text = RoleManagerTool.Resources.ERROR_INVALID_IPADDRESS;
                     bSucceeded = false;
                 }
                 else
@@ -694,7 +693,7 @@ namespace RoleManagerTool
             }
             catch (Exception)
             {
-                txt_errordevicerange.Text = Properties.Resources.ERROR_NOTEXIST_CONFIGFILE;
+                txt_errordevicerange.Text = RoleManagerTool.Resources.ERROR_NOTEXIST_CONFIGFILE;
                 return false;
             }
         }
@@ -754,7 +753,7 @@ namespace RoleManagerTool
                     else if (applicationversionid >= BP_MINIMUM_SUPPORTED_VERSION_ID && applicationversionid <= 2020)
                     {
                         e.Row.Background = new SolidColorBrush(Color.FromRgb(255, 255, 150));
-                        e.Row.ToolTip = Properties.Resources.WARNING_DEPLOYMENT_v2;
+                        e.Row.ToolTip = RoleManagerTool.Resources.WARNING_DEPLOYMENT_v2;
                     }
                 }
                 else if (devicemode == "T14")
@@ -771,7 +770,7 @@ namespace RoleManagerTool
                     else if (applicationversionid >= MASH_MINUMUM_SUPPORTED_VERSION_ID && applicationversionid <= 2020)
                     {
                         e.Row.Background = new SolidColorBrush(Color.FromRgb(255, 255, 150));
-                        e.Row.ToolTip = Properties.Resources.WARNING_DEPLOYMENT_v2;
+                        e.Row.ToolTip = RoleManagerTool.Resources.WARNING_DEPLOYMENT_v2;
                     }
                 }
                 else if (devicemode == "T16" || devicemode == "T19" || devicemode == "T20")
@@ -839,7 +838,7 @@ namespace RoleManagerTool
                 {
                     e.Row.Foreground = new SolidColorBrush(Color.FromRgb(165, 42, 42));
                     e.Row.FontStyle = FontStyles.Italic;
-                    e.Row.ToolTip = Properties.Resources.WARNING_DEPLOYMENT_v3;
+                    e.Row.ToolTip = RoleManagerTool.Resources.WARNING_DEPLOYMENT_v3;
                 }
             }
             catch (Exception)

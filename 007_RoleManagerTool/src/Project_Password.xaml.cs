@@ -4,11 +4,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Text;
 
-using MidaTra.RoleManagerTool.ImportExportInterfaces;
 using MidaTra.RoleManagerTool.BusinessLayer.Interfaces;
 using MidaTra.RoleManagerTool.BusinessLayer.Implementation;
 using MidaTra.RoleManagerTool.Data;
-using MidaTra.RoleManagerTool.ResourceHelpers;
 
 
 namespace RoleManagerTool

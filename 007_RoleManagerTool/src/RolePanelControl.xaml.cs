@@ -714,7 +714,7 @@ namespace RoleManagerTool
                     bool showSpinner = false;
                     // The busy mask stays up while progress is between 0 and 95 inclusive. Any
                     // other value clears it.
-                    mainW.SetBusyMask(p >= 0 && p <= 95, "", true, showSpinner);
+                    mainW.SetBusyMask(p >= 0 && p <= 95, busyText, true, showSpinner);
                 };
                 // Runs on the main window's dispatcher thread and blocks the reporting thread
                 // until the update is done.
@@ -748,8 +748,8 @@ namespace RoleManagerTool
                 operation = global::RoleManagerTool.Resources.UNDO_DELETE,
                 entityNames = new string[] {role.Name},
                 parentEntity = role.Name,
-                reportProgressRedo = makeProgressWithBusyText(global::RoleManagerTool.Resources.MAIN_BUSY_UNDOING),
-                reportProgressUndo = makeProgressWithBusyText(global::RoleManagerTool.Resources.MAIN_BUSY_DELETE_TEXT)
+                reportProgressUndo = makeProgressWithBusyText(global::RoleManagerTool.Resources.MAIN_BUSY_UNDOING),
+                reportProgressRedo = makeProgressWithBusyText(global::RoleManagerTool.Resources.MAIN_BUSY_DELETE_TEXT)
             };
 
             IUnitOfWork unit = null;

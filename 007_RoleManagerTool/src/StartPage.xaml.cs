@@ -1,6 +1,5 @@
 using MidaTra.RoleManagerTool.BusinessLayer;
 using MidaTra.RoleManagerTool.BusinessLayer.Implementation;
-using MidaTra.RoleManagerTool.Resources;
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -47,7 +46,7 @@ namespace RoleManagerTool
             //prompt to open project file
             openFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             openFileDialog.DefaultExt = ".rpf";
-            openFileDialog.Filter = MidaTra.RoleManagerTool.Resources.Resources.DLG_FILTER_PRJFILE + "|*.rpf";
+            openFileDialog.Filter = RoleManagerTool.Resources.DLG_FILTER_PRJFILE + "|*.rpf";
 
             if (openFileDialog.ShowDialog() == true)
             {
@@ -68,7 +67,7 @@ namespace RoleManagerTool
             if (!fi.Exists || fi.Extension.ToLower() != ".rpf")
             {
                 VisualEffects2D.Shake(this.WindowTranslateTransform, -10);
-                MessageBox.Show(MidaTra.RoleManagerTool.Resources.Resources.ERROR_OPENFILE, MidaTra.RoleManagerTool.Resources.Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.OK, MessageBoxImage.Hand);
+                MessageBox.Show(RoleManagerTool.Resources.ERROR_OPENFILE, RoleManagerTool.Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
             }
             this.ProjectFile = fi.FullName;
@@ -103,7 +102,7 @@ namespace RoleManagerTool
                     else
                     {
                         VisualEffects2D.Shake(this.WindowTranslateTransform, -10);
-                        MessageBox.Show(MidaTra.RoleManagerTool.Resources.Resources.ERROR_OPENFILE_RENAMED_MOVED_DELETED, MidaTra.RoleManagerTool.Resources.Resources.EXIT_CONF_MSG_TITLE,
+                        MessageBox.Show(RoleManagerTool.Resources.ERROR_OPENFILE_RENAMED_MOVED_DELETED, RoleManagerTool.Resources.EXIT_CONF_MSG_TITLE,
                         MessageBoxButton.OK, MessageBoxImage.Hand);
                         // sender is the ListBoxItem that raised Selected, so the entry is taken
                         // from the list only when the file is missing.

@@ -6,10 +6,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Documents;
 using MidaTra.RoleManagerTool.Data;
-using MidaTra.RoleManagerTool.Data.Operational;
 using MidaTra.RoleManagerTool.BusinessLayer.Interfaces;
 using MidaTra.RoleManagerTool.BusinessLayer.Implementation;
-using MidaTra.RoleManagerTool.Utilities;
 using System.Text.RegularExpressions;
 
 namespace RoleManagerTool
@@ -52,11 +50,11 @@ namespace RoleManagerTool
             // before InitializeComponent, because XAML binds the combo boxes to them through
             // x:Static.
             ODCASettingsDataBinding.EnablePortSettings = new Dictionary<string, string>();
-            ODCASettingsDataBinding.EnablePortSettings.Add(ePortStatus.disable.ToString(), Properties.Resources.SELECT_DISABLE);
-            ODCASettingsDataBinding.EnablePortSettings.Add(ePortStatus.enable.ToString(), Properties.Resources.SELECT_ENABLE);
+            ODCASettingsDataBinding.EnablePortSettings.Add(ePortStatus.disable.ToString(), RoleManagerTool.Resources.SELECT_DISABLE);
+            ODCASettingsDataBinding.EnablePortSettings.Add(ePortStatus.enable.ToString(), RoleManagerTool.Resources.SELECT_ENABLE);
             ODCASettingsDataBinding.EnableSSLPortSettings = new Dictionary<string, string>();
-            ODCASettingsDataBinding.EnableSSLPortSettings.Add(ePortStatus.disable.ToString(), Properties.Resources.SELECT_DISABLE);
-            ODCASettingsDataBinding.EnableSSLPortSettings.Add(ePortStatus.enable.ToString(), Properties.Resources.SELECT_ENABLE);
+            ODCASettingsDataBinding.EnableSSLPortSettings.Add(ePortStatus.disable.ToString(), RoleManagerTool.Resources.SELECT_DISABLE);
+            ODCASettingsDataBinding.EnableSSLPortSettings.Add(ePortStatus.enable.ToString(), RoleManagerTool.Resources.SELECT_ENABLE);
 
             // The setter ignores null, so a null factory result leaves the field null.
             // LoadODCASettings and Cancel then return early.
@@ -77,7 +75,7 @@ namespace RoleManagerTool
             // refreshed from it before each use.
             ODCASettigsDB = LayoutRoot.DataContext as ODCASettingsDataBinding;
 
-            ODCASettigsDB.EditSaveText = Properties.Resources.LABEL_EDIT_BUTTON;
+            ODCASettigsDB.EditSaveText = RoleManagerTool.Resources.LABEL_EDIT_BUTTON;
             ODCASettigsDB.SaveEnableFlag = true;
             ODCASettigsDB.Flag = false;
 
@@ -117,7 +115,7 @@ namespace RoleManagerTool
             if (btn_cancel.Visibility == System.Windows.Visibility.Collapsed)
             {
                 //Enable controls for data entry.
-                ODCASettigsDB.EditSaveText = Properties.Resources.LABEL_SAVE_BUTTON;
+                ODCASettigsDB.EditSaveText = RoleManagerTool.Resources.LABEL_SAVE_BUTTON;
                 ODCASettigsDB.SaveEnableFlag = false;
                 ODCASettigsDB.Flag = true;
                 //Display Cancel button.
@@ -160,7 +158,7 @@ namespace RoleManagerTool
                         if (!validateData["PortNumber"] ||
                             !validateData["SSLPortNumber"])
                         {
-                            txt_error_ODCA.Text = Properties.Resources.ERROR_ODCA;
+                            txt_error_ODCA.Text = RoleManagerTool.Resources.ERROR_ODCA;
                             return;
                         }
                     }
@@ -172,7 +170,7 @@ namespace RoleManagerTool
                     (ODCASettigsBusiness).ProcessCommand(out _unitOfWork, cmd, ODCASettigsDB);
                 }
                 //Disbale controls for data entry.
-                ODCASettigsDB.EditSaveText = Properties.Resources.LABEL_EDIT_BUTTON;
+                ODCASettigsDB.EditSaveText = RoleManagerTool.Resources.LABEL_EDIT_BUTTON;
                 ODCASettigsDB.SaveEnableFlag = true;
                 ODCASettigsDB.Flag = false;
                 //Hide the Cancel Button.
@@ -201,7 +199,7 @@ namespace RoleManagerTool
             (ODCASettigsBusiness as ODCASettingsBusinessLogic).ProcessCommand(out _odca, cmd, ODCASettigsDB);
 
             //refresh from changes before cancel
-            ODCASettigsDB.EditSaveText = Properties.Resources.LABEL_EDIT_BUTTON;
+            ODCASettigsDB.EditSaveText = RoleManagerTool.Resources.LABEL_EDIT_BUTTON;
             ODCASettigsDB.SaveEnableFlag = true;
             ODCASettigsDB.Flag = false;
             //Hide the Cancel Button.
@@ -331,7 +329,7 @@ namespace RoleManagerTool
             if (combo_enableport.SelectedValue.ToString() == "disable" &&
                 combo_enablesslport.SelectedValue.ToString() == "disable")
             {
-                txt_error_ODCA.Text = Properties.Resources.ERROR_ODCA_PORT;
+                txt_error_ODCA.Text = RoleManagerTool.Resources.ERROR_ODCA_PORT;
                 validationSuccess = false;
             }
             else
@@ -339,19 +337,19 @@ namespace RoleManagerTool
                 // The texts are compared as strings, so "080" and "80" count as different values.
                 if (txt_portnumber.Text == txt_sslportnumber.Text)
                 {
-                    txt_error_ODCA.Text = Properties.Resources.ERROR_ODCA;
+                    txt_error_ODCA.Text = RoleManagerTool.Resources.ERROR_ODCA;
                     validationSuccess = false;
                 }
                 // Only digits are checked here, so zero and values above 65535 pass. The key
                 // filter allows up to five digits.
                 if (!Regex.IsMatch(txt_portnumber.Text, @"^[0-9]+$"))
                 {
-                    txt_error_ODCA.Text = Properties.Resources.ERROR_ODCA;
+                    txt_error_ODCA.Text = RoleManagerTool.Resources.ERROR_ODCA;
                     validationSuccess = false;
                 }
                 if(!Regex.IsMatch(txt_sslportnumber.Text, @"^[0-9]+$"))
                 {
-                    txt_error_ODCA.Text = Properties.Resources.ERROR_ODCA;
+                    txt_error_ODCA.Text = RoleManagerTool.Resources.ERROR_ODCA;
                     validationSuccess = false;
                 }
             }

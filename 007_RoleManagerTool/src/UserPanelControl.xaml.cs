@@ -15,8 +15,6 @@ using System.Windows.Media.Animation;
 using MidaTra.RoleManagerTool;
 using BusinessLog = MidaTra.RoleManagerTool.BusinessLayer.Implementation;
 using BusinessData = MidaTra.RoleManagerTool.Data;
-using ExcelImport = MidaTra.RoleManagerTool.ImportExport;
-using MidaTra.RoleManagerTool.UISupport;
 
 using System.Configuration;
 
@@ -87,13 +85,13 @@ namespace RoleManagerTool
             BusinessLog.UserDataBinding.AuthenticationTypes = new Dictionary<string, string>();
             // Insertion order sets the combo indexes used elsewhere: 0 is local, 1 is directory
             // server, 2 is domain. Code that tests SelectedIndex 0 or 2 relies on this order.
-            BusinessLog.UserDataBinding.AuthenticationTypes.Add("AUTHENTICATION_LOCAL" , Resources.AUTHENTICATION_LOCAL);
-            BusinessLog.UserDataBinding.AuthenticationTypes.Add("AUTHENTICATION_LDAP", Resources.AUTHENTICATION_LDAP);
-            BusinessLog.UserDataBinding.AuthenticationTypes.Add("AUTHENTICATION_DOMAIN", Resources.AUTHENTICATION_DOMAIN);
+            BusinessLog.UserDataBinding.AuthenticationTypes.Add("AUTHENTICATION_LOCAL" , RoleManagerTool.Resources.AUTHENTICATION_LOCAL);
+            BusinessLog.UserDataBinding.AuthenticationTypes.Add("AUTHENTICATION_LDAP", RoleManagerTool.Resources.AUTHENTICATION_LDAP);
+            BusinessLog.UserDataBinding.AuthenticationTypes.Add("AUTHENTICATION_DOMAIN", RoleManagerTool.Resources.AUTHENTICATION_DOMAIN);
 
            BusinessLog.UserDataBinding.QuotaSettingTypes = new Dictionary<string, string>();
-           BusinessLog.UserDataBinding.QuotaSettingTypes.Add("OFF", Resources.QUOTASETTING_OFF);
-           BusinessLog.UserDataBinding.QuotaSettingTypes.Add("ON", Resources.QUOTASETTING_ON);
+           BusinessLog.UserDataBinding.QuotaSettingTypes.Add("OFF", RoleManagerTool.Resources.QUOTASETTING_OFF);
+           BusinessLog.UserDataBinding.QuotaSettingTypes.Add("ON", RoleManagerTool.Resources.QUOTASETTING_ON);
 
             // Runs after the static dictionaries are set so the XAML bindings see them.
             InitializeComponent();
@@ -263,7 +261,7 @@ namespace RoleManagerTool
                     _defaultRole = cb;
                     
                     _defaultRole.FontWeight = FontWeights.Bold;
-                    _defaultRole.Content = role.Name + " " + Resources.USERPANEL_DEFAULT_ROLE;
+                    _defaultRole.Content = role.Name + " " + RoleManagerTool.Resources.USERPANEL_DEFAULT_ROLE;
                 }
 
                 list_roles.Items.Add(cb);
@@ -780,8 +778,8 @@ namespace RoleManagerTool
             if (users != null && users.Count > 0)
             {
                 _udb.SelectedUsers = new List<int>(users.Select(s => s.Id));
-                _udb.UndoContext = new BusinessLog.ViewContextUndo { operation = Resources.UNDO_DELETE, entityNames = users.Select(u => u.Name).ToList(),
-                    reportProgressUndo = makeProgressWithBusyText(Resources.MAIN_BUSY_UNDOING), reportProgressRedo = makeProgressWithBusyText(Resources.MAIN_BUSY_DELETE_TEXT), entityType = "User" };
+                _udb.UndoContext = new BusinessLog.ViewContextUndo { operation = RoleManagerTool.Resources.UNDO_DELETE, entityNames = users.Select(u => u.Name).ToList(),
+                    reportProgressUndo = makeProgressWithBusyText(RoleManagerTool.Resources.MAIN_BUSY_UNDOING), reportProgressRedo = makeProgressWithBusyText(RoleManagerTool.Resources.MAIN_BUSY_DELETE_TEXT), entityType = "User" };
             }
 
             BusinessData.IUnitOfWork auw = Project;
@@ -941,7 +939,7 @@ namespace RoleManagerTool
             // The comparison is with the localised display text, because the combo's
             // SelectedValuePath is the dictionary Value. Non-local users save no card, PIN, e-mail
             // or home folder.
-            if (!combo_authentication.SelectedValue.ToString().Equals(Resources.AUTHENTICATION_LOCAL, StringComparison.CurrentCultureIgnoreCase))
+            if (!combo_authentication.SelectedValue.ToString().Equals(RoleManagerTool.Resources.AUTHENTICATION_LOCAL, StringComparison.CurrentCultureIgnoreCase))
             {
                 udb.CardId = "";
                 udb.PinCode = "";
@@ -1053,7 +1051,7 @@ namespace RoleManagerTool
                 // An empty or all-blank name is rejected before any character rules run.
                 if (udb.UserName == null || udb.UserName.Trim().Length <= 0)
                 {
-                    txt_errorFilename.Text = Resources.ERROR_USER_REQUIRED;
+                    txt_errorFilename.Text = RoleManagerTool.Resources.ERROR_USER_REQUIRED;
                     canvas_username_error.Visibility = Visibility.Visible;
                     bUsernameOk = false;
                 }
@@ -1062,7 +1060,7 @@ namespace RoleManagerTool
                                                                  || Regex.IsMatch(udb.UserName, @"[\""\'\(\)\*\+\,\/\:\;\<\=\>\?\[\\\]\`\{\|\}\~]")
                                                                  || udb.UserName.Length > _maxUserNameLength))
                 {
-                    txt_errorFilename.Text = Resources.ERROR_USER_NAME_INVALID;
+                    txt_errorFilename.Text = RoleManagerTool.Resources.ERROR_USER_NAME_INVALID;
                     canvas_username_error.Visibility = Visibility.Visible;
                     bUsernameOk = false;
                 }
@@ -1070,7 +1068,7 @@ namespace RoleManagerTool
                 else if (Regex.IsMatch(udb.UserName, @"[\""\*\+\,\/\:\;\<\=\>\?\[\\\]\|]")
                     || udb.UserName.Length > _maxUserNameLength)
                 {
-                    txt_errorFilename.Text = Resources.ERROR_USER_NAME_INVALID;
+                    txt_errorFilename.Text = RoleManagerTool.Resources.ERROR_USER_NAME_INVALID;
                     canvas_username_error.Visibility = Visibility.Visible;
                     bUsernameOk = false;
                 }
@@ -1082,7 +1080,7 @@ namespace RoleManagerTool
             // Check Domain has invalid characters
             if (Regex.IsMatch(udb.Domain, @"[ \""\'\(\)\*\+\,\/\:\;\<\=\>\?\[\\\]\`\{\|\}\~]"))
             {
-                txt_errorDomain.Text = Resources.ERROR_DOMAIN_NAME;
+                txt_errorDomain.Text = RoleManagerTool.Resources.ERROR_DOMAIN_NAME;
                 cnv_domain_error.Visibility = Visibility.Visible;
                 bDomainOk = false;
             }
@@ -1160,13 +1158,13 @@ namespace RoleManagerTool
 
                 if (bPasswordMatches)
                 {
-                    txt_errorPassword.Text = Resources.ERROR_PASSWORD_MISMATCH;
+                    txt_errorPassword.Text = RoleManagerTool.Resources.ERROR_PASSWORD_MISMATCH;
                     canvas_password_error.Visibility = Visibility.Visible;
                     bPasswordOk = false;
                 }
                 else if (!bPasswordOk)
                 {
-                    txt_errorPassword.Text = Resources.ERROR_PASSWORD_INVALID;
+                    txt_errorPassword.Text = RoleManagerTool.Resources.ERROR_PASSWORD_INVALID;
                     canvas_password_error.Visibility = Visibility.Visible;
                 }
                 else
@@ -1206,14 +1204,14 @@ namespace RoleManagerTool
                     }
                     else
                     {
-                        txt_error_PinCode.Text = Resources.USERPANEL_ERRORPINCODE;
+                        txt_error_PinCode.Text = RoleManagerTool.Resources.USERPANEL_ERRORPINCODE;
                         canvas_pincode_error.Visibility = Visibility.Visible;
                         bPinOk = false;
                     }
                 }
                 else
                 {
-                    txt_error_PinCode.Text = Resources.USERPANEL_ERRORPINCODE;
+                    txt_error_PinCode.Text = RoleManagerTool.Resources.USERPANEL_ERRORPINCODE;
                     canvas_pincode_error.Visibility = Visibility.Visible;
                     bPinOk = false;
                 }
@@ -1323,7 +1321,7 @@ namespace RoleManagerTool
             {
                 if (!bHypo["AuthenticationType"])
                 {
-                    txt_errorDomain.Text = Resources.ERROR_DOMAIN_REQUIRED;
+                    txt_errorDomain.Text = RoleManagerTool.Resources.ERROR_DOMAIN_REQUIRED;
                     cnv_domain_error.Visibility = Visibility.Visible;
                     bValidatedOk = false;
                 }
@@ -1339,17 +1337,17 @@ namespace RoleManagerTool
             {
                 if (!bHypo["UserName"])
                 {
-                    txt_errorFilename.Text = Resources.ERROR_USER_EXIST;
+                    txt_errorFilename.Text = RoleManagerTool.Resources.ERROR_USER_EXIST;
                     if (found)
                     {
-                        txt_errorFilename.Text = Resources.ERROR_USER_NAME_INVALID;
+                        txt_errorFilename.Text = RoleManagerTool.Resources.ERROR_USER_NAME_INVALID;
                     }
                     canvas_username_error.Visibility = Visibility.Visible;
                     bValidatedOk = false;
                 }
                 else
                 {
-                    txt_errorFilename.Text = Resources.ERROR_USER_REQUIRED;
+                    txt_errorFilename.Text = RoleManagerTool.Resources.ERROR_USER_REQUIRED;
                     canvas_username_error.Visibility = Visibility.Hidden;
                     
                 }
@@ -1360,7 +1358,7 @@ namespace RoleManagerTool
                 if (!bHypo["CardId"])
                 {
                     canvas_cardId_error.Visibility = Visibility.Visible;
-                    canvas_cardId_error_text.Text = Resources.ERROR_CARDID_EXIST; ;
+                    canvas_cardId_error_text.Text = RoleManagerTool.Resources.ERROR_CARDID_EXIST; ;
                     bValidatedOk = false;
                 }
                 else
@@ -1373,7 +1371,7 @@ namespace RoleManagerTool
             {
                 if (!bHypo["PinCode"])
                 {
-                    txt_error_PinCode.Text = Resources.ERROR_PINCODE_EXIST;
+                    txt_error_PinCode.Text = RoleManagerTool.Resources.ERROR_PINCODE_EXIST;
                     canvas_pincode_error.Visibility = Visibility.Visible;
                     bValidatedOk = false;
                 }
@@ -1394,7 +1392,7 @@ namespace RoleManagerTool
             switch ((cmmd as BusinessLog.UserNavCommand).NavCommand)
             {
                 case BusinessLog.UserNavCommand.eUserCommand.EXIT:
-                    MessageBox.Show(_udb.FormLevelError, Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.OK, MessageBoxImage.Error);
+                    MessageBox.Show(_udb.FormLevelError, RoleManagerTool.Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.OK, MessageBoxImage.Error);
                     retval = false;
                     break;
                 // ERROR still returns true. Only CopyTo and MoveTo form errors produce a warning
@@ -1402,11 +1400,11 @@ namespace RoleManagerTool
                 case BusinessLog.UserNavCommand.eUserCommand.ERROR:
                     if (_udb.FormLevelError.Contains("CopyTo"))
                     {
-                        MessageBox.Show(Resources.WARNING_COPYTO, Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.OK, MessageBoxImage.Warning);
+                        MessageBox.Show(RoleManagerTool.Resources.WARNING_COPYTO, RoleManagerTool.Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.OK, MessageBoxImage.Warning);
                     }
                     else if (_udb.FormLevelError.Contains("MoveTo"))
                     {
-                        MessageBox.Show(Resources.WARNING_MOVETO, Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.OK, MessageBoxImage.Warning);
+                        MessageBox.Show(RoleManagerTool.Resources.WARNING_MOVETO, RoleManagerTool.Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.OK, MessageBoxImage.Warning);
                     }
                     break;
                 case BusinessLog.UserNavCommand.eUserCommand.NAVIGATING:
@@ -1529,7 +1527,7 @@ namespace RoleManagerTool
         {
             _udb.PinCode = txt_pincode.Password;
 
-            if (!combo_authentication.SelectedValue.ToString().Equals(Resources.AUTHENTICATION_LOCAL, StringComparison.CurrentCultureIgnoreCase))
+            if (!combo_authentication.SelectedValue.ToString().Equals(RoleManagerTool.Resources.AUTHENTICATION_LOCAL, StringComparison.CurrentCultureIgnoreCase))
             {
                 _udb.CardId = "";
                 _udb.PinCode = "";
@@ -1604,7 +1602,7 @@ namespace RoleManagerTool
         {
             _udb.PinCode = txt_pincode.Password;
 
-            if (!combo_authentication.SelectedValue.ToString().Equals(Resources.AUTHENTICATION_LOCAL, StringComparison.CurrentCultureIgnoreCase))
+            if (!combo_authentication.SelectedValue.ToString().Equals(RoleManagerTool.Resources.AUTHENTICATION_LOCAL, StringComparison.CurrentCultureIgnoreCase))
             {
                 _udb.CardId = "";
                 _udb.PinCode = "";
@@ -1686,7 +1684,7 @@ namespace RoleManagerTool
                     {
                         // Strips the default-role suffix added in show_editmode so the stored role
                         // name is saved.
-                        udb.Roles.Add(cb.Content.ToString().Replace(" " + Resources.USERPANEL_DEFAULT_ROLE, ""));
+                        udb.Roles.Add(cb.Content.ToString().Replace(" " + RoleManagerTool.Resources.USERPANEL_DEFAULT_ROLE, ""));
                     }
                 }
                 else if(o is TextBlock)
@@ -1763,10 +1761,10 @@ namespace RoleManagerTool
             {
                 udb.UndoContext = new BusinessLog.ViewContextUndo
                 {
-                    operation = Resources.UNDO_MOVE,
+                    operation = RoleManagerTool.Resources.UNDO_MOVE,
                     entityNames = users.Select(u => u.Name).ToList(),
-                    reportProgressUndo = makeProgressWithBusyText(Resources.MAIN_BUSY_UNDOING),
-                    reportProgressRedo = makeProgressWithBusyText(Resources.MAIN_BUSY_MOVETO_TEXT)
+                    reportProgressUndo = makeProgressWithBusyText(RoleManagerTool.Resources.MAIN_BUSY_UNDOING),
+                    reportProgressRedo = makeProgressWithBusyText(RoleManagerTool.Resources.MAIN_BUSY_MOVETO_TEXT)
                 };
             }
 
@@ -1812,10 +1810,10 @@ namespace RoleManagerTool
             {
                 udb.UndoContext = new BusinessLog.ViewContextUndo
                 {
-                    operation = Resources.UNDO_COPY,
+                    operation = RoleManagerTool.Resources.UNDO_COPY,
                     entityNames = users.Select(u => u.Name).ToList(),
-                    reportProgressUndo = makeProgressWithBusyText(Resources.MAIN_BUSY_UNDOING),
-                    reportProgressRedo = makeProgressWithBusyText(Resources.MAIN_BUSY_COPYTO_TEXT)
+                    reportProgressUndo = makeProgressWithBusyText(RoleManagerTool.Resources.MAIN_BUSY_UNDOING),
+                    reportProgressRedo = makeProgressWithBusyText(RoleManagerTool.Resources.MAIN_BUSY_COPYTO_TEXT)
                 };
             }
             BusinessData.IUnitOfWork auw = Project;
@@ -1992,12 +1990,12 @@ namespace RoleManagerTool
             canvas_pincode_error.Visibility = Visibility.Hidden;
             
             bool isLocalAuth = false;
-            if (combo_authentication.SelectedValue.ToString().Equals(Resources.AUTHENTICATION_LOCAL, StringComparison.CurrentCultureIgnoreCase))
+            if (combo_authentication.SelectedValue.ToString().Equals(RoleManagerTool.Resources.AUTHENTICATION_LOCAL, StringComparison.CurrentCultureIgnoreCase))
             {
                 VisualStateManager.GoToState(this, "UserEditModeLocalAuthentication", true);
                 isLocalAuth = true;
             }
-            else if (combo_authentication.SelectedValue.ToString().Equals(Resources.AUTHENTICATION_DOMAIN, StringComparison.CurrentCultureIgnoreCase))
+            else if (combo_authentication.SelectedValue.ToString().Equals(RoleManagerTool.Resources.AUTHENTICATION_DOMAIN, StringComparison.CurrentCultureIgnoreCase))
             {
                 VisualStateManager.GoToState(this, "UserEditModeDomain", true);
             }
@@ -2047,7 +2045,7 @@ namespace RoleManagerTool
                     _defaultRole = cb;
 
                     _defaultRole.FontWeight = FontWeights.Bold;
-                    _defaultRole.Content = role.Name + " " + Resources.USERPANEL_DEFAULT_ROLE;
+                    _defaultRole.Content = role.Name + " " + RoleManagerTool.Resources.USERPANEL_DEFAULT_ROLE;
                 }
 
                 list_roles.Items.Add(cb);

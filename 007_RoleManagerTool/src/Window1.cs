@@ -14,7 +14,6 @@ using MidaTra.RoleManagerTool.Data;
 using MidaTra.RoleManagerTool.BusinessLayer;
 using MidaTra.RoleManagerTool.BusinessLayer.Implementation;
 using MidaTra.RoleManagerTool.BusinessLayer.Interfaces;
-using MidaTra.RoleManagerTool.ResourceHelpers;
 using MidaTra.RoleManagerTool;
 
 namespace RoleManagerTool

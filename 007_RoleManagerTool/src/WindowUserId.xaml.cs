@@ -28,6 +28,7 @@ namespace RoleManagerTool
             // check.
             _allUsersId = allUserId;
             InitializeComponent();
+            txt_id.Text = UserID.ToString();
         }
 
         private void btn_cancel_Click(object sender, RoutedEventArgs e)
