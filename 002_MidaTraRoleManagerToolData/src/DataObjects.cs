@@ -82,7 +82,7 @@ namespace MidaTra.RoleManagerTool.Data {
 		/// <summary>
 		/// When exclusion is set, the wildcard selects the entities that do not match it.
 		/// </summary>
-		IPagedEnumerable<KeyValuePair<String,T>> ResolveAll<T>(string wilcard, bool exclusion=false, int pageSize=64, ProgressReport progressHdlr=null) where T: IUnitOfWork;
+		IPagedEnumerable<KeyValuePair<String,T>> ResolveAll<T>(string wilcard = "%", bool exclusion=false, int pageSize=64, ProgressReport progressHdlr=null) where T: IUnitOfWork;
 		void Remove<T>(T entity) where T: IUnitOfWork;
 		void Remove<T>(IEnumerable<T> entities, ProgressReport progressHdlr=null) where T: IUnitOfWork;
 		IPagedEnumerable<string> GetDepartments( int pageSize = 64, bool ignore = false );
@@ -291,19 +291,25 @@ namespace MidaTra.RoleManagerTool.Data {
 	public enum eLDAPServerType {
 		None=0,
 		ActiveDirectory=1,
-		Other=2
+		Other=2,
+		Generic=3
 	}
 
 	public enum eDomainType {
 		None=0,
 		NT=1,
-		TwoKPlus=2
+		TwoKPlus=2,
+		local=3
 	}
 
 	public enum eIdClass {
 		None=0,
 		Internal=1,
-		External=2
+		External=2,
+		User=1,
+		Group=2,
+		Role=1,
+		UserDefined=2
 	}
 
 	public enum eKeyboardType {

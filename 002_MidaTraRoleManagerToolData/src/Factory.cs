@@ -1,6 +1,11 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("MidaTra.RoleManagerTool.BusinessLayer.Interfaces")]
+[assembly: InternalsVisibleTo("ImportExport")]
+[assembly: InternalsVisibleTo("BusinessLayer")]
 
 
 namespace MidaTra.RoleManagerTool.Data {

@@ -137,7 +137,7 @@ namespace MidaTra.RoleManagerTool
             return (T)Enum.Parse(typeof(T), v);
         }
 
-        public static String Stringize(IEnumerable<string> values, String prefix = "", String postfix = "", String separator = ",")
+        public static String Stringize(this IEnumerable<string> values, String prefix = "", String postfix = "", String separator = ",")
         {
             if (values == null) return null;
 
@@ -145,7 +145,7 @@ namespace MidaTra.RoleManagerTool
                 , values.Select(v => (prefix ?? "") + (v ?? "") + (postfix ?? "")).ToArray());
         }
 
-        public static String Stringize(IEnumerable<object> values, Func<object, String> visitor, String separator = ",")
+        public static String Stringize(this IEnumerable<object> values, Func<object, String> visitor, String separator = ",")
         {
             if (values == null) return null;
             if (visitor == null) throw new ArgumentNullException("visitor", "Visitor must be specified");
@@ -337,7 +337,7 @@ namespace MidaTra.RoleManagerTool
                    : value.Substring(0, maxChars) + "...";
         }
 
-        public static String ConvertASCIIToUpper(String uName)
+        public static String ConvertASCIIToUpper(this String uName)
         {
             String newName = null;
             foreach (char c in uName)

@@ -12,8 +12,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
 {
     /// <summary>
     /// Imports device-exported XML into a project. Roles, groups and users are looked up under
-    /// RBACNameSpace. Every path walked by GetElement, and all role-map elements, are qualified
-    /// with RoleMapNameSpace instead, so both must be set to match the document.
+    /// RBACNameSpace, role-map elements under RoleMapNameSpace.
     /// </summary>
     internal class ImporterEBXV0 : IImporter
     {
@@ -40,8 +39,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
         }
 
         /// <summary>
-        /// Used by GetElement and ImportRoleMaps, so it also affects user, group and role lookups
-        /// that go through GetElement.
+        /// Used by ImportRoleMaps.
         /// </summary>
         public string RoleMapNameSpace
         {
@@ -144,7 +142,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                             {
                                 Permission newPermission = BusinessLayerUtilities.ToPermission(permiss.Value);
                                 // Permission strings that do not convert are dropped.
-                                if (newPermission != Permission.Unknown)
+                                if (newPermission != Permission.None)
                                 {
                                     newPermissions.Add(newPermission);
                                 }
@@ -350,8 +348,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                     // Several Role children are joined with ';', for example "Admin;Guest".
                     tempUser.Add("Role", GetElementValue(info, "Roles", "Role"));
                     tempUser.Add("Group", GetElementValue(info, "Groups", "Group"));
-                    // Department IDs are read from the Departments element, which is found through
-                    // RoleMapNameSpace.
+                    // Department IDs are read from the Departments element.
                     tempUser.Add("Number", GetElementValue(GetElement(info, "Departments"), "Department", "DepartmentID"));
 
                     XElement acProp = GetElement(info, "AccountingProperty");
@@ -418,7 +415,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                     AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Printer", "PrintCounter", "Black"), "Black Printer", "largeCount");
                     AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Printer", "PrintCounter", "Black"), "Black Printer", "paperCount", "paperSize");
 
-                    AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Printer", "PrintCounter", "Black"), "Eco Printer Black", "EcoCount");
+                    AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Printer", "PrintCounter", "Black"), "Eco Printer BlackPrint", "EcoCount");
 
                     AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Printer", "PrintCounter", "Erasable"), "Erasable Printer", "smallCount");
                     AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Printer", "PrintCounter", "Erasable"), "Erasable Printer", "largeCount");
@@ -460,7 +457,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                     AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Printer", "FaxCounter", "Erasable"), "Erasable Fax Print", "largeCount");
                     AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Printer", "FaxCounter", "Erasable"), "Erasable Fax Print", "paperCount", "paperSize");
 
-                    AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Printer", "FaxCounter", "Erasable"), "Eco Fax", "EcoCount");
+                    AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Printer", "FaxCounter", "Erasable"), "Eco Fax Erasable", "EcoCount");
 
                     AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Printer", "ListCounter", "Black"), "Black List", "smallCount");
                     AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Printer", "ListCounter", "Black"), "Black List", "largeCount");
@@ -471,8 +468,8 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                     AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Printer", "ListCounter", "Erasable"), "Erasable List", "paperCount", "paperSize");
 
                     AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Facsimile", "Transmission"), "Black Fax Transmission", "smallCount");
-                    AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Facsimile", "ListCounter"), "Black Fax Transmission", "largeCount");
-                    AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Facsimile", "ListCounter"), "Black Fax Transmission", "paperCount", "paperSize");
+                    AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Facsimile", "Transmission"), "Black Fax Transmission", "largeCount");
+                    AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Facsimile", "Transmission"), "Black Fax Transmission", "paperCount", "paperSize");
 
                     AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Facsimile", "Reception"), "Black Fax Reception", "smallCount");
                     AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Facsimile", "Reception"), "Black Fax Reception", "largeCount");
@@ -591,7 +588,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                         tempList.Add(new Tuple<string, string>(prefix + " " + ele.Single().Name.ToString().Replace(_rbacNameSpace, "").Replace("Count", ""), ele.Single().Value ?? "0"));
                     }
                 }
-                else if (ele.Count() > 1 && !string.IsNullOrEmpty(attributeName))
+                else if (ele.Count() >= 1 && !string.IsNullOrEmpty(attributeName))
                 {
                     foreach (XElement childValue in ele)
                     {
@@ -628,7 +625,6 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                 return;
             }
 
-            // Found through RoleMapNameSpace, while the layout children below use RBACNameSpace.
             var xEle = GetElement(eco, "EcoCount", ecoType, size);
             if (xEle != null)
             {
@@ -686,7 +682,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
         }
 
         /// <summary>
-        /// Walks child elements one name at a time, each qualified with RoleMapNameSpace. An empty
+        /// Walks child elements one name at a time, each qualified with RBACNameSpace. An empty
         /// or null path returns root itself.
         /// </summary>
         protected XElement GetElement(XElement root, params string[] path)
@@ -708,7 +704,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                 {
                     // Once a step is missing, target is null and the next step throws. The catch
                     // turns this into a null result, so any missing link yields null.
-                    target = target.Element(_roleNameSpace + p);
+                    target = target.Element(_rbacNameSpace + p);
                 }
             }
             catch
@@ -744,7 +740,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             {
                 foreach (XElement roleSet in allRoles)
                 {
-                    XElement role = GetElement(roleSet, "Role");
+                    XElement role = roleSet.Element(_roleNameSpace + "Role");
                     if (role != null)
                     {
                         // SingleOrDefault throws if two project roles differ only by case.
@@ -768,7 +764,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                             {
                                 foreach (XElement condition in conditons)
                                 {
-                                    XElement attName = GetElement(condition, "AttributeName"), attValue = GetElement(condition, "AttributeValue");
+                                    XElement attName = condition.Element(_roleNameSpace + "AttributeName"), attValue = condition.Element(_roleNameSpace + "AttributeValue");
                                     if (attName != null && attValue != null)
                                     {
                                         // Attribute names are compared without regard to case. On

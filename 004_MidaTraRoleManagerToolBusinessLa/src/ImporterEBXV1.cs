@@ -123,8 +123,8 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                             foreach (XElement permission in roleInfo)
                             {
                                 p = permission.Value.ToPermission();
-                                // Permission text that maps to Invalid is left out.
-                                if (p != Data.Permission.Invalid)//skip it.
+                                // Permission text that maps to None is left out.
+                                if (p != Data.Permission.None)//skip it.
                                     perms.Add(p);
                             }
 
@@ -224,6 +224,8 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                                     group.Id = groupId.Value.ToInt(-1);
                                     group.Name = groupName.Value;
                                 }
+                                else
+                                    totalCount--;
                             }
                             catch
                             {//group we tried to make couldn't be set up, so remove it and skip it.
@@ -457,7 +459,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                     AddCounterValues(userDict, color, "Erasable Fax Print", "smallCount");
                     AddCounterValues(userDict, color, "Erasable Fax Print", "largeCount");
                     AddCounterValues(userDict, color, "Erasable Fax Print", "paperCount", "paperSize");
-                    AddCounterValues(userDict, color, "Eco Fax", "EcoCount");
+                    AddCounterValues(userDict, color, "Eco Fax Erasable", "EcoCount");
 
                     //List Counters
 
@@ -586,7 +588,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                 // "Count" is removed. For example, "{ns}largeCount" becomes "large".
                 if (sCount.Count() == 1 && attributeName == null)
                     values.Add(new Tuple<string, string>(prefix + " " + sCount.Single().Name.ToString().Replace(nameSpace, "").Replace("Count", ""), sCount.Single().Value ?? "0"));
-                else if (sCount.Count() > 1 && !String.IsNullOrEmpty(attributeName))
+                else if (sCount.Count() >= 1 && !String.IsNullOrEmpty(attributeName))
                 {
                     foreach (var item in sCount)
                     {

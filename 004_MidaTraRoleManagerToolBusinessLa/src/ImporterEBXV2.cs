@@ -227,6 +227,8 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                                     group.Id = BusinessLayerUtilities.ToInt(groupId.Value, -1);
                                     group.Name = groupName.Value;                                
                                 }
+                                else
+                                    groupsCount--;
                             }
                             catch 
                             {
@@ -260,7 +262,6 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                             if (groupRoles.Count > 0)
                                 group.Roles = groupRoles.Distinct();
 
-                            // Counted for both new and existing groups.
                             groupsCount++;
 
                             count += 1;
@@ -351,8 +352,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                     u.Add("Authentication Method", (GetElementValue(userElement, "AuthenticationMethod")));
 
                     // Each counter group is read three times. smallCount and largeCount each give
-                    // a single entry. paperCount gives one entry per paperSize attribute, but only
-                    // when there are two or more paperCount elements.
+                    // a single entry. paperCount gives one entry per paperSize attribute.
                     AddCounterValues           // Full Color Copier Scan
                         (u, GetElement(userElement, new string[] { "AccountingProperty", "Counters", "Scanner", "CopyCounter", "FullColor" },
                         "http://www.dalmevo.co.jp/e-STUDIO/UserManagement"), "Full Color Copier Scan", "smallCount");
@@ -538,11 +538,9 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                     AddCounterValues      // Erasable Fax Print
                         (u, GetElement(userElement, new string[] { "AccountingProperty", "Counters", "Printer", "FaxCounter", "Erasable" },
                         "http://www.dalmevo.co.jp/e-STUDIO/UserManagement"), "Erasable Fax Print", "paperCount", "paperSize");
-                    // This uses the same prefix as the Black fax eco counters above. The keys are
-                    // built the same way, so they only differ if their values differ.
-                    AddCounterValues      // Eco Fax
+                    AddCounterValues      // Eco Fax Erasable
                         (u, GetElement(userElement, new string[] { "AccountingProperty", "Counters", "Printer", "FaxCounter", "Erasable" },
-                        "http://www.dalmevo.co.jp/e-STUDIO/UserManagement"), "Eco Fax", "EcoCount");
+                        "http://www.dalmevo.co.jp/e-STUDIO/UserManagement"), "Eco Fax Erasable", "EcoCount");
 
                     AddCounterValues     // Black List
                         (u, GetElement(userElement, new string[] { "AccountingProperty", "Counters", "Printer", "ListCounter", "Black" },
@@ -691,7 +689,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                         (temp.Single().Value ?? "0")));
                 }
                 // We need to list all the paper sizes
-                else if (temp.Count() > 1 && !string.IsNullOrEmpty(attributeName))
+                else if (temp.Count() >= 1 && !string.IsNullOrEmpty(attributeName))
                 {
                     foreach (XElement element in temp)
                     {

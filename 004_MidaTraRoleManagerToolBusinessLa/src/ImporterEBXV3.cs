@@ -152,10 +152,10 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                                 // throws. The role is then left out of the result and out of
                                 // roleCount/count.
                                 IEnumerable<XElement> permissions = roleInfo.Element(UserManagementNameSpace + "Permissions").Elements(UserManagementNameSpace + "Permission");
-                                // Permission values that convert to Permission.NONE are dropped
+                                // Permission values that convert to Permission.None are dropped
                                 // rather than stored.
                                 r.Permissions = from p in (from m in permissions select BusinessLayerUtilities.ToPermission(m.Value))
-                                                where p != Permission.NONE
+                                                where p != Permission.None
                                                 select p;
                             }
                             catch
@@ -281,6 +281,10 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                                     // If setting the name throws, the catch removes it again.
                                     g = prj.AddGroup();
                                     g.Name = groupName.Value;
+                                }
+                                else
+                                {
+                                    groupCount--;
                                 }
                             }
                             catch
@@ -551,7 +555,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                     AddCounterValues(entry, GetElement(userInfo, new String[] { "AccountingProperty", "Counters", "Printer", "FaxCounter", "Erasable" }), "Erasable Fax Print", "paperCount", "paperSize");
                     AddCounterValues(entry, GetElement(userInfo, new String[] { "AccountingProperty", "Counters", "Printer", "FaxCounter", "Erasable" }), "Eco Fax Erasable", "EcoCount");
                     AddCounterValues(entry, GetElement(userInfo, new String[] { "AccountingProperty", "Counters", "Printer", "FaxCounter", "Total", "SheetCount" }), "Fax Print Sheet", "smallCount");
-                    AddCounterValues(entry, GetElement(userInfo, new String[] { "AccountingProperty", "Counters", "Printer", "FaxCounter", "Total", "SheetCount" }), "Fax PrintSheet", "largeCount");
+                    AddCounterValues(entry, GetElement(userInfo, new String[] { "AccountingProperty", "Counters", "Printer", "FaxCounter", "Total", "SheetCount" }), "Fax Print Sheet", "largeCount");
                     AddCounterValues(entry, GetElement(userInfo, new String[] { "AccountingProperty", "Counters", "Printer", "FaxCounter", "Total", "SheetCount" }), "Fax Print Sheet", "paperCount", "paperSize");
                     AddCounterValues(entry, GetElement(userInfo, new String[] { "AccountingProperty", "Counters", "Printer", "FaxCounter", "Total", "ErasableSheetCount" }), "Erasable NewFaxPrintSheet", "smallCount");
                     AddCounterValues(entry, GetElement(userInfo, new String[] { "AccountingProperty", "Counters", "Printer", "FaxCounter", "Total", "ErasableSheetCount" }), "Erasable NewFaxPrintSheet", "largeCount");
@@ -577,7 +581,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                     AddCounterValues(entry, GetElement(userInfo, new String[] { "AccountingProperty", "Counters", "Printer", "ListCounter", "Total", "ErasableReusedSheetCount" }), "Erasable ReusedListSheet", "paperCount", "paperSize");
 
                     AddCounterValues(entry, GetElement(userInfo, new String[] { "AccountingProperty", "Counters", "Printer", "TonerEraseCounter", "Total" }), "Toner Erase", "smallCount");
-                    AddCounterValues(entry, GetElement(userInfo, new String[] { "AccountingProperty", "Counters", "Printer", "TonerEraseCounter", "Total" }), "TonerErase", "largeCount");
+                    AddCounterValues(entry, GetElement(userInfo, new String[] { "AccountingProperty", "Counters", "Printer", "TonerEraseCounter", "Total" }), "Toner Erase", "largeCount");
                     AddCounterValues(entry, GetElement(userInfo, new String[] { "AccountingProperty", "Counters", "Printer", "TonerEraseCounter", "Total" }), "Toner Erase", "paperCount", "paperSize");
 
                     AddCounterValues(entry, GetElement(userInfo, new String[] { "AccountingProperty", "Counters", "Facsimile", "Transmission" }), "Black Fax Transmission", "smallCount");
@@ -714,7 +718,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                     values.Add(new Tuple<string, string>(prefix + " " + els.Single().Name.ToString().Replace(nameSpace, "").Replace("Count", ""), els.Single().Value != null ? els.Single().Value : "0"));
                 }
                 // SOME elements have the sizes as attributes
-                else if (els.Count() > 1 && !String.IsNullOrEmpty(attributeName))
+                else if (els.Count() >= 1 && !String.IsNullOrEmpty(attributeName))
                 {
                     foreach (XElement el in els)
                     {

@@ -73,19 +73,17 @@ namespace RoleManagerTool
                         ResourceHelpers.LanguageSelect.ReplaceAssets(subdir, parentDir, "*.txt");
                         ResourceHelpers.LanguageSelect.ReplaceAssets(subdir, parentDir, "*.pdf");
                     });
+                    // Marker argument for the restarted copy. Application_Startup then skips
+                    // the single-instance check, since this process may still be running while
+                    // the new one starts.
+                    string restartArgs = "invokeFromLangselect";
                     if (Current.Properties["FileName"] != null)
                     {
                         // Quotes are stripped and the path is wrapped in new ones, so a path with
-                        // spaces reaches the new process as a single argument.
-                        Process.Start(ResourceAssembly.Location, "\"" + Current.Properties["FileName"].ToString().Replace("\"", "") + "\"");
+                        // spaces reaches the new process as a single argument after the marker.
+                        restartArgs += " \"" + Current.Properties["FileName"].ToString().Replace("\"", "") + "\"";
                     }
-                    else
-                    {
-                        // Marker argument for the restarted copy. Application_Startup then skips
-                        // the single-instance check, since this process may still be running while
-                        // the new one starts.
-                        Process.Start(ResourceAssembly.Location, "invokeFromLangselect");
-                    }
+                    Process.Start(ResourceAssembly.Location, restartArgs);
                     this.ShutdownMode = shutdownMode;
                     Current.Shutdown();
                     return;
@@ -177,9 +175,13 @@ namespace RoleManagerTool
         {
             if (e.Args != null && e.Args.Count() > 0)
             {
-                // The restarted instance does not take the command-line path. It tries to read the
-                // file from activation data instead, and FileName stays unset if that fails.
-                if (e.Args[0].ToString() == "invokeFromLangselect")
+                // The restarted instance takes the file path passed after the marker, or else
+                // tries to read the file from activation data; FileName stays unset if that fails.
+                if (e.Args[0].ToString() == "invokeFromLangselect" && e.Args.Length > 1)
+                {
+                    Current.Properties["FileName"] = e.Args[1];
+                }
+                else if (e.Args[0].ToString() == "invokeFromLangselect")
                 {
                     string InvokeArgumentActivationData = "";
                     try

@@ -132,7 +132,7 @@ namespace RoleManagerTool
             }
         }
 
-        public MainWindowBinding MainWindowDataBinding { get; set; }
+        public MainWindowDataBinding MainWindowDataBinding { get; set; }
 
         public bool DiscoveryOnly
         {

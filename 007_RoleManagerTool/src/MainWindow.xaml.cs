@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
+using MidaTra.RoleManagerTool.Data;
 using MidaTra.RoleManagerTool.BusinessLayer.Interfaces;
 using MidaTra.RoleManagerTool.BusinessLayer.Implementation;
 

@@ -17,7 +17,7 @@ namespace RoleManagerTool
         public StringBuilder Password { get; set; }
         public IBusinessLayer BusinessLogic { get; set; }
         public ProjectDataBinding PDB { get; set; }
-        public MainWindowBinding MWB { get; set; }
+        public MainWindowDataBinding MWB { get; set; }
 
         public Project_Password()
         {
@@ -77,12 +77,12 @@ namespace RoleManagerTool
                 nextCommand = (BusinessLogic as ProjectBusinessLogic).
                     ProcessCommand(out unitOfWork, 
                         new ProjectUnitCommand() 
-                        { UnitCommand = ProjectUnitCommand.ePrjUnitCommand.ValidatePassword }, 
+                        { UnitCommand = ProjectUnitCommand.ePrjUnitCommand.Open }, 
                         PDB, pwd) as ProjectNavCommand;
 
-                // The project logic signals a correct password by asking to navigate to the
-                // created project; any other command means rejection.
-                if (nextCommand.NavCommand == ProjectNavCommand.ePrjCommand.Navigate_ProjectCreated)
+                // The project logic opens the project with the password and answers Close once
+                // it is open; any other command means rejection.
+                if (nextCommand.NavCommand == ProjectNavCommand.ePrjCommand.Close)
                     return true;
                 else
                     return false;

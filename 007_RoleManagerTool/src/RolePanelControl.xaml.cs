@@ -39,7 +39,7 @@ namespace RoleManagerTool
             { Permission.FaxReceivedPrint, global::RoleManagerTool.Resources.PERMISSION_FAXRECEIVEDPRINT },
             { Permission.ColorPrint, global::RoleManagerTool.Resources.PERMISSION_COLORPRINT },
             { Permission.StoreToLocalStorage, global::RoleManagerTool.Resources.PERMISSION_STORETOLOCALSTORAGE },
-            { Permission.StoreToUsbDevice, global::RoleManagerTool.Resources.PERMISSION_STORETOUSBDEVICE },
+            { Permission.StoreToUSBDevice, global::RoleManagerTool.Resources.PERMISSION_STORETOUSBDEVICE },
             { Permission.SendEmail, global::RoleManagerTool.Resources.PERMISSION_SENDEMAIL },
             { Permission.StoreToRemoteServer, global::RoleManagerTool.Resources.PERMISSION_STORETOREMOTESERVER },
             { Permission.WSScanPush, global::RoleManagerTool.Resources.PERMISSION_WSSCANPUSH },
@@ -49,9 +49,9 @@ namespace RoleManagerTool
             { Permission.LogExport, global::RoleManagerTool.Resources.PERMISSION_LOGEXPORT },
             { Permission.LogRead, global::RoleManagerTool.Resources.PERMISSION_LOGREAD },
             { Permission.DeviceSetting, global::RoleManagerTool.Resources.PERMISSION_DEVICESETTING },
-            { Permission.UsbDirectPrint, global::RoleManagerTool.Resources.PERMISSION_USBDIRECTPRINT },
-            { Permission.eWBAccess, global::RoleManagerTool.Resources.PERMISSION_EWBACCESS },
-            { Permission.AddressBook, global::RoleManagerTool.Resources.PERMISSION_EDITADDRESSBOOK }
+            { Permission.USBDirectPrint, global::RoleManagerTool.Resources.PERMISSION_USBDIRECTPRINT },
+            { Permission.EWBAccess, global::RoleManagerTool.Resources.PERMISSION_EWBACCESS },
+            { Permission.EditAddressbook, global::RoleManagerTool.Resources.PERMISSION_EDITADDRESSBOOK }
         };
 
         /// <summary>
@@ -182,7 +182,7 @@ namespace RoleManagerTool
             // Duplicate...
 
             RoleUnitCommand unitCommand = new RoleUnitCommand();
-            unitCommand.UnitCommand = RoleUnitCommand.eRoleUnitCommand.Insert;
+            unitCommand.UnitCommand = RoleUnitCommand.eRoleUnitCommand.Create;
             // Permissions travel as display texts. PermissionsResourceMap lets the business layer
             // map them back, so the texts must stay in step with _permissionsResourceMap.
             uiBinder.Permissions = new List<string>();
@@ -245,11 +245,11 @@ namespace RoleManagerTool
 
             if (_currentRole == null)
             {
-                unitCommand.UnitCommand = RoleUnitCommand.eRoleUnitCommand.Insert;
+                unitCommand.UnitCommand = RoleUnitCommand.eRoleUnitCommand.Create;
             }
             else
             {
-                unitCommand.UnitCommand = RoleUnitCommand.eRoleUnitCommand.Update;
+                unitCommand.UnitCommand = RoleUnitCommand.eRoleUnitCommand.Save;
             }
             uiBinder.Permissions = new List<string>();
             foreach (UIElement element in list_permissions.Items)
@@ -280,7 +280,7 @@ namespace RoleManagerTool
 
             // An update keeps the same role object. Only an insert replaces _currentRole with the
             // unit the business layer returns.
-            if (unitCommand.UnitCommand == RoleUnitCommand.eRoleUnitCommand.Insert)
+            if (unitCommand.UnitCommand == RoleUnitCommand.eRoleUnitCommand.Create)
             {
                 _currentRole = unit as IRole;
             }
@@ -692,7 +692,7 @@ namespace RoleManagerTool
                 throw new ArgumentNullException("Default Role cannot be NULL");
             }
             RoleUnitCommand unitCommand = new RoleUnitCommand();
-            unitCommand.UnitCommand = RoleUnitCommand.eRoleUnitCommand.Default;
+            unitCommand.UnitCommand = RoleUnitCommand.eRoleUnitCommand.SetDefault;
 
             RoleDataBinding uiBinder = LayoutRoot.DataContext as RoleDataBinding;
             IUnitOfWork unit = null;
@@ -710,7 +710,7 @@ namespace RoleManagerTool
                 Window1 mainW = Parent.Parent as Window1;
                 Action<int> action = p =>
                 {
-                    (mainW.LayoutRoot.DataContext as MainWindowBinding).ProgressCount = p;
+                    (mainW.LayoutRoot.DataContext as MainWindowDataBinding).ProgressCount = p;
                     bool showSpinner = false;
                     // The busy mask stays up while progress is between 0 and 95 inclusive. Any
                     // other value clears it.
@@ -786,14 +786,14 @@ namespace RoleManagerTool
             // The command must be a RoleNavCommand. Any other type gives a null reference here.
             switch ((cmmd as RoleNavCommand).NavCommand)
             {
-                case RoleNavCommand.eRoleCommand.OnFormUpdateError:
+                case RoleNavCommand.eRoleCommand.StayWithError:
                     VisualEffects2D.Shake(WindowTranslateTransform, -10);
                     RoleDataBinding dataContext = LayoutRoot.DataContext as RoleDataBinding;
                     MessageBox.Show(dataContext.FormLevelError, global::RoleManagerTool.Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.OK, MessageBoxImage.Hand);
                     bNextState = false;
                     break;
 
-                case RoleNavCommand.eRoleCommand.NavigateHome:
+                case RoleNavCommand.eRoleCommand.UpdateRoleList:
                     if (Parent != null)
                     {
                         // Only a new role saved with keep-edit-mode reloads with nothing selected.
@@ -809,7 +809,7 @@ namespace RoleManagerTool
                     }
                     break;
 
-                case RoleNavCommand.eRoleCommand.OnFormUpdateSuccess:
+                case RoleNavCommand.eRoleCommand.Stay:
                 default:
                     break;
 
@@ -920,11 +920,11 @@ namespace RoleManagerTool
                 case Permission.JobOperation:
                 case Permission.LogRead:
                 case Permission.LogExport:
-                case Permission.AddressBook:
+                case Permission.EditAddressbook:
                     bPermitted = false;
                     break;
-                case Permission.UsbDirectPrint:
-                case Permission.eWBAccess:
+                case Permission.USBDirectPrint:
+                case Permission.EWBAccess:
                     break;
                 default:
                     break;

@@ -49,7 +49,7 @@ namespace RoleManagerTool
         /// Gets and sets the main window data binding (stores user data for this
         /// UI session, eg: offline deployment options).
         /// </summary>
-        public MainWindowBinding MainWindowDataBinding { get; set; }
+        public MainWindowDataBinding MainWindowDataBinding { get; set; }
 
         /// <summary>
         /// Gets or sets the selected project.
@@ -149,8 +149,8 @@ namespace RoleManagerTool
                     // it indicates that there were available devices at the end of the
                     // last deployment that may need to be verified again
                     if ((from s in value
-                            where s.LastStatus == DeviceInfo.DeploymentStatus.Pending || (s.LastStatus == DeviceInfo.DeploymentStatus.New && (s.CurrentProgress == DeploymentProgress.Init || s.CurrentProgress == DeploymentProgress.GetComponents 
-                            || s.CurrentProgress == DeploymentProgress.HashKey || s.CurrentProgress == DeploymentProgress.NameAndKey || s.CurrentProgress == DeploymentProgress.GetJar || s.CurrentProgress == DeploymentProgress.StartUploadFile))
+                            where s.LastStatus == DeviceInfo.DeploymentStatus.Pending || (s.LastStatus == DeviceInfo.DeploymentStatus.New && (s.CurrentProgress == DeploymentProgress.Composing || s.CurrentProgress == DeploymentProgress.Composed 
+                            || s.CurrentProgress == DeploymentProgress.Connected || s.CurrentProgress == DeploymentProgress.PackageUploading))
                             select s).Count() > 0)
                     {
                         VisualStateManager.GoToState(this, "LastPageDeployedPending", true);
@@ -160,7 +160,7 @@ namespace RoleManagerTool
                     }
                     // if any device is in a completed state, the last displayed page will be the LastPageDeployed
                     else if ((from s in value
-                              where s.CurrentProgress == DeploymentProgress.History || s.LastStatus == DeviceInfo.DeploymentStatus.Ok
+                              where s.CurrentProgress == DeploymentProgress.Deployed || s.LastStatus == DeviceInfo.DeploymentStatus.Success
                               select s).Count() > 0)
                     {
                         VisualStateManager.GoToState(this, "LastPageDeployed", true);
@@ -184,17 +184,17 @@ namespace RoleManagerTool
                         }
                     }
 
-                    // Each device adds to at most one counter. New, InvalidCert, PartialSuccess
-                    // and RunTasklet are not counted, so NUpdated + NError + NPending can be less
+                    // Each device adds to at most one counter. New, InvalidCertificate, PartialSuccess
+                    // and RunningTaskInterrupted are not counted, so NUpdated + NError + NPending can be less
                     // than value.Count.
                     foreach (DeviceInfo d in value)
                     {
                         if (d.LastStatus == DeviceInfo.DeploymentStatus.Pending)
                             dmd.NPending++;
-                        else if (d.LastStatus == DeviceInfo.DeploymentStatus.Ok)
+                        else if (d.LastStatus == DeviceInfo.DeploymentStatus.Success)
                             dmd.NUpdated++;
-                        else if (d.LastStatus == DeviceInfo.DeploymentStatus.ConnectError ||
-                                 d.LastStatus == DeviceInfo.DeploymentStatus.DeployError ||
+                        else if (d.LastStatus == DeviceInfo.DeploymentStatus.CannotConnect ||
+                                 d.LastStatus == DeviceInfo.DeploymentStatus.ErrorDuringDeployment ||
                                  d.LastStatus == DeviceInfo.DeploymentStatus.InvalidCredential ||
                                  d.LastStatus == DeviceInfo.DeploymentStatus.UnexpectedError)  
                             dmd.NError++;
@@ -527,7 +527,7 @@ namespace RoleManagerTool
             string errorMessage = "";
             switch (status)
             {
-                case DeviceInfo.DeploymentStatus.ConnectError:
+                case DeviceInfo.DeploymentStatus.CannotConnect:
                     errorMessage = RoleManagerTool.Resources.DEPLOYMENT_ERROR_CANNOTCONNECT; 
                     break;
                 case DeviceInfo.DeploymentStatus.InvalidCredential:
@@ -536,20 +536,20 @@ namespace RoleManagerTool
                 case DeviceInfo.DeploymentStatus.UnexpectedError:
                     errorMessage = RoleManagerTool.Resources.DEPLOYMENT_ERROR_UNEXPECTEDERROR; 
                     break;
-                case DeviceInfo.DeploymentStatus.DeployError:
+                case DeviceInfo.DeploymentStatus.ErrorDuringDeployment:
                     errorMessage = RoleManagerTool.Resources.DEPLOYMENT_ERROR_DURINGDEPLOYMENT; 
                     break;
-                case DeviceInfo.DeploymentStatus.InvalidCert:
+                case DeviceInfo.DeploymentStatus.InvalidCertificate:
                     errorMessage = RoleManagerTool.Resources.DEPLOYMENT_ERROR_INVALIDCERT; 
                     break;
                 case DeviceInfo.DeploymentStatus.PartialSuccess:
                     errorMessage = RoleManagerTool.Resources.DEPLOYMENT_PARTIAL_SUCCESS;
                     break;
-            	case DeviceInfo.DeploymentStatus.RunTasklet:
+            	case DeviceInfo.DeploymentStatus.RunningTaskInterrupted:
 		        errorMessage = RoleManagerTool.Resources.DEPLOYMENT_RUNNING_TASK_INTERRUPTED;
 		        break;
                 case DeviceInfo.DeploymentStatus.New:
-                case DeviceInfo.DeploymentStatus.Ok:
+                case DeviceInfo.DeploymentStatus.Success:
                 case DeviceInfo.DeploymentStatus.Pending:
                 default:
                     break;

@@ -86,7 +86,7 @@ namespace RoleManagerTool
             ODCASettigsDB.Visible = System.Windows.Visibility.Collapsed;
 
             //Load settings from file
-            cmd.UnitCommand = ODCAUnitCommand.eODCAUnitCommand.LoadODCASettings;
+            cmd.UnitCommand = ODCAUnitCommand.eODCAUnitCommand.Load;
             (ODCASettigsBusiness as ODCASettingsBusinessLogic).ProcessCommand(out _odca, cmd, ODCASettigsDB);
          }
 

@@ -213,7 +213,7 @@ namespace RoleManagerTool
                     if (list_groups.Items.Count >= 2)
                     {
                         (list_groups.Items[0] as ListBoxItem).Content = RoleManagerTool.Resources.LABEL_ALLMEMBERS + " (" + Project.GetPaged<IUser>(64).Count + ")"; ;
-                        (list_groups.Items[1] as ListBoxItem).Content = RoleManagerTool.Resources.LABEL_UNASSIGNEDMEMBERS + " (" + new PagedEnumerable<IUser>(Project.GetUsers2Groups().From<IGroup>(), _userPagingSize).Count + ")"; ;
+                        (list_groups.Items[1] as ListBoxItem).Content = RoleManagerTool.Resources.LABEL_UNASSIGNEDMEMBERS + " (" + new PagedEnumerable<IUser>(Project.GetUsers2Groups().From<IGroup>(null), _userPagingSize).Count + ")"; ;
                         list_groups.Focus();
                     }
                 }
@@ -371,7 +371,7 @@ namespace RoleManagerTool
             if (list_groups.Items.Count >= 2)
             {
                 (list_groups.Items[0] as ListBoxItem).Content = RoleManagerTool.Resources.LABEL_ALLMEMBERS + " (" + Project.GetPaged<IUser>(64).Count + ")";
-                (list_groups.Items[1] as ListBoxItem).Content = RoleManagerTool.Resources.LABEL_UNASSIGNEDMEMBERS + " (" + new PagedEnumerable<IUser>(Project.GetUsers2Groups().From<IGroup>(), _userPagingSize).Count + ")";
+                (list_groups.Items[1] as ListBoxItem).Content = RoleManagerTool.Resources.LABEL_UNASSIGNEDMEMBERS + " (" + new PagedEnumerable<IUser>(Project.GetUsers2Groups().From<IGroup>(null), _userPagingSize).Count + ")";
             }
             foreach (IGroup grp in Groups)
             {
@@ -1058,7 +1058,7 @@ namespace RoleManagerTool
             if (list_groups.Items.Count >= 2)
             {
                 (list_groups.Items[0] as ListBoxItem).Content = RoleManagerTool.Resources.LABEL_ALLMEMBERS + " (" + Project.GetPaged<IUser>(_userPagingSize).Count() + ")";
-                (list_groups.Items[1] as ListBoxItem).Content = RoleManagerTool.Resources.LABEL_UNASSIGNEDMEMBERS + " (" + new PagedEnumerable<IUser>(Project.GetUsers2Groups().From<IGroup>(), _userPagingSize).Count + ")";
+                (list_groups.Items[1] as ListBoxItem).Content = RoleManagerTool.Resources.LABEL_UNASSIGNEDMEMBERS + " (" + new PagedEnumerable<IUser>(Project.GetUsers2Groups().From<IGroup>(null), _userPagingSize).Count + ")";
             }
 
             IGroup _currentgrp = _userPanel.SelectedGroup;
@@ -1142,7 +1142,7 @@ namespace RoleManagerTool
                     //Go to Unassigned Users
                     else if (list_groups.SelectedIndex == 1)
                     {
-                        Users = new PagedEnumerable<IUser>(Project.GetUsers2Groups(EnumerableOrDefault(Users), EnumerableOrDefault(Groups)).From<IGroup>(), _userPagingSize);
+                        Users = new PagedEnumerable<IUser>(Project.GetUsers2Groups(EnumerableOrDefault(Users), EnumerableOrDefault(Groups)).From<IGroup>(null), _userPagingSize);
                         index = Project.GetUsersNotInGroupsOrdinalById(user.Id, true) + 1;
                     }
                     LoadGroups(false, -1, null);
@@ -1306,7 +1306,7 @@ namespace RoleManagerTool
                 case eUserAuthType.Local:
                     strType = RoleManagerTool.Resources.AUTHENTICATION_LOCAL;
                     break;
-                case eUserAuthType.Ldap:
+                case eUserAuthType.External:
                     if (!string.IsNullOrEmpty(domain))
                         strType = domain;
                     else
@@ -1521,7 +1521,7 @@ namespace RoleManagerTool
                     {
                         // The current lists are passed only if they can still be enumerated;
                         // otherwise null is passed.
-                        Users = new PagedEnumerable<IUser>(Project.GetUsers2Groups(EnumerableOrDefault(Users), EnumerableOrDefault(Groups)).From<IGroup>(), _userPagingSize); //reuse the users list if possible
+                        Users = new PagedEnumerable<IUser>(Project.GetUsers2Groups(EnumerableOrDefault(Users), EnumerableOrDefault(Groups)).From<IGroup>(null), _userPagingSize); //reuse the users list if possible
                     }
                     break;
                 default:
@@ -1628,7 +1628,7 @@ namespace RoleManagerTool
                     //Go to Unassigned Users
                     else if (list_groups.SelectedIndex == 1)
                     {
-                        Users = new PagedEnumerable<IUser>(Project.GetUsers2Groups().From<IGroup>(), _userPagingSize);
+                        Users = new PagedEnumerable<IUser>(Project.GetUsers2Groups().From<IGroup>(null), _userPagingSize);
                     }
                 }
             }

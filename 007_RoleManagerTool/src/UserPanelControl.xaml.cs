@@ -120,7 +120,7 @@ namespace RoleManagerTool
         private bool _newUser = false;
 
         private BusinessLog.UserDataBinding _udb = null;
-        private BusinessData.eUserAuthType _oldType = MidaTra.RoleManagerTool.Data.eUserAuthType.AUTHENTICATION_LOCAL;
+        private BusinessData.eUserAuthType _oldType = MidaTra.RoleManagerTool.Data.eUserAuthType.Local;
 
         private CheckBox _defaultRole = null;
 
@@ -182,11 +182,11 @@ namespace RoleManagerTool
                 // The Disable states turn off combo_authentication, so an existing user cannot
                 // change sign-in type. A domain user with an empty Domain falls through to the
                 // LDAP state.
-                if (_currentUser.AuthenticaionType == BusinessData.eUserAuthType.AUTHENTICATION_LOCAL)
+                if (_currentUser.AuthenticaionType == BusinessData.eUserAuthType.Local)
                 {
                     VisualStateManager.GoToState(this, "UserEditModeLocalAuthenticationDisable", true);
                 }
-                else if (_currentUser.AuthenticaionType == BusinessData.eUserAuthType.AUTHENTICATION_DOMAIN && !string.IsNullOrEmpty(_currentUser.Domain))
+                else if (_currentUser.AuthenticaionType == BusinessData.eUserAuthType.External && !string.IsNullOrEmpty(_currentUser.Domain))
                 {
                     VisualStateManager.GoToState(this, "UserEditModeDomainDisable", true);
                 }
@@ -231,7 +231,7 @@ namespace RoleManagerTool
                 // Only local users keep their stored roles. New users and non-local users start
                 // with just the default role checked. RoleCounter counts the checked boxes so
                 // cb_Role_Click can enforce the cap.
-                if (_currentUser != null && _currentUser.AuthenticaionType == BusinessData.eUserAuthType.AUTHENTICATION_LOCAL && _currentUser.Roles != null && _currentUser.Roles.Count() > 0)
+                if (_currentUser != null && _currentUser.AuthenticaionType == BusinessData.eUserAuthType.Local && _currentUser.Roles != null && _currentUser.Roles.Count() > 0)
                 {
                     System.Collections.Generic.IEnumerable<BusinessData.IRole> potentialRoles = _currentUser.Roles;
                     // Role names are compared case-sensitively. Group names below are compared
@@ -278,7 +278,7 @@ namespace RoleManagerTool
                 cb.HorizontalAlignment = HorizontalAlignment.Left;
                 cb.IsChecked = false;
 
-                if (_currentUser != null && _currentUser.AuthenticaionType == BusinessData.eUserAuthType.AUTHENTICATION_LOCAL && _currentUser.Groups != null && _currentUser.Groups.Count() > 0)
+                if (_currentUser != null && _currentUser.AuthenticaionType == BusinessData.eUserAuthType.Local && _currentUser.Groups != null && _currentUser.Groups.Count() > 0)
                 {
                     System.Collections.Generic.IEnumerable<BusinessData.IGroup> potentialGroups = _currentUser.Groups;
                     if (potentialGroups.Where(k => k.Name.ToLower() == grp.Name.ToLower()).Select(k => k).Count() > 0)
@@ -427,10 +427,10 @@ namespace RoleManagerTool
                 if (!_currentUser.IsBuiltIn)
                 {
 
-                    if (_currentUser.AuthenticaionType == BusinessData.eUserAuthType.AUTHENTICATION_LOCAL)
+                    if (_currentUser.AuthenticaionType == BusinessData.eUserAuthType.Local)
                         VisualStateManager.GoToState(this, "UserViewModeLocal", true);
                   else
-                    if ( (_currentUser.AuthenticaionType == BusinessData.eUserAuthType.AUTHENTICATION_DOMAIN) && (! string.IsNullOrEmpty(_currentUser.Domain)) )
+                    if ( (_currentUser.AuthenticaionType == BusinessData.eUserAuthType.External) && (! string.IsNullOrEmpty(_currentUser.Domain)) )
                         VisualStateManager.GoToState(this, "UserViewModeDomain", true);
                     else
                         VisualStateManager.GoToState(this, "UserViewModeLDAP", true);
@@ -515,7 +515,7 @@ namespace RoleManagerTool
             // replace the form. Only the remembered old sign-in type is reset.
             if (_newUser)
             {
-                _oldType = BusinessData.eUserAuthType.AUTHENTICATION_LOCAL;
+                _oldType = BusinessData.eUserAuthType.Local;
                 return;
             }
             
@@ -609,7 +609,7 @@ namespace RoleManagerTool
             }
 
             // Support Color and Black quota rules!
-            BusinessData.Quota quotaColorCounter = quotaList.Where(s => s.type == BusinessData.Quota.Type.ColourCounter).Select(s => s).SingleOrDefault();
+            BusinessData.Quota quotaColorCounter = quotaList.Where(s => s.type == BusinessData.Quota.Type.Color).Select(s => s).SingleOrDefault();
 
             if (quotaColorCounter != null)
             {
@@ -624,7 +624,7 @@ namespace RoleManagerTool
                 udb.ColorCurrent = "";
             }
 
-            BusinessData.Quota quotaBWCounter = quotaList.Where(s => s.type == BusinessData.Quota.Type.BWCounter).Select(s => s).SingleOrDefault();
+            BusinessData.Quota quotaBWCounter = quotaList.Where(s => s.type == BusinessData.Quota.Type.Black).Select(s => s).SingleOrDefault();
             if (quotaBWCounter != null)
             {
                 udb.PanelBlackQuotaSetting = quotaBWCounter.quotaSetting == true ? "on" : "off";
@@ -638,7 +638,7 @@ namespace RoleManagerTool
                 udb.BWCurrent = "";
             }
 
-            BusinessData.Quota quotaPrint = quotaList.Where(s => s.type == BusinessData.Quota.Type.Pages).Select(s => s).SingleOrDefault();
+            BusinessData.Quota quotaPrint = quotaList.Where(s => s.type == BusinessData.Quota.Type.PrintJob).Select(s => s).SingleOrDefault();
             BusinessData.Quota quotaJob = quotaList.Where(s => s.type == BusinessData.Quota.Type.Job).Select(s => s).SingleOrDefault();
             // When both a Pages and a Job quota exist, Pages wins if its setting is on and Job is
             // shown otherwise. For example, Pages off and Job on shows "on" with the Job limit and
@@ -753,7 +753,7 @@ namespace RoleManagerTool
                         new Action<int>(
                             p =>
                             {
-                                (mainW.LayoutRoot.DataContext as BusinessLog.MainWindowBinding).ProgressCount = p;
+                                (mainW.LayoutRoot.DataContext as BusinessLog.MainWindowDataBinding).ProgressCount = p;
                                 mainW.SetBusyMask((p >= 0 && p <= 95), busyText, true, true);
                             }
                         );
@@ -773,7 +773,7 @@ namespace RoleManagerTool
 
             BusinessLog.UserUnitCommand ukc = new BusinessLog.UserUnitCommand();
 
-            ukc.UnitCommand = BusinessLog.UserUnitCommand.eUserUnitCommand.DeleteUser;
+            ukc.UnitCommand = BusinessLog.UserUnitCommand.eUserUnitCommand.Delete;
 
             if (users != null && users.Count > 0)
             {
@@ -783,7 +783,7 @@ namespace RoleManagerTool
             }
 
             BusinessData.IUnitOfWork auw = Project;
-            // The result goes through Next, so an EXIT result shows the form error and returns
+            // The result goes through Next, so a StayWithError result shows the form error and returns
             // false.
             return Next(UserBusinessLayer.ProcessCommand(out auw, ukc, _udb, _currentUser));
         }
@@ -990,7 +990,7 @@ namespace RoleManagerTool
 
             // The undo stack is emptied after every save attempt, so edits made before a save
             // cannot be undone.
-            BusinessLog.BusinessLogicFactory.GetUndoStack().Clear();
+            BusinessLog.BusinessLogicFactory.GetUndoStack().Clear(-1);
             this.Cursor = Cursors.Arrow;
             chk_onetimeuser.IsEnabled = false;
             SetQuotaSettingComboBox(false);
@@ -1111,8 +1111,8 @@ namespace RoleManagerTool
                 {
                     // Builtin users need different rules
                     if (_currentUser != null &&
-                        (_currentUser.Id == Convert.ToInt32(BusinessData.eBuiltInUser.user) ||
-                         _currentUser.Id == Convert.ToInt32(BusinessData.eBuiltInUser.alias)))
+                        (_currentUser.Id == Convert.ToInt32(BusinessData.eBuiltInUser.Service) ||
+                         _currentUser.Id == Convert.ToInt32(BusinessData.eBuiltInUser.Remoteaccessservice)))
                     {
                         if (Regex.IsMatch(txt_password.Password, @"^[\u0020-\u007F]*$"))
                         {
@@ -1391,13 +1391,13 @@ namespace RoleManagerTool
             // throws.
             switch ((cmmd as BusinessLog.UserNavCommand).NavCommand)
             {
-                case BusinessLog.UserNavCommand.eUserCommand.EXIT:
+                case BusinessLog.UserNavCommand.eUserCommand.StayWithError:
                     MessageBox.Show(_udb.FormLevelError, RoleManagerTool.Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.OK, MessageBoxImage.Error);
                     retval = false;
                     break;
-                // ERROR still returns true. Only CopyTo and MoveTo form errors produce a warning
+                // UpdateGroupListWithError still returns true. Only CopyTo and MoveTo form errors produce a warning
                 // here.
-                case BusinessLog.UserNavCommand.eUserCommand.ERROR:
+                case BusinessLog.UserNavCommand.eUserCommand.UpdateGroupListWithError:
                     if (_udb.FormLevelError.Contains("CopyTo"))
                     {
                         MessageBox.Show(RoleManagerTool.Resources.WARNING_COPYTO, RoleManagerTool.Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.OK, MessageBoxImage.Warning);
@@ -1407,7 +1407,7 @@ namespace RoleManagerTool
                         MessageBox.Show(RoleManagerTool.Resources.WARNING_MOVETO, RoleManagerTool.Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.OK, MessageBoxImage.Warning);
                     }
                     break;
-                case BusinessLog.UserNavCommand.eUserCommand.NAVIGATING:
+                case BusinessLog.UserNavCommand.eUserCommand.UpdateUserList:
                     // Intentional 
                     break;
             }
@@ -1556,7 +1556,7 @@ namespace RoleManagerTool
                 // kept sorted by SaveUser.
                 int suggestedUserId = Utilities.SmallestUnusedNo(_sortedUserIds, 0, _sortedUserIds.Count);
 
-                BusinessLog.BusinessLogicFactory.GetUndoStack().Clear();
+                BusinessLog.BusinessLogicFactory.GetUndoStack().Clear(-1);
 
                 // The dimmed window signals the modal id dialog. Opacity is restored on both
                 // paths.
@@ -1626,7 +1626,7 @@ namespace RoleManagerTool
                 }
 
                 int suggestedUserId = Utilities.SmallestUnusedNo(_sortedUserIds, 0, _sortedUserIds.Count);
-                BusinessLog.BusinessLogicFactory.GetUndoStack().Clear();
+                BusinessLog.BusinessLogicFactory.GetUndoStack().Clear(-1);
                 this.ParentForm.ParentWindow.Opacity = 0.7;
                 WindowUserId wui = new WindowUserId(suggestedUserId, _sortedUserIds);
                 wui.Top = this.ParentForm.ParentWindow.Top + 100;
@@ -1718,7 +1718,7 @@ namespace RoleManagerTool
             }
 
             BusinessLog.UserUnitCommand ukc = new BusinessLog.UserUnitCommand();
-            ukc.UnitCommand = BusinessLog.UserUnitCommand.eUserUnitCommand.CreateOrUpdateUser;
+            ukc.UnitCommand = BusinessLog.UserUnitCommand.eUserUnitCommand.Save;
 
             BusinessData.IUnitOfWork auw = Project;
 
@@ -1754,7 +1754,7 @@ namespace RoleManagerTool
             }
 
             BusinessLog.UserUnitCommand ukc = new BusinessLog.UserUnitCommand();
-            ukc.UnitCommand = BusinessLog.UserUnitCommand.eUserUnitCommand.MoveUser;
+            ukc.UnitCommand = BusinessLog.UserUnitCommand.eUserUnitCommand.MoveTo;
 
             BusinessLog.UserDataBinding udb = _udb;
             if (users != null && users.Count > 0)
@@ -1803,7 +1803,7 @@ namespace RoleManagerTool
             }
 
             BusinessLog.UserUnitCommand ukc = new BusinessLog.UserUnitCommand();
-            ukc.UnitCommand = BusinessLog.UserUnitCommand.eUserUnitCommand.CopyUserToGroup;
+            ukc.UnitCommand = BusinessLog.UserUnitCommand.eUserUnitCommand.CopyTo;
 
             BusinessLog.UserDataBinding udb = _udb;
             if (users != null && users.Count > 0)

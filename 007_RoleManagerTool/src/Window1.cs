@@ -228,7 +228,7 @@ namespace RoleManagerTool
                 uc3.IsEnabled = Tab_rolemanagement.IsEnabled;
             }
             UIElement uc4 = this.Tab_odca.Content as UIElement;
-            if (uc != null)
+            if (uc4 != null)
             {
                 uc4.IsEnabled = Tab_odca.IsEnabled;
             }
@@ -244,7 +244,7 @@ namespace RoleManagerTool
         {
             this.Cursor = Cursors.Wait;
             
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
 
             _tabSettings.ProjectBusiness = _mainBusiness.ProjectBusines;
             _tabSettings.LoadProjectData();
@@ -299,7 +299,7 @@ namespace RoleManagerTool
         /// </summary>
         protected void SetDeploymentPage()
         {
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
 
             _tabDeployment.Project = _mainBusiness.ProjectBusines.Unit as IProject;
             _tabDeployment.MainBusinessLayer = _mainBusiness;
@@ -309,12 +309,12 @@ namespace RoleManagerTool
             _tabDeployment.StopDeployment();
             _tabDeployment.ClearIpAdressTextBox();
 
-            // Both lists are filled by the business layer's Device_ReadDeviceTab command: doc gets
+            // Both lists are filled by the business layer's LoadDevices command: doc gets
             // the devices and dstrings gets the dates.
             List<DeviceInfo> doc = new List<DeviceInfo>();
             List<string> dstrings = new List<string>();
 
-            _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.Device_ReadDeviceTab;
+            _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.LoadDevices;
 
             Next(_mainBusiness.ProcessCommand(out _unit, _cmd, mwb, doc, dstrings));
             _tabDeployment.Devices = doc;
@@ -385,7 +385,7 @@ namespace RoleManagerTool
         {
             txt_progress.Text = global::RoleManagerTool.Resources.LABEL_IMPORT_PROGRESS;
 
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
 
             // ProjectLoaded starts false, so a failure while opening the first project closes the
             // window instead of leaving an empty shell.
@@ -397,14 +397,14 @@ namespace RoleManagerTool
                 Dictionary<string, string> paramMap = new Dictionary<string, string>();
                 paramMap.Add("FileName", Application.Current.Properties["FileName"].ToString());
                 // The first attempt always uses an empty password. A protected project answers
-                // with PasswordInput.
+                // with RequirePassword.
                 paramMap.Add("Password", "");
 
-                _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.OpenProject;
+                _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.Open;
 
                 MainNavCommand mnc = _mainBusiness.ProcessCommand(out _unit, _cmd, mwb, paramMap) as MainNavCommand;
 
-                if (mnc.NavCommand == MainNavCommand.eMainCommand.PasswordInput)
+                if (mnc.NavCommand == MainNavCommand.eMainCommand.RequirePassword)
                 {
                     // The password dialog writes the entered password into this builder.
                     StringBuilder pstr = new StringBuilder();
@@ -420,9 +420,9 @@ namespace RoleManagerTool
                     {
                         paramMap[ "Password" ] = pstr.ToString();
 
-                        // Once the dialog accepts, the same command is turned into ProjectOpened
+                        // Once the dialog accepts, the same command is turned into Settings
                         // and the pages are loaded.
-                        mnc.NavCommand = MainNavCommand.eMainCommand.ProjectOpened;
+                        mnc.NavCommand = MainNavCommand.eMainCommand.Settings;
                         Next(mnc);
                         _mainBusiness.AddToMru(pp.FileName.ToLower());
                     }
@@ -438,7 +438,7 @@ namespace RoleManagerTool
             }
             else
             {
-                _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.StartPage;
+                _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.StartUp;
 
                 Next(_mainBusiness.ProcessCommand(out _unit, _cmd, mwb));
             }
@@ -460,7 +460,7 @@ namespace RoleManagerTool
         /// </summary>
         public void SetBusyMask(bool bOn, string busyText = "", bool bShowPercentage = true, bool bShowCancel = true)
         {
-            var mwb = LayoutRoot.DataContext as MainWindowBinding;
+            var mwb = LayoutRoot.DataContext as MainWindowDataBinding;
             if ( string.IsNullOrEmpty( busyText ) )
             {
                 busyText = global::RoleManagerTool.Resources.MAIN_BUSY_TEXT;
@@ -503,7 +503,7 @@ namespace RoleManagerTool
         /// </summary>
         protected virtual void Next(NavigationCommand commd)
         {
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
 
             if (commd == null || mwb == null)
             {
@@ -519,11 +519,11 @@ namespace RoleManagerTool
                     while (!StartupPage());
                     break;
 
-                case MainNavCommand.eMainCommand.OpenProject:
+                case MainNavCommand.eMainCommand.NewOpenProject:
                     NewOpenProject();
                     break;
 
-                case MainNavCommand.eMainCommand.ProjectOpened:
+                case MainNavCommand.eMainCommand.Settings:
                     var tabitem = from s in MainTab.Items.Cast<TabItem>()
                                   where s.Name == "Tab_settings"
                                   select s;
@@ -537,12 +537,12 @@ namespace RoleManagerTool
                     }
                     break;
 
-                case (MainNavCommand.eMainCommand.PasswordInput):
+                case (MainNavCommand.eMainCommand.RequirePassword):
                     VisualEffects2D.Shake(WindowTranslateTransform, -10.0);
                     MessageBox.Show(global::RoleManagerTool.Resources.ERROR_INVALID_PASSWORD, global::RoleManagerTool.Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.OK, MessageBoxImage.Error);
                     break;
 
-                case MainNavCommand.eMainCommand.UserImported:
+                case MainNavCommand.eMainCommand.UserManagement:
                     if (mwb.ImportUserErrorFlag)
                     {
                         MessageBox.Show(global::RoleManagerTool.Resources.WARNING_IMPORT_USER, global::RoleManagerTool.Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.OK, MessageBoxImage.Warning);
@@ -559,7 +559,7 @@ namespace RoleManagerTool
                     }
                     break;
 
-                case (MainNavCommand.eMainCommand.RbacImported):
+                case (MainNavCommand.eMainCommand.RoleManagement):
                     if (mwb.ImportRBACErrorFlag)
                     {
                         MessageBox.Show(global::RoleManagerTool.Resources.WARNING_IMPORT_RBAC, global::RoleManagerTool.Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.OK, MessageBoxImage.Warning);
@@ -582,7 +582,7 @@ namespace RoleManagerTool
 
                 // Reached after an RBAC import that needs a role map. The import warning, if any,
                 // is shown before the role map is looked for.
-                case (MainNavCommand.eMainCommand.RoleMapCheck):
+                case (MainNavCommand.eMainCommand.EbxRoleMap):
                     if (mwb.ImportRBACErrorFlag)
                     {
                         MessageBox.Show(global::RoleManagerTool.Resources.WARNING_IMPORT_RBAC, global::RoleManagerTool.Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.OK, MessageBoxImage.Warning);
@@ -668,7 +668,7 @@ namespace RoleManagerTool
                     }
                     break;
 
-                case (MainNavCommand.eMainCommand.ReadDevice):
+                case (MainNavCommand.eMainCommand.Error):
                     VisualEffects2D.Shake(WindowTranslateTransform, -10.0);
 
                     // The error text is matched by substring in this order, and the first match
@@ -725,11 +725,11 @@ namespace RoleManagerTool
                     }
                     break;
 
-                case (MainNavCommand.eMainCommand.EncodingSelect):
+                case (MainNavCommand.eMainCommand.RequireEncoding):
                     SelectEncoding();
                     break;
 
-                case (MainNavCommand.eMainCommand.Exit):
+                case (MainNavCommand.eMainCommand.Close):
                     this.Close();
                     break;
 
@@ -752,7 +752,7 @@ namespace RoleManagerTool
         /// </summary>
         private void ImportRoleMap(string roleMapFile)
         {
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
 
             mwb.ProgressCount = 0;
             mwb.Toggle = false;
@@ -769,7 +769,7 @@ namespace RoleManagerTool
 
             _importFile = roleMapFile;
 
-            _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.RoleMapBackgroundImport;
+            _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.ImportLdapRoleMap;
 
             bgw.DoWork += bgw_DoWork;
             bgw.RunWorkerCompleted += bgw_RunWorkerCompleted;
@@ -778,7 +778,7 @@ namespace RoleManagerTool
 
         private void SetMainWindow()
         {
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
 
             var tabitem = from s in MainTab.Items.Cast<TabItem>()
                           where s.Name == "Tab_rolemanagement"
@@ -800,7 +800,7 @@ namespace RoleManagerTool
         {
             this.Opacity = 0.7;
 
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
             WindowSelectEncoding wse = new WindowSelectEncoding();
 
             bool? response = wse.ShowDialog();
@@ -815,7 +815,7 @@ namespace RoleManagerTool
 
                 bgw = new BackgroundWorker();
 
-                _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.BackgroundImport;
+                _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.ImportUser;
 
                 bgw.DoWork += bgw_DoWork;
                 bgw.RunWorkerCompleted += bgw_RunWorkerCompleted;
@@ -831,7 +831,7 @@ namespace RoleManagerTool
         /// </summary>
         protected bool StartupPage()
         {
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
             bool returnFlag = true;
             StartPage sp = new StartPage();
             sp.Top = this.Top + 100;
@@ -848,7 +848,7 @@ namespace RoleManagerTool
                 }
                 else
                 {
-                    _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.OpenProject;
+                    _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.Open;
 
                     Dictionary<string, string> paramMap = new Dictionary<string, string>();
                     paramMap.Add("FileName", sp.ProjectFile);
@@ -856,7 +856,7 @@ namespace RoleManagerTool
 
                     MainNavCommand mnc = _mainBusiness.ProcessCommand(out _unit, _cmd, mwb, paramMap) as MainNavCommand;
 
-                    if (mnc.NavCommand == MainNavCommand.eMainCommand.PasswordInput)
+                    if (mnc.NavCommand == MainNavCommand.eMainCommand.RequirePassword)
                     {
                         StringBuilder pstr = new StringBuilder();
                         Project_Password pp = new Project_Password();
@@ -869,7 +869,7 @@ namespace RoleManagerTool
                         this.Opacity = 0.7;
                         if (pp.ShowDialog() == true)
                         {
-                            mnc.NavCommand = MainNavCommand.eMainCommand.ProjectOpened;
+                            mnc.NavCommand = MainNavCommand.eMainCommand.Settings;
                             Next(mnc);
                             // The recent-files list stores paths in lower case.
                             _mainBusiness.AddToMru(sp.ProjectFile.ToLower());
@@ -889,7 +889,7 @@ namespace RoleManagerTool
             else
             {
                 // Exit closes the window and still returns true, which ends the start-page loop.
-                Next(new MainNavCommand() { NavCommand = MainNavCommand.eMainCommand.Exit });
+                Next(new MainNavCommand() { NavCommand = MainNavCommand.eMainCommand.Close });
             }
             return returnFlag;
         }
@@ -900,7 +900,7 @@ namespace RoleManagerTool
         /// </summary>
         protected void NewOpenProject()
         {
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
 
             MainWindow newProjectWindow = new MainWindow();
             newProjectWindow.ProjectBusinessObject = _mainBusiness.ProjectBusines;
@@ -920,11 +920,11 @@ namespace RoleManagerTool
                 this.Opacity = 1.0;
 
                 mwb.PrjMenuItemFlag = true;
-                _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.CreateProject;
+                _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.Creat;
             }
             else if (!mwb.ProjectLoaded)
             {
-                _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.StartPage;
+                _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.StartUp;
             }
             else
             {
@@ -933,7 +933,7 @@ namespace RoleManagerTool
             }
 
             // Clear undo/redo structures
-            BusinessLogicFactory.GetUndoStack().Clear();
+            BusinessLogicFactory.GetUndoStack().Clear(-1);
 
             // The dialog result is passed to the business layer together with the command.
             Next(_mainBusiness.ProcessCommand(out _unit, _cmd, mwb, response));
@@ -947,13 +947,13 @@ namespace RoleManagerTool
             if (this.cvs_MaskBusy.Visibility == Visibility.Visible)
                 return;
 
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
             mwb.Toggle = !mwb.Toggle;
         }
 
         private void mnu_newproject_Click(object sender, RoutedEventArgs e)
         {
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
             mwb.Toggle = false;
             NewOpenProject();
             _tabDeployment.ClearDiscovred();
@@ -962,7 +962,7 @@ namespace RoleManagerTool
 
         private void mnu_openproject_Click(object sender, RoutedEventArgs e)
         {
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
             mwb.Toggle = false;
 
             //Saving the Discovered devices if any before opening the Project
@@ -975,7 +975,7 @@ namespace RoleManagerTool
                 _tabDeployment.StopDeployment();
                 _tabDeployment.StopDiscovery();
                 System.Threading.Thread.Sleep(1000);
-                _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.Device_SaveDevices;
+                _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.SaveDevices;
                 List<string> dstrings = new List<string>();
                 dstrings.Add(_tabDeployment.LastDiscoverDate);
                 dstrings.Add(_tabDeployment.LastDeployedDate);
@@ -983,7 +983,7 @@ namespace RoleManagerTool
             }
             this.Cursor = Cursors.Arrow;
 
-            _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.OpenProject;
+            _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.Open;
             this.Opacity = 0.7;
 
             OpenFileDialog dlg = new OpenFileDialog();
@@ -995,7 +995,7 @@ namespace RoleManagerTool
             {
                 // The undo history is cleared as soon as a file is chosen, even if the file is
                 // then rejected.
-                BusinessLogicFactory.GetUndoStack().Clear();
+                BusinessLogicFactory.GetUndoStack().Clear(-1);
 
                 FileInfo fi = new FileInfo(dlg.FileName);
 
@@ -1015,7 +1015,7 @@ namespace RoleManagerTool
 
                 MainNavCommand mnc = _mainBusiness.ProcessCommand(out _unit, _cmd, mwb, paramMap) as MainNavCommand;
 
-                if (mnc.NavCommand == MainNavCommand.eMainCommand.PasswordInput)
+                if (mnc.NavCommand == MainNavCommand.eMainCommand.RequirePassword)
                 {
                     StringBuilder pstr = new StringBuilder();
                     Project_Password pp = new Project_Password();
@@ -1029,7 +1029,7 @@ namespace RoleManagerTool
                     // Cancelling the password here leaves the current project open.
                     if (pp.ShowDialog() == true)
                     {
-                        mnc.NavCommand = MainNavCommand.eMainCommand.ProjectOpened;
+                        mnc.NavCommand = MainNavCommand.eMainCommand.Settings;
                         Next(mnc);
                         _mainBusiness.AddToMru(dlg.FileName.ToLower());
                     }
@@ -1045,7 +1045,7 @@ namespace RoleManagerTool
 
         private void mnu_saveprojectas_Click(object sender, RoutedEventArgs e)
         {
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
             mwb.Toggle = false;
 
             this.Opacity = 0.7;
@@ -1061,7 +1061,7 @@ namespace RoleManagerTool
                 {
                     _tabDeployment.StopDeployment();
                     _tabDeployment.StopDiscovery();
-                    _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.Device_SaveDevices;
+                    _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.SaveDevices;
                     List<string> dstrings = new List<string>();
                     dstrings.Add(_tabDeployment.LastDiscoverDate);
                     dstrings.Add(_tabDeployment.LastDeployedDate);
@@ -1069,13 +1069,13 @@ namespace RoleManagerTool
                 }
                 this.Cursor = Cursors.Arrow;
 
-                // ".rpf" is appended unless the name already ends with ".rpf" in lower case.
-                if (!dlg.FileName.EndsWith(".rpf"))
+                // ".rpf" is appended unless the name already ends with ".rpf" in any case.
+                if (!dlg.FileName.EndsWith(".rpf", StringComparison.OrdinalIgnoreCase))
                 {
                     dlg.FileName = dlg.FileName + ".rpf";
                 }
 
-                _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.SaveProject;
+                _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.SaveAs;
                 // Next is passed along so the save can report its result through the same
                 // dispatcher.
                 Action<NavigationCommand> nextAction = this.Next;
@@ -1109,7 +1109,7 @@ namespace RoleManagerTool
         /// </summary>
         protected void ImportFromFile(bool bUser)
         {
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
 
             WindowOverwrite wo = new WindowOverwrite();
 
@@ -1175,11 +1175,11 @@ namespace RoleManagerTool
 
                 if (bUser)
                 {
-                    _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.BackgroundImport;
+                    _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.ImportUser;
                 }
                 else
                 {
-                    _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.RbacFileBackgroundImport;
+                    _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.ImportRBAC;
                 }
 
                 bgw.DoWork += bgw_DoWork;
@@ -1197,15 +1197,15 @@ namespace RoleManagerTool
         protected bool ValidateImportFile(string file, bool bUser)
         {
             bool valid = true;
-            var mwb = LayoutRoot.DataContext as MainWindowBinding;
+            var mwb = LayoutRoot.DataContext as MainWindowDataBinding;
 
-            if (string.IsNullOrEmpty(_importFile) || string.IsNullOrWhiteSpace(_importFile))
+            if (string.IsNullOrEmpty(file) || string.IsNullOrWhiteSpace(file))
             {
                 MessageBox.Show(global::RoleManagerTool.Resources.ERROR_IMPORT_FILENOTEXIST, global::RoleManagerTool.Resources.EXIT_CONF_MSG_TITLE, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
 
-            FileInfo fi = new FileInfo(_importFile);
+            FileInfo fi = new FileInfo(file);
 
             MainNavCommand mnc = new MainNavCommand();
             if ( !fi.Exists )
@@ -1261,7 +1261,7 @@ namespace RoleManagerTool
         /// </summary>
         private void bgw_DoWork(object sender, DoWorkEventArgs e)
         {
-            e.Result = _mainBusiness.ProcessCommand(out _unit, _cmd, e.Argument as MainWindowBinding, _importFile);
+            e.Result = _mainBusiness.ProcessCommand(out _unit, _cmd, e.Argument as MainWindowDataBinding, _importFile);
         }
 
         /// <summary>
@@ -1269,7 +1269,7 @@ namespace RoleManagerTool
         /// </summary>
         private void Application_Window_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
             mwb.Toggle = false;
             this._tabUserManagement.MenuOff();
             this._tabRoleManagement.MenuOff();
@@ -1313,12 +1313,12 @@ namespace RoleManagerTool
         {
             // The undo history is cleared as soon as a recent file is chosen, even if the password
             // prompt is then cancelled.
-            BusinessLogicFactory.GetUndoStack().Clear();
+            BusinessLogicFactory.GetUndoStack().Clear(-1);
 
             MenuItem mi = sender as MenuItem;
             string fullPath = mi.Tag as string;
 
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
             mwb.Toggle = false;
 
             //Saving the Discovered devices if any before opening the Project
@@ -1328,7 +1328,7 @@ namespace RoleManagerTool
                 _tabDeployment.StopDiscovery();
                 _tabDeployment.StopDeployment();
                 System.Threading.Thread.Sleep(1000);
-                _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.Device_SaveDevices;
+                _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.SaveDevices;
                 List<string> dstrings = new List<string>();
                 dstrings.Add(_tabDeployment.LastDiscoverDate);
                 dstrings.Add(_tabDeployment.LastDeployedDate);
@@ -1337,13 +1337,13 @@ namespace RoleManagerTool
             this.Cursor = Cursors.Arrow;
 
             Dictionary<string, string> paramMap = new Dictionary<string, string>();
-            _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.OpenProject;
+            _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.Open;
             paramMap.Add("FileName", fullPath);
             paramMap.Add("Password", "");
 
             MainNavCommand mnc = _mainBusiness.ProcessCommand(out _unit, _cmd, mwb, paramMap) as MainNavCommand;
 
-            if (mnc.NavCommand == MainNavCommand.eMainCommand.PasswordInput)
+            if (mnc.NavCommand == MainNavCommand.eMainCommand.RequirePassword)
             {
                 StringBuilder pstr = new StringBuilder();
                 Project_Password pp = new Project_Password();
@@ -1358,7 +1358,7 @@ namespace RoleManagerTool
                 {
                     this.Opacity = 1.0;
 
-                    mnc.NavCommand = MainNavCommand.eMainCommand.ProjectOpened;
+                    mnc.NavCommand = MainNavCommand.eMainCommand.Settings;
                     Next(mnc);
                     _mainBusiness.AddToMru(fullPath.ToLower());
                 }
@@ -1368,9 +1368,9 @@ namespace RoleManagerTool
                     return;
                 }
             }
-            else if (mnc.NavCommand == MainNavCommand.eMainCommand.ReadDevice)
+            else if (mnc.NavCommand == MainNavCommand.eMainCommand.Error)
             {
-                // A ReadDevice answer means the file could not be opened, so it is dropped from
+                // An Error answer means the file could not be opened, so it is dropped from
                 // the recent list before the error is shown.
                 _mainBusiness.RemoveMru(fullPath);
                 Next(mnc);
@@ -1392,7 +1392,7 @@ namespace RoleManagerTool
         /// </summary>
         private void mnu_importfromdevice_Click(object sender, RoutedEventArgs e)
         {
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
             this.Opacity = 0.7;
             WindowNetworkImport wni = new WindowNetworkImport();
             wni.Project = _mainBusiness.ProjectBusines.Unit as IProject;
@@ -1429,17 +1429,17 @@ namespace RoleManagerTool
         /// </summary>
         private void bgwNetworkImport_DoWork(object sender, DoWorkEventArgs e)
         {
-            MainWindowBinding mwb = e.Argument as MainWindowBinding;
+            MainWindowDataBinding mwb = e.Argument as MainWindowDataBinding;
             mwb.ProgressCount = 0;
 
-            _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.NetworkImport;
+            _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.ImportFromNetwork;
 
             e.Result = _mainBusiness.ProcessCommand(out _unit, _cmd, mwb);
         }
 
         private void btn_cancel_Click(object sender, RoutedEventArgs e)
         {
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
 
             // Only raises the flag. The running operation must check it to stop.
             mwb.Cancelling = true;
@@ -1457,7 +1457,7 @@ namespace RoleManagerTool
                 return;
 
             this.Cursor = Cursors.Wait;
-            MainWindowBinding mwb = LayoutRoot.DataContext as MainWindowBinding;
+            MainWindowDataBinding mwb = LayoutRoot.DataContext as MainWindowDataBinding;
 
             //Saving the Discovered devices if any before closing
             if (_tabDeployment.Devices != null && _tabDeployment.Devices.Count > 0)
@@ -1465,7 +1465,7 @@ namespace RoleManagerTool
                 _tabDeployment.StopDiscovery();
                 _tabDeployment.StopDeployment();
                 System.Threading.Thread.Sleep(1000);
-                _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.Device_SaveDevices;
+                _cmd.UnitCommand = MainUnitCommand.eMainUnitCommand.SaveDevices;
                 List<string> dstrings = new List<string>();
                 dstrings.Add(_tabDeployment.LastDiscoverDate);
                 dstrings.Add(_tabDeployment.LastDeployedDate);
@@ -1502,7 +1502,7 @@ namespace RoleManagerTool
                 {
                     Action<int> uiSafeProgressIndicator = p =>
                     {
-                        (LayoutRoot.DataContext as MainWindowBinding).ProgressCount = p;
+                        (LayoutRoot.DataContext as MainWindowDataBinding).ProgressCount = p;
                         // The overlay stays visible while progress is between 0 and 95 inclusive
                         // and hides outside that range. This export offers no Cancel button.
                         SetBusyMask(p >= 0 && p <= 95, global::RoleManagerTool.Resources.MAIN_BUSY_EXPORTING_COMBINED, true, false);

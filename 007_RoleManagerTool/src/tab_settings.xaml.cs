@@ -19,7 +19,7 @@ namespace RoleManagerTool
         /// One command object is shared by every handler, and each one overwrites UnitCommand
         /// before use, so a handler must never rely on the value left by another.
         /// </summary>
-        ProjectUnitCommand cmd = new ProjectUnitCommand() { UnitCommand = ProjectUnitCommand.ePrjUnitCommand.GET_PROJECT_UNIT };
+        ProjectUnitCommand cmd = new ProjectUnitCommand() { UnitCommand = ProjectUnitCommand.ePrjUnitCommand.Unknown };
 
         private IUnitOfWork _prj;
 
@@ -110,7 +110,7 @@ namespace RoleManagerTool
                     }
 
                     IUnitOfWork u = ProjectBusiness.Unit;
-                    cmd.UnitCommand = ProjectUnitCommand.ePrjUnitCommand.SAVE_AS_PROJECT;
+                    cmd.UnitCommand = ProjectUnitCommand.ePrjUnitCommand.Save;
                     // The new password is passed only when it differs from the stored one. An
                     // empty box that differs from a non-empty stored password is passed as well.
                     if (txt_password.Password != (ProjectBusiness as ProjectBusinessLogic).ProjectPwd)
@@ -164,7 +164,7 @@ namespace RoleManagerTool
         private void btn_cancel_Click(object sender, RoutedEventArgs e)
         {
             ProjectDataBinding b = LayoutRoot.DataContext as ProjectDataBinding;
-            cmd.UnitCommand = ProjectUnitCommand.ePrjUnitCommand.MAKE_TEMP_READONLY_TRUE;
+            cmd.UnitCommand = ProjectUnitCommand.ePrjUnitCommand.Reload;
             (ProjectBusiness as ProjectBusinessLogic).ProcessCommand(out _prj, cmd, new Object[] { b });
 
             var pwd = (ProjectBusiness as ProjectBusinessLogic).ProjectPwd;
@@ -207,7 +207,7 @@ namespace RoleManagerTool
 
 
             b.PrjName = (ProjectBusiness.Unit as IProject).FilePath;
-            cmd.UnitCommand = ProjectUnitCommand.ePrjUnitCommand.READ_PROJECT_UNIT;
+            cmd.UnitCommand = ProjectUnitCommand.ePrjUnitCommand.Load;
 
             var pwd = (ProjectBusiness as ProjectBusinessLogic).ProjectPwd;
             if (pwd == null)

@@ -194,11 +194,14 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation {
             }
             // deploy consists of the following actions...
             private void Login(bool force = false) {    // force = true to force login regardless of token existance
-                ISettingsODCA setting = Factory.GetODCASetting();
                 // A new login happens when there is no token, when force is set, or when the
                 // session has been idle past the 58000 ms limit.
                 if ((_loginSessionToken == null || force == true) || (_s2Time.ElapsedMilliseconds > _stage2SessionTimeoutMs)) {
-                    if (setting.EnableSSLPort.ToLower() == ePortStatus.Enabled.ToString()) {
+                  try {
+                    // Inside the try, so an unreadable ODCASettings.config ends this device in
+                    // Error (CannotConnect) instead of leaving the machine in its state.
+                    ISettingsODCA setting = Factory.GetODCASetting();
+                    if (setting.EnableSSLPort.ToLower() == ePortStatus.enable.ToString()) {
                         // With SSL the device is reached by Name over the transport-secured
                         // binding. Without SSL it is reached by IP over plain HTTP.
                         _svcUser = new UserServicePortTypeClient(_customBinding, new EndpointAddress(Utilities.FormatMe(@"https://{0}:{1}/UserService", _deviceInfo.Name, setting.SSLPortNumber)));
@@ -214,7 +217,6 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation {
                         }
                     }
 
-                    try {
                         _s2Time.Restart();
                         userAuthenticationType auth = new userAuthenticationType {
                             LoginName = _creds.UserName,
@@ -830,6 +832,11 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation {
                 _devices.ForEach(d => {
                                     if (d.Value != null) {
                                         d.Key.DeviceContext = d.Value.ToBytes();
+                                        // Stopping marked it Cancelled; a machine not in a final state
+                                        // can be resumed by QueryDeploymentStatusAsync, so it is pending.
+                                        if (d.Value.IsFinished == false) {
+                                            d.Key.LastStatus = DeviceInfo.DeploymentStatus.Pending;
+                                        }
                                     }
                                  }, true);
             }

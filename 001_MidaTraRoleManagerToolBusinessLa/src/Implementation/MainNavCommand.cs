@@ -38,6 +38,10 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             ImportCancelled,
             Error,
             ODCASettings,
+            /// <summary>
+            /// The password was right and the project is open.
+            /// </summary>
+            Update_MainWindow_Values,
         }
         #endregion // Enumerations
         #region Constructor

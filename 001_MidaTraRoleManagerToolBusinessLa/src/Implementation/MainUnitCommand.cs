@@ -44,6 +44,15 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             ImportFromNetwork,
             SaveDevices,
             LoadDevices,
+            /// <summary>
+            /// Opens the project with the password typed in the password dialog.
+            /// </summary>
+            ValidatePassword,
+            /// <summary>
+            /// Asks for the new-project dialog; Creat follows once the dialog has created the
+            /// project.
+            /// </summary>
+            NewProject,
         }
         #endregion // Enumerations
 

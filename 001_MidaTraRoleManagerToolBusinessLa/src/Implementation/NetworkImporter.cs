@@ -3,18 +3,15 @@ using System.Collections.Generic;
 using System.Text;
 using MidaTra.RoleManagerTool.BusinessLayer.Interfaces;
 using System.ServiceModel;
-using ImportExportInterfaces;
 using System.Configuration;
 using MidaTra.RoleManagerTool.BusinessLayer.Stage2UserService;
 using System.IO;
 using System.Threading.Tasks;
 using System.Threading;
-using MidaTra.RoleManagerTool.BusinessLayer.Exceptions;
 using System.ServiceModel.Security;
 using System.Security;
 using MidaTra.RoleManagerTool.Data;
 using System.Net;
-using MidaTra.RoleManagerTool.Data.Exceptions;
 
 namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
 {
@@ -96,15 +93,15 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             TextEncoding = new UTF8Encoding(),
             TransferMode = TransferMode.Streamed, // we assume the result to be large and think it to be a good idea to stream instead of flushing it into memory
             UseDefaultWebProxy = true,
-            Security = new BasicHttpSecurity
+            Security =
             {
-                Transport = new HttpTransportSecurity
+                Transport =
                 {
                     ClientCredentialType = HttpClientCredentialType.None,
                     ProxyCredentialType = HttpProxyCredentialType.None,
                     Realm = ""
                 },
-                Message = new BasicHttpMessageSecurity
+                Message =
                 {
                     ClientCredentialType = BasicHttpMessageCredentialType.UserName, // as opposed to "Certificate"
                     AlgorithmSuite = System.ServiceModel.Security.SecurityAlgorithmSuite.Default
@@ -142,16 +139,16 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                 MaxBytesPerRead = 4096,
                 MaxNameTableCharCount = 16384 * 2
             },
-            Security = new BasicHttpSecurity
+            Security =
             {
                 Mode = BasicHttpSecurityMode.Transport,
-                Transport = new HttpTransportSecurity
+                Transport =
                 {
                     ClientCredentialType = HttpClientCredentialType.None,
                     ProxyCredentialType = HttpProxyCredentialType.None,
                     Realm = ""
                 },
-                Message = new BasicHttpMessageSecurity
+                Message =
                 {
                     ClientCredentialType = BasicHttpMessageCredentialType.UserName,
                     AlgorithmSuite = System.ServiceModel.Security.SecurityAlgorithmSuite.Default

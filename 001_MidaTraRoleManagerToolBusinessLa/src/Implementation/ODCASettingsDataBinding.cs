@@ -43,7 +43,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
         public static Dictionary<string, string> EnablePortSettings { get; set; }
 
         /// <summary>
-        /// Builds at most two entries, Open first and then Close. Each is added only if its enum
+        /// Builds at most two entries, enable first and then disable. Each is added only if its enum
         /// name is a key in the dictionary. Name takes the dictionary's display text and Value the
         /// enum name. A null dictionary gives an empty list.
         /// </summary>
@@ -53,13 +53,13 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             if (EnablePortSettings != null)
             {
                 string name = string.Empty;
-                if (EnablePortSettings.TryGetValue(Data.ePortStatus.Open.ToString(), out name))
+                if (EnablePortSettings.TryGetValue(Data.ePortStatus.enable.ToString(), out name))
                 {
-                    temp.Add(new ComboxEntry() { Name = name, Value = RoleManagerTool.Data.ePortStatus.Open.ToString() });
+                    temp.Add(new ComboxEntry() { Name = name, Value = RoleManagerTool.Data.ePortStatus.enable.ToString() });
                 }
-                if (EnablePortSettings.TryGetValue(Data.ePortStatus.Close.ToString(), out name))
+                if (EnablePortSettings.TryGetValue(Data.ePortStatus.disable.ToString(), out name))
                 {
-                    temp.Add(new ComboxEntry() { Name = name , Value = RoleManagerTool.Data.ePortStatus.Close.ToString() });
+                    temp.Add(new ComboxEntry() { Name = name , Value = RoleManagerTool.Data.ePortStatus.disable.ToString() });
                 }
             }
 
@@ -101,13 +101,13 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             if (EnableSSLPortSettings != null)
             {
                 string name = string.Empty;
-                if (EnableSSLPortSettings.TryGetValue(Data.ePortStatus.Open.ToString(), out name))
+                if (EnableSSLPortSettings.TryGetValue(Data.ePortStatus.enable.ToString(), out name))
                 {
-                    temp.Add(new ComboxEntry() { Name = name, Value = RoleManagerTool.Data.ePortStatus.Open.ToString() });
+                    temp.Add(new ComboxEntry() { Name = name, Value = RoleManagerTool.Data.ePortStatus.enable.ToString() });
                 }
-                if (EnableSSLPortSettings.TryGetValue(Data.ePortStatus.Close.ToString(), out name))
+                if (EnableSSLPortSettings.TryGetValue(Data.ePortStatus.disable.ToString(), out name))
                 {
-                    temp.Add(new ComboxEntry() { Name = name, Value = RoleManagerTool.Data.ePortStatus.Close.ToString() });
+                    temp.Add(new ComboxEntry() { Name = name, Value = RoleManagerTool.Data.ePortStatus.disable.ToString() });
                 }
             }
 

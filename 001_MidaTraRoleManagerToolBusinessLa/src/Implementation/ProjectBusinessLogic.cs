@@ -11,6 +11,41 @@ using System.Globalization;
 
 namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
 {
+    public class ProjectNavCommand : NavigationCommand
+    {
+        public enum ePrjCommand
+        {
+            Unknown,
+            Close,
+            Hide,
+            Restart,
+            Stay,
+            StayWithError,
+            RequirePassword
+        }
+        public ePrjCommand NavCommand { get; set; }
+        public ProjectNavCommand()
+            : base()
+        {
+            NavCommand = ePrjCommand.Stay;
+        }
+    }
+
+    public class ProjectUnitCommand : UnitCommand
+    {
+        public enum ePrjUnitCommand
+        {
+            Unknown = 0,
+            Create = 1,
+            Save = 2,
+            Open = 4,
+            Load = 6,
+            Reload = 7
+        }
+
+        public ePrjUnitCommand UnitCommand { get; set; }
+    }
+
     public class ProjectBusinessLogic : IBusinessLayer
     {
         private int _maxLDAPServerNameLength;
@@ -205,12 +240,12 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
 
                         foreach (IUser u in (prj as IProject).Users)
                         {
-                            // Only added users whose Id is at or above eBuiltInUser.maxUserId get
+                            // Only added users whose Id is at or above the first built-in id get
                             // a new number. Built-in users and users already below that bound keep
                             // their Id. Each new Id is added to usrIdMap and the list is
                             // re-sorted, so the next pick skips it and no two users end up with
                             // the same Id.
-                            if (!u.IsBuiltIn && u.Id >= Convert.ToInt32(eBuiltInUser.maxUserId))
+                            if (!u.IsBuiltIn && u.Id >= Convert.ToInt32(eBuiltInUser.Undefined))
                             {
                                 //make id's '1' based
                                 u.Id = Utilities.SmallestUnusedNo(usrIdMap, 0, usrIdMap.Count);
@@ -283,21 +318,21 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                     // and reloads into slot 1.
                     switch (prj.DomainType)
                     {
-                        case eDomainType.PDC_BDC:
+                        case eDomainType.NT:
                             if (pdb.NTDomainName1.Length > 0)
-                                dList.Add(new DomainInfo() { name = pdb.NTDomainName1, pdc = pdb.NTDomainPDC1, bdc = pdb.NTDomainBDC1, type = eDomainType.PDC_BDC });
+                                dList.Add(new DomainInfo() { name = pdb.NTDomainName1, pdc = pdb.NTDomainPDC1, bdc = pdb.NTDomainBDC1, type = eDomainType.NT });
                             if (pdb.NTDomainName2.Length > 0)
-                                dList.Add(new DomainInfo() { name = pdb.NTDomainName2, pdc = pdb.NTDomainPDC2, bdc = pdb.NTDomainBDC2, type = eDomainType.PDC_BDC }); ;
+                                dList.Add(new DomainInfo() { name = pdb.NTDomainName2, pdc = pdb.NTDomainPDC2, bdc = pdb.NTDomainBDC2, type = eDomainType.NT }); ;
                             if (pdb.NTDomainName3.Length > 0)
-                                dList.Add(new DomainInfo() { name = pdb.NTDomainName3, pdc = pdb.NTDomainPDC3, bdc = pdb.NTDomainBDC3, type = eDomainType.PDC_BDC });
+                                dList.Add(new DomainInfo() { name = pdb.NTDomainName3, pdc = pdb.NTDomainPDC3, bdc = pdb.NTDomainBDC3, type = eDomainType.NT });
                             break;
-                        case eDomainType.WindowsDomain:
+                        case eDomainType.TwoKPlus:
                             if (pdb.WDDomain1.Length > 0)
-                                dList.Add(new DomainInfo() { name = pdb.WDDomain1, type = eDomainType.WindowsDomain });
+                                dList.Add(new DomainInfo() { name = pdb.WDDomain1, type = eDomainType.TwoKPlus });
                             if (pdb.WDDomain2.Length > 0)
-                                dList.Add(new DomainInfo() { name = pdb.WDDomain2, type = eDomainType.WindowsDomain });
+                                dList.Add(new DomainInfo() { name = pdb.WDDomain2, type = eDomainType.TwoKPlus });
                             if (pdb.WDDomain3.Length > 0)
-                                dList.Add(new DomainInfo() { name = pdb.WDDomain3, type = eDomainType.WindowsDomain });
+                                dList.Add(new DomainInfo() { name = pdb.WDDomain3, type = eDomainType.TwoKPlus });
                             break;
         	    }
                     prj.Domains = dList;
@@ -305,7 +340,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                 case eAuthenticationMethod.LDAP:
                     prj.LDAPServerType = GetLDAPType(pdb.LDAPEntry);
                     int? port = null;
-                    if (prj.LDAPServerType == eLDAPServerType.WindowsServer)
+                    if (prj.LDAPServerType == eLDAPServerType.ActiveDirectory)
                     {
                         port = BusinessLayerUtilities.GetPort(pdb.LDAPWinServerName);
                         // The port is kept only if it is between 1 and 65535. Otherwise
@@ -350,14 +385,14 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                 case eAuthenticationMethod.LDAP:
                     switch (prj.LDAPServerType)
                     {
-                        case eLDAPServerType.WindowsServer:
+                        case eLDAPServerType.ActiveDirectory:
                             pdb.LDAPEntry = "Windows LDAP Server";
                             // The server is shown as "host:port" using the stored port, so saving
                             // it again goes back through GetPort and TrimPort and gives the same
                             // server and port.
                             pdb.LDAPWinServerName = prj.LDAPServer + ":" + prj.LDAPServerPort.ToString();
                             break;
-                        case eLDAPServerType.OpenLDAP:
+                        case eLDAPServerType.Other:
                             pdb.LDAPEntry = "Other LDAP Server";
                             pdb.LDAPServerName = prj.LDAPServer + ":" + prj.LDAPServerPort.ToString();
                             pdb.LDAPAttribute = prj.UserNameAttribute;
@@ -372,7 +407,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                     
                     switch (prj.DomainType)
                     {
-                        case eDomainType.PDC_BDC:
+                        case eDomainType.NT:
                             pdb.LDAPEntry = "NT Domain Server";
                             if (domains.Count > 0)
                             {
@@ -393,7 +428,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                                 pdb.NTDomainBDC3 = domains[2].bdc;
                             }
                             break;
-                        case eDomainType.WindowsDomain:
+                        case eDomainType.TwoKPlus:
                             pdb.LDAPEntry = "Windows Domain Server";
                             if (domains.Count > 0)
                             {
@@ -484,10 +519,10 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             switch (method)
             {
                 case "Windows Domain Server":
-                    type = eDomainType.WindowsDomain;
+                    type = eDomainType.TwoKPlus;
                     break;
                 case "NT Domain Server":
-                    type = eDomainType.PDC_BDC;
+                    type = eDomainType.NT;
                     break;
             }
 
@@ -506,10 +541,10 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             switch (method)
             {
                 case "Windows LDAP Server":
-                    type = eLDAPServerType.WindowsServer;
+                    type = eLDAPServerType.ActiveDirectory;
                     break;
                 case "Other LDAP Server":
-                    type = eLDAPServerType.OpenLDAP;
+                    type = eLDAPServerType.Other;
                     break;
             }
 

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Data;
 using MidaTra.RoleManagerTool.Data;
 using System.Globalization;
-using MidaTra.RoleManagerTool.Controls;
 
 namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
 {

@@ -8,6 +8,42 @@ using System.Globalization;
 
 namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation 
 {
+    public class UserNavCommand : NavigationCommand
+    {
+        public enum eUserCommand
+        {
+            Unknown,
+            Close,
+            Hide,
+            Restart,
+            Stay,
+            StayWithError,
+            UpdateUserList,
+            UpdateGroupList,
+            UpdateGroupListWithError
+        }
+        public eUserCommand NavCommand { get; set; }
+        public UserNavCommand()
+            : base()
+        {
+            NavCommand = eUserCommand.Stay;
+        }
+    }
+
+    public class UserUnitCommand : UnitCommand
+    {
+        public enum eUserUnitCommand
+        {
+            Unknown = 0,
+            Save = 2,
+            Delete = 5,
+            CopyTo = 6,
+            MoveTo = 7
+        }
+
+        public eUserUnitCommand UnitCommand { get; set; }
+    }
+
     /// <summary>
     /// UI Business Logic class - Encapsulate all the business logic related to Users User Country 
     /// and Settings Screens.
@@ -360,9 +396,9 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                                     // continues.
                                     if (ex.Message.Contains("A duplicate value cannot be inserted into a unique index"))
                                     {
+                                        domainInfo.RemoveAt(domainInfo.Count - 1);
                                         for (int i = 0; i < domainInfo.Count; i++)
                                         {
-                                            domainInfo.RemoveAt(domainInfo.Count - 1);
                                             if (string.Equals(domainInfo[i].name, udb.Domain, StringComparison.OrdinalIgnoreCase))
                                             {
                                                 udb.Domain = domainInfo[i].name;
@@ -649,10 +685,10 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                 user.Password = pwd;
 
             // First get the previous quotas from the database object if they exist..
-            Quota colQuota = user.Quotas.Where(s => s.type == Quota.Type.COLOR).Select(s => s).SingleOrDefault();
+            Quota colQuota = user.Quotas.Where(s => s.type == Quota.Type.Color).Select(s => s).SingleOrDefault();
             // If according Quota does not exits create a new quota
             if (colQuota == null) colQuota = new Quota();
-            colQuota.type = Quota.Type.COLOR;
+            colQuota.type = Quota.Type.Color;
             // When the quota is switched off, both counters are stored as 0. When it is on,
             // unparsable input is stored as -1.
             colQuota.quotaSetting = udb.PanelColorQuotaSetting == "on" ? true : false;
@@ -667,9 +703,9 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                 colQuota.dflt = 0;
             }
 
-            Quota blackQuota = user.Quotas.Where(s => s.type == Quota.Type.BLACK).Select(s => s).SingleOrDefault();
+            Quota blackQuota = user.Quotas.Where(s => s.type == Quota.Type.Black).Select(s => s).SingleOrDefault();
             if (blackQuota == null) blackQuota = new Quota();
-            blackQuota.type = Quota.Type.BLACK;
+            blackQuota.type = Quota.Type.Black;
             blackQuota.quotaSetting = udb.PanelBlackQuotaSetting == "on" ? true :false;
             if (blackQuota.quotaSetting)
             {
@@ -682,9 +718,9 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                 blackQuota.dflt = 0;
             }
 
-            Quota jobQuota = user.Quotas.Where(s => s.type == Quota.Type.JOB).Select(s => s).SingleOrDefault();
+            Quota jobQuota = user.Quotas.Where(s => s.type == Quota.Type.Job).Select(s => s).SingleOrDefault();
             if (jobQuota == null) jobQuota = new Quota();
-            jobQuota.type = Quota.Type.JOB;
+            jobQuota.type = Quota.Type.Job;
             jobQuota.quotaSetting = udb.PanelJobQuotaSetting == "on" ? true :false;
             if (jobQuota.quotaSetting)
             {
@@ -699,9 +735,9 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                 jobQuota.dflt = 0;
             }
 
-            Quota pageQuota = user.Quotas.Where(s => s.type == Quota.Type.PAGE).Select(s => s).SingleOrDefault();
+            Quota pageQuota = user.Quotas.Where(s => s.type == Quota.Type.PrintJob).Select(s => s).SingleOrDefault();
             if (pageQuota == null) pageQuota = new Quota();
-            pageQuota.type = Quota.Type.PAGE;
+            pageQuota.type = Quota.Type.PrintJob;
             pageQuota.quotaSetting = udb.PanelJobQuotaSetting == "on" ? true : false;
             if (pageQuota.quotaSetting)
             {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MidaTra.RoleManagerTool.Data.Tables;
 using MidaTra.RoleManagerTool.Data.Utils;
-using eIdClass = MidaTra.RoleManagerTool.Data.Consts.IdClass;
 using ROUser = MidaTra.RoleManagerTool.Data.Implementation.ReadOnly.ReadOnlyUser;
 using ROGroup = MidaTra.RoleManagerTool.Data.Implementation.ReadOnly.ReadOnlyGroup;
 using RORole = MidaTra.RoleManagerTool.Data.Implementation.ReadOnly.ReadOnlyRole;

@@ -4,6 +4,14 @@ namespace MidaTra.RoleManagerTool.Data.Implementation
     using System.Data;
 
     /// <summary>
+    /// XML namespaces of the device files
+    /// </summary>
+    public static class NS
+    {
+        public const string UserManagement = "http://www.dalmevo.co.jp/e-STUDIO/UserManagement";
+    }
+
+    /// <summary>
     /// Collection of extension methods for database connections
     /// </summary>
     public static class IDbExtensions

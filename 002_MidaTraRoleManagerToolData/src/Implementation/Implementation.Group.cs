@@ -242,8 +242,8 @@ namespace MidaTra.RoleManagerTool.Data.Implementation {
 		
 		#region ORDINALS
 		public static int GetOrdinalByName(Project parent, string name, bool ascending) {
-			using (var roles = new RolesTable(parent.CurrentTransaction))
-				return roles.GetOrdinalByName(name, ascending);
+			using (var groups = new GroupsTable(parent.CurrentTransaction))
+				return groups.GetOrdinalByName(name, ascending);
 		}
 		#endregion
 

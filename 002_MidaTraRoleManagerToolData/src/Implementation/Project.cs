@@ -687,7 +687,7 @@ namespace MidaTra.RoleManagerTool.Data.Implementation
 
         #region Resolve wildcard search
         public IPagedEnumerable<KeyValuePair<string, T>> ResolveAll<T>(
-              String wilcard
+              String wilcard = "%"
             , bool exclusion = false
             , int pageSize = 64
             , ProgressReport progress=null)
@@ -880,7 +880,7 @@ namespace MidaTra.RoleManagerTool.Data.Implementation
                 Group.CompleteAggregateWorkUnit(this, groups, combinedProgressHdlr == null ? null : groupsHdlr);
                 Role.CompleteAggregateWorkUnit(this, roles, combinedProgressHdlr == null ? null : rolesHdlr);
 
-                units.Except(nonUsersGroups).Except(roles).ForEach(u => { u.Complete(); }); // default eager
+                nonUsersGroups.Except(roles).ForEach(u => { u.Complete(); }); // default eager
                 // Integer division can leave the weights summing below 100 (for example 3 kinds of
                 // 1 unit each give 33+33+33). Reporting 100 here closes the bar.
                 if (combinedProgressHdlr != null && (usersWeight + rolesWeight + groupsWeight) < 100)

@@ -765,12 +765,9 @@ namespace MidaTra.RoleManagerTool.Data.Implementation
 		#region methods
 				
 		#region Convenience members
-		/// <summary>
-		/// Looks up the ordinal in GroupsTable, not RolesTable.
-		/// </summary>
 		public static int GetOrdinalByName(Project parent, string name, bool ascending)
 		{
-			using (GroupsTable t = new GroupsTable(parent.CurrentTransaction))
+			using (RolesTable t = new RolesTable(parent.CurrentTransaction))
 			{
 				return t.GetOrdinalByName(name, ascending);
 			}
@@ -1020,14 +1017,14 @@ namespace MidaTra.RoleManagerTool.Data.Implementation
 
 				if (value)
 				{
-					IDataRecord found = _roles.WhereKeysIn(_defaultRoleKeyFilter).FirstOrDefault();
+					// The keys are read while the record is current: the reader closes once the first one is taken.
+					int[] found = _roles.WhereKeysIn(_defaultRoleKeyFilter).Select(r => new int[] {
+						r.GetInt32(r.GetOrdinal(RolesTable.Schema.RoleId)), r.GetByte(r.GetOrdinal(RolesTable.Schema.RoleIdClass)) }).FirstOrDefault();
 
 					if (found != null)
 					{
-						int id = found.GetInt32(found.GetOrdinal(RolesTable.Schema.RoleId));
-						// The class column is read here with GetInt32, while other reads of
-						// RoleIdClass use GetByte.
-						int idClass = found.GetInt32(found.GetOrdinal(RolesTable.Schema.RoleIdClass));
+						int id = found[0];
+						int idClass = found[1];
 
 						if (id != _roleId || idClass != _roleIdClass)
 						{

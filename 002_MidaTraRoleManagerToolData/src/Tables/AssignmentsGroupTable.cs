@@ -6,9 +6,7 @@ using System.Text.RegularExpressions;
 using System.Transactions;
 using System.Data.SqlClient;
 
-using MidaTra.Library;
 using MidaTra.RoleManagerTool.Data.Utils;
-using MidaTra.RoleManagerTool.Data.Serializables;
 
 namespace MidaTra.RoleManagerTool.Data.Tables
 {
@@ -245,7 +243,7 @@ namespace MidaTra.RoleManagerTool.Data.Tables
                 { roleFieldList, groupFieldList })
                     .Where(s => !s.IsNothing())
                         .ToListSafe()
-                            .Stringize(delimiter:",");
+                            .Stringize(separator:",");
 
             // Placeholders: {1} Roles, {2} AssignmentsGroup, {3} Groups. The inner joins leave out
             // assignments whose role or group row is missing. Rows are ordered by role name, then
@@ -264,7 +262,7 @@ namespace MidaTra.RoleManagerTool.Data.Tables
                     "Roles",
                     "AssignmentsGroup",
                     "Groups",
-                    (null == keys) ? "" : keys.WhereClause(),
+                    (null == keys) ? "" : keys.WhereClause(bracketize: false),
                     AssignmentsGroupTable.Schema.RoleId,
                     AssignmentsGroupTable.Schema.RoleIdClass,
                     AssignmentsGroupTable.Schema.GroupId,

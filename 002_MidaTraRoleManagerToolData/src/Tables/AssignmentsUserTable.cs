@@ -118,7 +118,7 @@ namespace MidaTra.RoleManagerTool.Data.Tables
                 "Roles",
                 "AssignmentsUser",
                 "Users",
-                keys != null ? Sql.WhereClause ( keys, false ) : "",
+                keys != null ? Sql.WhereClause ( keys, false, false ) : "",
                 AssignmentsUserTable.Schema.RoleId,
                 AssignmentsUserTable.Schema.RoleIdClass,
                 AssignmentsUserTable.Schema.UserId,

@@ -119,7 +119,7 @@ namespace MidaTra.RoleManagerTool.Data.Tables
             // Parameters left by an earlier bulk call stay on the shared command, so they are
             // cleared before new ones are added.
             _cmd.Parameters.Clear ();
-            var paramUserId      = Sql.CreateParameter (_cmd, "@userId",      DbType.Int32,  ParameterDirection.Input),
+            IDbDataParameter paramUserId      = Sql.CreateParameter (_cmd, "@userId",      DbType.Int32,  ParameterDirection.Input),
                 paramUserIdClass = Sql.CreateParameter (_cmd, "@userIdClass", DbType.Byte,   ParameterDirection.Input),
                 paramPageSize    = Sql.CreateParameter (_cmd, "@pageSize",    DbType.Int32,  ParameterDirection.Input),
                 paramType        = Sql.CreateParameter (_cmd, "@type",        DbType.Int32,  ParameterDirection.Input),
@@ -196,7 +196,7 @@ namespace MidaTra.RoleManagerTool.Data.Tables
 
             // Parameters left on the shared command by an earlier call are cleared first.
             _cmd.Parameters.Clear ();
-            var paramUserId      = Sql.CreateParameter (_cmd, "@userId",      DbType.Int32,  ParameterDirection.Input),
+            IDbDataParameter paramUserId      = Sql.CreateParameter (_cmd, "@userId",      DbType.Int32,  ParameterDirection.Input),
                 paramUserIdClass = Sql.CreateParameter (_cmd, "@userIdClass", DbType.Byte,   ParameterDirection.Input),
                 paramPageSize    = Sql.CreateParameter (_cmd, "@pageSize",    DbType.Int32,  ParameterDirection.Input),
                 paramType        = Sql.CreateParameter (_cmd, "@type",        DbType.Int32,  ParameterDirection.Input),
@@ -262,7 +262,7 @@ namespace MidaTra.RoleManagerTool.Data.Tables
                                     ProgressReport progress = null) {
             // Parameters left on the shared command by an earlier call are cleared first.
             _cmd.Parameters.Clear ();
-            var paramUserId      = Sql.CreateParameter (_cmd, "@userId",      DbType.Int32,  ParameterDirection.Input),
+            IDbDataParameter paramUserId      = Sql.CreateParameter (_cmd, "@userId",      DbType.Int32,  ParameterDirection.Input),
                 paramUserIdClass = Sql.CreateParameter (_cmd, "@userIdClass", DbType.Byte,   ParameterDirection.Input),
                 paramPageSize    = Sql.CreateParameter (_cmd, "@pageSize",    DbType.Int32,  ParameterDirection.Input),
                 paramType        = Sql.CreateParameter (_cmd, "@type",        DbType.Int32,  ParameterDirection.Input),
@@ -338,9 +338,9 @@ namespace MidaTra.RoleManagerTool.Data.Tables
         protected RecordEnumerable ClosureRecordEnumerable {
             get {
                 return new RecordEnumerable (_trn,
-                "SELECT {8}.[{5}] AS [{3}], {8}.[{6}] AS [{4}], {7}.[{0}], {7}.[{1}], {7}.[{2}]\r\n" +
+                ("SELECT {8}.[{5}] AS [{3}], {8}.[{6}] AS [{4}], {7}.[{0}], {7}.[{1}], {7}.[{2}]\r\n" +
                 "                    FROM {8} LEFT OUTER JOIN {7} \r\n" +
-                "                    ON {7}.[{3}]={8}.[{5}] AND {7}.[{4}] = {8}.[{6}]"
+                "                    ON {7}.[{3}]={8}.[{5}] AND {7}.[{4}] = {8}.[{6}]")
                 .FormatMe (
                    Schema.Type,
                    Schema.PageSize,
@@ -380,11 +380,11 @@ namespace MidaTra.RoleManagerTool.Data.Tables
             var fieldsList       = new [] {counterFieldsStr, userFieldsStr}.Where(s => !s.IsNothing()).ToListSafe ();
             // Rows are ordered by the user name from Users.
             return new RecordEnumerable (_trn, 
-                    "SELECT {0} FROM\r\n" +
+                    ("SELECT {0} FROM\r\n" +
                     "                    {1} JOIN {2} ON {1}.{3}={2}.{5} AND {1}.{4}={2}.{6}\r\n" +
                     "                    {7}\r\n" +
                     "                    ORDER BY {2}.{8}\r\n" +
-                    "                    "
+                    "                    ")
                     .FormatMe (
                         fieldsList.Stringize(""),
                         "Counters",
@@ -393,7 +393,7 @@ namespace MidaTra.RoleManagerTool.Data.Tables
                         Schema.UserIdClass,
                         UsersTable.Schema.UserId,
                         UsersTable.Schema.UserIdClass,
-                        conjoinedKeys != null ? Sql.WhereClause(conjoinedKeys, onlyWhere: false) : "",
+                        conjoinedKeys != null ? Sql.WhereClause(conjoinedKeys, bracketize: false, onlyWhere: false) : "",
                         UsersTable.Schema.UserName
                     )
                 );

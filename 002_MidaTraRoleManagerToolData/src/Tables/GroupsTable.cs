@@ -6,9 +6,7 @@ using System.Text.RegularExpressions;
 using System.Transactions;
 using System.Data.SqlClient;
 
-using MidaTra.Library;
 using MidaTra.RoleManagerTool.Data.Utils;
-using MidaTra.RoleManagerTool.Data.Serializables;
 
 namespace MidaTra.RoleManagerTool.Data.Tables
 {

@@ -67,7 +67,7 @@ namespace MidaTra.RoleManagerTool.Data.Tables {
             // conditions can refer to qualified Groups and Users columns.
             return new Utils.RecordEnumerable(_trn,
                     "SELECT {0} FROM\r\n                    {2}\r\n                    JOIN {1} ON {2}.{5}={1}.{9} AND {2}.{6}={1}.{10}\r\n                    JOIN {3} ON {2}.{7}={3}.{11} AND {2}.{8}={3}.{12}\r\n                    {4}\r\n                    ORDER BY {1}.{13}, {3}.{14}\r\n                    ".FormatMe(fields.Stringize("", "", ","), "Groups", "MembershipsUser", "Users",
-                    condlist == null ? "" : Sql.WhereClause(condlist), MembershipsUserTable.Schema.GroupId, MembershipsUserTable.Schema.GroupIdClass, MembershipsUserTable.Schema.UserId, MembershipsUserTable.Schema.UserIdClass, GroupsTable.Schema.GroupId, GroupsTable.Schema.GroupIdClass, UsersTable.Schema.UserId, 
+                    condlist == null ? "" : Sql.WhereClause(condlist, false, false), MembershipsUserTable.Schema.GroupId, MembershipsUserTable.Schema.GroupIdClass, MembershipsUserTable.Schema.UserId, MembershipsUserTable.Schema.UserIdClass, GroupsTable.Schema.GroupId, GroupsTable.Schema.GroupIdClass, UsersTable.Schema.UserId, 
                     UsersTable.Schema.UserIdClass, GroupsTable.Schema.Name, UsersTable.Schema.UserId)
                 );
         }

@@ -133,10 +133,13 @@ namespace MidaTra.RoleManagerTool.Data.Tables
         public void UpdateQuota(int userId, int userIdClass, string type, double dflt, double current, bool quotaSetting)
         {
 
-            // Values are formatted into the SQL text rather than bound as parameters, so this path
-            // depends on Sql.Quotize to quote the type string and the boolean.
+            // The doubles are bound as parameters, so the culture cannot change their decimal
+            // separator; the type string and the boolean are quoted by Sql.Quotize.
+            _cmd.Parameters.Clear();
+            Sql.CreateParameter(_cmd, "@dflt", DbType.Double, ParameterDirection.Input).Value = dflt;
+            Sql.CreateParameter(_cmd, "@curr", DbType.Double, ParameterDirection.Input).Value = current;
             _cmd.CommandText = Utilities.FormatMe("UPDATE Quotas SET [{0}]={1},[{2}]={3},[{4}]={5} WHERE {6}",
-                Schema.Default, dflt, Schema.Current, current, Schema.QuotaSetting,
+                Schema.Default, "@dflt", Schema.Current, "@curr", Schema.QuotaSetting,
                 Sql.Quotize(new object[] { quotaSetting }),
                 Sql.WhereExpr(new Dictionary<string, object> {
             { Schema.UserId, userId },
@@ -297,10 +300,13 @@ namespace MidaTra.RoleManagerTool.Data.Tables
         public void InsertQuota(int userId, int userIdClass, string type, double dflt, double current, bool quotaSetting)
         {
             // The literal values are quoted into the text, so a type string holding a quote
-            // depends entirely on Quotize to escape it.
+            // depends entirely on Quotize to escape it. The doubles are bound as parameters.
+            _cmd.Parameters.Clear();
+            Sql.CreateParameter(_cmd, "@dflt", DbType.Double, ParameterDirection.Input).Value = dflt;
+            Sql.CreateParameter(_cmd, "@curr", DbType.Double, ParameterDirection.Input).Value = current;
             _cmd.CommandText = Utilities.FormatMe("INSERT Quotas ({0}) VALUES ({1})",
                 Sql.Bracketize(new[] { Schema.UserId, Schema.UserIdClass, Schema.Type, Schema.Default, Schema.Current, Schema.QuotaSetting }),
-                Sql.Quotize(new object[] { userId, userIdClass, type, dflt, current, quotaSetting }));
+                Sql.Quotize(new object[] { userId, userIdClass, type }) + ",@dflt,@curr," + Sql.Quotize(new object[] { quotaSetting }));
 
             // A single-row insert must affect exactly one row; the message says update but it is
             // raised for a failed insert.

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Linq;
 using MidaTra.RoleManagerTool.Data.Utils;
-using MidaTra.RoleManagerTool.Data.Messages;
 
 namespace MidaTra.RoleManagerTool.Data.Tables
 {

@@ -13,3 +13,16 @@ namespace MidaTra.RoleManagerTool.Data.Utils
 		}
 	}
 }
+
+namespace MidaTra.RoleManagerTool.Data.Extensions
+{
+	/// <summary>
+	/// The kinds IProject.Xform visits, by their stage index (users 0, groups 1, roles 2).
+	/// </summary>
+	public enum ExportImportLevel
+	{
+		UserOnly = 0,
+		Principal = 1,
+		Role = 2
+	}
+}

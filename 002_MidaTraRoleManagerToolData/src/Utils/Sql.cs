@@ -48,7 +48,7 @@ namespace MidaTra.RoleManagerTool.Data.Utils
             return fields.Select(f => QualifyScalar(f, tableName));
         }
 
-        public static Dictionary<string, object> Qualify(Dictionary<string, object> dict, string tableName,
+        public static Dictionary<string, object> Qualify(this Dictionary<string, object> dict, string tableName,
             bool inPlace = true)
         {
             // The keys are copied first, because the in-place path adds entries to the dictionary
@@ -74,7 +74,7 @@ namespace MidaTra.RoleManagerTool.Data.Utils
         /// </summary>
         /// <param name="values">The strings to join into a single, bracket-delimited, comma-separated string.</param>
         /// <param name="tableName">The table prefix for qualified values.</param>
-        public static string Bracketize(IEnumerable<string> values, string tableName = null)
+        public static string Bracketize(this IEnumerable<string> values, string tableName = null)
         {
             // Each name is bracketed separately. With a table name, the table prefix goes on every
             // item, as in t.[a],t.[b].
@@ -85,7 +85,7 @@ namespace MidaTra.RoleManagerTool.Data.Utils
             return val;
         }
 
-        public static string BracketizeScalar(string value)
+        public static string BracketizeScalar(this string value)
         {
             string val = '[' + EscapeBracketed(value) + ']';
             return val;
@@ -106,6 +106,11 @@ namespace MidaTra.RoleManagerTool.Data.Utils
         {
             string val = values.Stringize(v => QuotizeScalar(v, false), ",");
             return val;
+        }
+
+        public static string Quotize<T>(this IEnumerable<T> values)
+        {
+            return Quotize(values.Select(v => (object)v));
         }
 
         /// <summary>
@@ -188,7 +193,7 @@ namespace MidaTra.RoleManagerTool.Data.Utils
 
         #region Quote
 
-        public static string QuotizeScalar(object v, bool parameter = false)
+        public static string QuotizeScalar(this object v, bool parameter = false)
         {
             Func<string, string> boxString = str =>
             {
@@ -329,8 +334,8 @@ namespace MidaTra.RoleManagerTool.Data.Utils
         /// Generate WHERE clause.
         /// </summary>
         /// <param name="keys">Key values observing LCS rules</param>
-        public static string WhereClause(IEnumerable<Dictionary<string, object>> keys,
-            bool parameters = false, bool bracketize = true)
+        public static string WhereClause(this IEnumerable<Dictionary<string, object>> keys,
+            bool parameters = false, bool bracketize = true, bool onlyWhere = false)
         {
             // A null key list yields an empty string, so no WHERE keyword is added at all.
             if (keys == null)
@@ -360,8 +365,8 @@ namespace MidaTra.RoleManagerTool.Data.Utils
             }
         }
 
-        public static string WhereExpr(IEnumerable<KeyValuePair<string, object>> keyValues,
-            string operation = " AND ", bool parameters = false, bool bracketize = true)
+        public static string WhereExpr(this IEnumerable<KeyValuePair<string, object>> keyValues,
+            string operation = " AND ", bool attachPrefix = false, bool bracketize = true)
         {
             if (operation == null)
             {
@@ -375,7 +380,7 @@ namespace MidaTra.RoleManagerTool.Data.Utils
             }
 
             return String.Join(operation,
-                keyValues.Select(kv => WhereExpr(kv.Key, kv.Value, parameters, bracketize)).ToArray());
+                keyValues.Select(kv => WhereExpr(kv.Key, kv.Value, attachPrefix, bracketize)).ToArray());
         }
 
         public static string WhereExpr(string key, object value, bool parameters = false, bool bracketize = true)
@@ -410,7 +415,7 @@ namespace MidaTra.RoleManagerTool.Data.Utils
         /// </summary>
         /// <param name="keyValues">Key-value pairs</param>
         /// <returns>SQL expression</returns>
-        public static string UpdateExpr(IEnumerable<KeyValuePair<string, object>> keyValues, bool parameters = false)
+        public static string UpdateExpr(this IEnumerable<KeyValuePair<string, object>> keyValues, bool parameters = false)
         {
             // This uses the same key=value formatting as WHERE, joined by commas, to give a SET
             // list.

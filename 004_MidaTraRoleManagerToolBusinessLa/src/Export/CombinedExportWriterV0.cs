@@ -29,36 +29,36 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
         private static readonly IEnumerable<Counter.PageSize> _smallCounterSizes = new Counter.PageSize[]
         {
 			Counter.PageSize.Small, 
-			Counter.PageSize.SmallExtra, 
-			Counter.PageSize.SingleSmall1in1, 
-			Counter.PageSize.SingleSmall2in1, 
-			Counter.PageSize.SingleSmall4in1, 
-			Counter.PageSize.SingleSmallNin1, 
-			Counter.PageSize.DuplexSmall1in1, 
-			Counter.PageSize.DuplexSmall2in1,
-			Counter.PageSize.DuplexSmall4in1,
-			Counter.PageSize.DuplexSmallNin1
+			Counter.PageSize.Envelope, 
+			Counter.PageSize.SingleSmall, 
+			Counter.PageSize.Single_2in1Small, 
+			Counter.PageSize.Single_4in1Small, 
+			Counter.PageSize.Single_Nin1Small, 
+			Counter.PageSize.DuplexSmall, 
+			Counter.PageSize.Duplex_2in1Small,
+			Counter.PageSize.Duplex_4in1Small,
+			Counter.PageSize.Duplex_Nin1Small
         };
         /// <summary>
         /// The sizes summed into largeCount. Custom and EnvelopeLarge are counted as large here.
         /// </summary>
         private static readonly IEnumerable<Counter.PageSize> _largeCounterSizes = new Counter.PageSize[]
         {
-			Counter.PageSize.Custom, 
+			Counter.PageSize.CUSTOM_Large, 
 			Counter.PageSize.Large, 
-			Counter.PageSize.SingleLarge1in1, 
-			Counter.PageSize.SingleLarge2in1, 
-			Counter.PageSize.SingleLarge4in1,
-			Counter.PageSize.SingleLargeNin1,
-			Counter.PageSize.DuplexLarge1in1,
-			Counter.PageSize.DuplexLarge2in1,
-			Counter.PageSize.DuplexLarge4in1,
-			Counter.PageSize.DuplexLargeNin1,
-            Counter.PageSize.EnvelopeLarge,
+			Counter.PageSize.SingleLarge, 
+			Counter.PageSize.Single_2in1Large, 
+			Counter.PageSize.Single_4in1Large,
+			Counter.PageSize.Single_Nin1Large,
+			Counter.PageSize.DuplexLarge,
+			Counter.PageSize.Duplex_2in1Large,
+			Counter.PageSize.Duplex_4in1Large,
+			Counter.PageSize.Duplex_Nin1Large,
+            Counter.PageSize.ENVELOPE_Large,
         };
         private static readonly IEnumerable<Counter.PageSize> _OCRToltalCount = new Counter.PageSize[]
         {
-            Counter.PageSize.OcrTotal,
+            Counter.PageSize.OCRTotalCount,
         };
         private const string ROMVersion = "T76782605890";
 
@@ -67,68 +67,68 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
         /// example, Single ∩ Small gives the four SingleSmall sizes.
         /// </summary>
         private static readonly HashSet<Counter.PageSize> _pageSizes_Single = Utilities.ToHashSet<Counter.PageSize>(new Counter.PageSize[] { 
-			Counter.PageSize.SingleLarge1in1, 
-			Counter.PageSize.SingleSmall1in1, 
-			Counter.PageSize.SingleLarge2in1, 
-			Counter.PageSize.SingleSmall2in1, 
-			Counter.PageSize.SingleLarge4in1, 
-			Counter.PageSize.SingleSmall4in1, 
-			Counter.PageSize.SingleLargeNin1, 
-			Counter.PageSize.SingleSmallNin1
+			Counter.PageSize.SingleLarge, 
+			Counter.PageSize.SingleSmall, 
+			Counter.PageSize.Single_2in1Large, 
+			Counter.PageSize.Single_2in1Small, 
+			Counter.PageSize.Single_4in1Large, 
+			Counter.PageSize.Single_4in1Small, 
+			Counter.PageSize.Single_Nin1Large, 
+			Counter.PageSize.Single_Nin1Small
 		}, true);
         private static readonly HashSet<Counter.PageSize> _pageSizes_Duplex = Utilities.ToHashSet<Counter.PageSize>(new Counter.PageSize[] { 
-			Counter.PageSize.DuplexLarge1in1, 
-			Counter.PageSize.DuplexSmall1in1, 
-			Counter.PageSize.DuplexLarge2in1, 
-			Counter.PageSize.DuplexSmall2in1, 
-			Counter.PageSize.DuplexLarge4in1, 
-			Counter.PageSize.DuplexSmall4in1, 
-			Counter.PageSize.DuplexLargeNin1, 
-			Counter.PageSize.DuplexSmallNin1
+			Counter.PageSize.DuplexLarge, 
+			Counter.PageSize.DuplexSmall, 
+			Counter.PageSize.Duplex_2in1Large, 
+			Counter.PageSize.Duplex_2in1Small, 
+			Counter.PageSize.Duplex_4in1Large, 
+			Counter.PageSize.Duplex_4in1Small, 
+			Counter.PageSize.Duplex_Nin1Large, 
+			Counter.PageSize.Duplex_Nin1Small
 		}, true);
         private static readonly HashSet<Counter.PageSize> _pageSizes_Small = Utilities.ToHashSet<Counter.PageSize>(new Counter.PageSize[] { 
-			Counter.PageSize.SingleSmall1in1, 
-			Counter.PageSize.DuplexSmall1in1, 
-			Counter.PageSize.SingleSmall2in1, 
-			Counter.PageSize.DuplexSmall2in1, 
-			Counter.PageSize.SingleSmall4in1, 
-			Counter.PageSize.DuplexSmall4in1, 
-			Counter.PageSize.SingleSmallNin1, 
-			Counter.PageSize.DuplexSmallNin1
+			Counter.PageSize.SingleSmall, 
+			Counter.PageSize.DuplexSmall, 
+			Counter.PageSize.Single_2in1Small, 
+			Counter.PageSize.Duplex_2in1Small, 
+			Counter.PageSize.Single_4in1Small, 
+			Counter.PageSize.Duplex_4in1Small, 
+			Counter.PageSize.Single_Nin1Small, 
+			Counter.PageSize.Duplex_Nin1Small
 		}, true);
         private static readonly HashSet<Counter.PageSize> _pageSizes_Large = Utilities.ToHashSet<Counter.PageSize>(new Counter.PageSize[] { 
-			Counter.PageSize.SingleLarge1in1, 
-			Counter.PageSize.DuplexLarge1in1, 
-			Counter.PageSize.SingleLarge2in1, 
-			Counter.PageSize.DuplexLarge2in1, 
-			Counter.PageSize.SingleLarge4in1, 
-			Counter.PageSize.DuplexLarge4in1, 
-			Counter.PageSize.SingleLargeNin1, 
-			Counter.PageSize.DuplexLargeNin1
+			Counter.PageSize.SingleLarge, 
+			Counter.PageSize.DuplexLarge, 
+			Counter.PageSize.Single_2in1Large, 
+			Counter.PageSize.Duplex_2in1Large, 
+			Counter.PageSize.Single_4in1Large, 
+			Counter.PageSize.Duplex_4in1Large, 
+			Counter.PageSize.Single_Nin1Large, 
+			Counter.PageSize.Duplex_Nin1Large
 		}, true);
         private static readonly HashSet<Counter.PageSize> _pageSizes_1in1 = Utilities.ToHashSet<Counter.PageSize>(new Counter.PageSize[] { 
-			Counter.PageSize.SingleLarge1in1, 
-			Counter.PageSize.SingleSmall1in1, 
-			Counter.PageSize.DuplexLarge1in1, 
-			Counter.PageSize.DuplexSmall1in1
+			Counter.PageSize.SingleLarge, 
+			Counter.PageSize.SingleSmall, 
+			Counter.PageSize.DuplexLarge, 
+			Counter.PageSize.DuplexSmall
 		}, true);
         private static readonly HashSet<Counter.PageSize> _pageSizes_2in1 = Utilities.ToHashSet<Counter.PageSize>(new Counter.PageSize[] { 
-			Counter.PageSize.SingleLarge2in1, 
-			Counter.PageSize.SingleSmall2in1, 
-			Counter.PageSize.DuplexLarge2in1, 
-			Counter.PageSize.DuplexSmall2in1
+			Counter.PageSize.Single_2in1Large, 
+			Counter.PageSize.Single_2in1Small, 
+			Counter.PageSize.Duplex_2in1Large, 
+			Counter.PageSize.Duplex_2in1Small
 		}, true);
         private static readonly HashSet<Counter.PageSize> _pageSizes_4in1 = Utilities.ToHashSet<Counter.PageSize>(new Counter.PageSize[] { 
-			Counter.PageSize.SingleLarge4in1, 
-			Counter.PageSize.SingleSmall4in1, 
-			Counter.PageSize.DuplexLarge4in1, 
-			Counter.PageSize.DuplexSmall4in1
+			Counter.PageSize.Single_4in1Large, 
+			Counter.PageSize.Single_4in1Small, 
+			Counter.PageSize.Duplex_4in1Large, 
+			Counter.PageSize.Duplex_4in1Small
 		}, true);
         private static readonly HashSet<Counter.PageSize> _pageSizes_Nin1 = Utilities.ToHashSet<Counter.PageSize>(new Counter.PageSize[] { 
-			Counter.PageSize.SingleLargeNin1, 
-			Counter.PageSize.SingleSmallNin1, 
-			Counter.PageSize.DuplexLargeNin1, 
-			Counter.PageSize.DuplexSmallNin1
+			Counter.PageSize.Single_Nin1Large, 
+			Counter.PageSize.Single_Nin1Small, 
+			Counter.PageSize.Duplex_Nin1Large, 
+			Counter.PageSize.Duplex_Nin1Small
 		}, true);
         private static readonly Dictionary<Permission, string> _permission2string = new Dictionary<Permission, string>
         {
@@ -144,9 +144,16 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
             { Permission.StoreToUSBDevice, "StoreToUSBDevice" },
             { Permission.SendEmail, "SendEmail" },
             { Permission.StoreToRemoteServer, "StoreToRemoteServer" },
-            { Permission.RemoteScanAddress, "WSScanPush" },
+            { Permission.WSScanPush, "WSScanPush" },
             { Permission.eFilingAccess, "eFilingAccess" },
-            { Permission.UserDepartmentManagement, "UserDepartmentManagement" }
+            { Permission.UserDepartmentManagement, "UserDepartmentManagement" },
+            { Permission.DeviceSetting, "DeviceSetting" },
+            { Permission.JobOperation, "JobOperation" },
+            { Permission.LogRead, "LogRead" },
+            { Permission.LogExport, "LogExport" },
+            { Permission.EWBAccess, "EWBAccess" },
+            { Permission.USBDirectPrint, "USBDirectPrint" },
+            { Permission.EditAddressbook, "EditAddressbook" }
         };
 
         public void Write(FileInfo dest, ProgressReport progress = null)
@@ -209,7 +216,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
             }
             // Reported after the writer and stream are disposed, so 100% means the file is fully
             // flushed.
-            Utils.Progress.Report(progress, 100, 100);
+            Data.Utils.Progress.Report(progress, 100, 100);
         }
 
 
@@ -234,7 +241,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
             Quota fullColorQuota;
             Quota blackQuota;
             Quota prntJobQuota;
-            quotasByType.TryGetValue(Quota.Type.FullColor, out fullColorQuota);
+            quotasByType.TryGetValue(Quota.Type.Color, out fullColorQuota);
             quotasByType.TryGetValue(Quota.Type.Black, out blackQuota);
             quotasByType.TryGetValue(Quota.Type.PrintJob, out prntJobQuota);
 
@@ -244,13 +251,13 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                 {
                     // The remaining amounts are written first, then the defaults, then the enabled
                     // flags. Each element is left out when that quota type is absent.
-                    if (fullColorQuota != null) xml.WriteElementString("fullColorRemainingQuantity", fullColorQuota.current.ToString());
-                    if (blackQuota != null) xml.WriteElementString("blackRemainingQuantity", blackQuota.current.ToString());
-                    if (prntJobQuota != null) xml.WriteElementString("printJobRemainingQuantity", prntJobQuota.current.ToString());
+                    if (fullColorQuota != null) xml.WriteElementString("fullColorRemainingQuantity", fullColorQuota.current.ToString(CultureInfo.InvariantCulture));
+                    if (blackQuota != null) xml.WriteElementString("blackRemainingQuantity", blackQuota.current.ToString(CultureInfo.InvariantCulture));
+                    if (prntJobQuota != null) xml.WriteElementString("printJobRemainingQuantity", prntJobQuota.current.ToString(CultureInfo.InvariantCulture));
 
-                    if (fullColorQuota != null) xml.WriteElementString("fullColorDefaultQuantity", fullColorQuota.dflt.ToString());
-                    if (blackQuota != null) xml.WriteElementString("blackDefaultQuantity", blackQuota.dflt.ToString());
-                    if (prntJobQuota != null) xml.WriteElementString("printJobDefaultQuantity", prntJobQuota.dflt.ToString());
+                    if (fullColorQuota != null) xml.WriteElementString("fullColorDefaultQuantity", fullColorQuota.dflt.ToString(CultureInfo.InvariantCulture));
+                    if (blackQuota != null) xml.WriteElementString("blackDefaultQuantity", blackQuota.dflt.ToString(CultureInfo.InvariantCulture));
+                    if (prntJobQuota != null) xml.WriteElementString("printJobDefaultQuantity", prntJobQuota.dflt.ToString(CultureInfo.InvariantCulture));
 
                     // A quota counts as enabled only if it exists and its default is nonzero. A
                     // quota whose default is 0 is exported as disabled even if a remaining amount
@@ -312,17 +319,17 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                     {
                         switch (ps)
                         {
-                            case Counter.PageSize.ArchE: return "8K";
-                            case Counter.PageSize.ComputerForm: return "16K";
-                            case Counter.PageSize.Legal: return "13LG";
-                            case Counter.PageSize.Letter: return "85SQ";
-                            case Counter.PageSize.Plain: return "Wide";
-                            case Counter.PageSize.Tabloid: return "Inch13x19";
-                            case Counter.PageSize.EnvelopeCommercial: return "LONGa";
-                            case Counter.PageSize.EnvelopeMonacho: return "LONGb";
-                            case Counter.PageSize.Custom: return "Custom";
-                            case Counter.PageSize.Nondefine: return "Undefined";
-                            case Counter.PageSize.EnvelopeLarge: return "EnvelopeLarge";
+                            case Counter.PageSize.K8: return "8K";
+                            case Counter.PageSize.K16: return "16K";
+                            case Counter.PageSize.LG13: return "13LG";
+                            case Counter.PageSize.SQ85: return "85SQ";
+                            case Counter.PageSize.WIDE: return "Wide";
+                            case Counter.PageSize._13X19: return "Inch13x19";
+                            case Counter.PageSize.LONGA: return "LONGa";
+                            case Counter.PageSize.LONGB: return "LONGb";
+                            case Counter.PageSize.CUSTOM_Large: return "Custom";
+                            case Counter.PageSize.UNDEFINED: return "Undefined";
+                            case Counter.PageSize.ENVELOPE_Large: return "EnvelopeLarge";
                             default: return ps.ToString();
                         }
                     };
@@ -445,20 +452,20 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                         xml.WriteStartElement("CopyCounter");
                         {
                             xml.WriteStartElement("FullColor");
-                            writeBasicCounterType(Counter.Type.CpFc);
+                            writeBasicCounterType(Counter.Type.FullColorCopierScan);
                             xml.WriteEndElement();
 
                             xml.WriteStartElement("TwinMonoColor");
-                            writeBasicCounterType(Counter.Type.CpTmc);
+                            writeBasicCounterType(Counter.Type.TwinColorCopierScan);
                             xml.WriteEndElement();
 
                             xml.WriteStartElement("Black");
-                            writeBasicCounterType(Counter.Type.CpBw);
+                            writeBasicCounterType(Counter.Type.BlackCopierScan);
                             xml.WriteEndElement();
 
                             xml.WriteStartElement("Total");
                             {
-                                var ctypes = new[] { Counter.Type.CpFc, Counter.Type.CpTmc, Counter.Type.CpBw };
+                                var ctypes = new[] { Counter.Type.FullColorCopierScan, Counter.Type.TwinColorCopierScan, Counter.Type.BlackCopierScan };
                                 var tSmall = locateByTypes(ctypes).Intersect(locateBySizes(_smallCounterSizes));
                                 var tLarge = locateByTypes(ctypes).Intersect(locateBySizes(_largeCounterSizes));
                                 writeSmallLargeCounterType(tSmall, tLarge);
@@ -470,16 +477,16 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                         xml.WriteStartElement("NetScanCounter");
                         {
                             xml.WriteStartElement("FullColor");
-                            writeBasicCounterType(Counter.Type.NscFc);
+                            writeBasicCounterType(Counter.Type.FullColorNetworkScan);
                             xml.WriteEndElement();
 
                             xml.WriteStartElement("Black");
-                            writeBasicCounterType(Counter.Type.NscBw);
+                            writeBasicCounterType(Counter.Type.BlackNetworkScan);
                             xml.WriteEndElement();
 
                             xml.WriteStartElement("Total");
                             {
-                                var ntypes = new[] { Counter.Type.NscFc, Counter.Type.NscBw };
+                                var ntypes = new[] { Counter.Type.FullColorNetworkScan, Counter.Type.BlackNetworkScan };
                                 var nSmall = locateByTypes(ntypes).Intersect(locateBySizes(_smallCounterSizes));
                                 var nLarge = locateByTypes(ntypes).Intersect(locateBySizes(_largeCounterSizes));
                                 writeSmallLargeCounterType(nSmall, nLarge);
@@ -491,12 +498,12 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                         xml.WriteStartElement("FaxCounter");
                         {
                             xml.WriteStartElement("Black");
-                            writeBasicCounterType(Counter.Type.FxBw);
+                            writeBasicCounterType(Counter.Type.BlackFaxScan);
                             xml.WriteEndElement();
 
                             xml.WriteStartElement("Total");
                             {
-                                var ftypes = new[] { Counter.Type.FxBw };
+                                var ftypes = new[] { Counter.Type.BlackFaxScan };
                                 var fSmall = locateByTypes(ftypes).Intersect(locateBySizes(_smallCounterSizes));
                                 var fLarge = locateByTypes(ftypes).Intersect(locateBySizes(_largeCounterSizes));
                                 writeSmallLargeCounterType(fSmall, fLarge);
@@ -510,9 +517,9 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                             // Adds every counter of each type, whatever its size. This can differ
                             // from the sections' Total elements, which only add small and large
                             // sizes.
-                            var fc = new[] { Counter.Type.NscFc, Counter.Type.CpFc }.Sum(t => locateByType(t).Sum(c => c.value));
-                            var tmc = new[] { Counter.Type.CpTmc }.Sum(t => locateByType(t).Sum(c => c.value));
-                            var bw = new[] { Counter.Type.FxBw, Counter.Type.NscBw, Counter.Type.CpBw }.Sum(t => locateByType(t).Sum(c => c.value));
+                            var fc = new[] { Counter.Type.FullColorNetworkScan, Counter.Type.FullColorCopierScan }.Sum(t => locateByType(t).Sum(c => c.value));
+                            var tmc = new[] { Counter.Type.TwinColorCopierScan }.Sum(t => locateByType(t).Sum(c => c.value));
+                            var bw = new[] { Counter.Type.BlackFaxScan, Counter.Type.BlackNetworkScan, Counter.Type.BlackCopierScan }.Sum(t => locateByType(t).Sum(c => c.value));
 
                             xml.WriteElementString("fullColorPageCount", fc.ToString());
                             xml.WriteElementString("twinMonoColorPageCount", tmc.ToString());
@@ -529,26 +536,26 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                         xml.WriteStartElement("PrintCounter");
                         {
                             xml.WriteStartElement("FullColor");
-                            writeEcoCounterType(Counter.Type.PrFc, Counter.Type.PrFcEco);
+                            writeEcoCounterType(Counter.Type.FullColorPrinter, Counter.Type.EcoPrinterFullColorPrint);
                             xml.WriteEndElement();
 
                             xml.WriteStartElement("TwinMonoColor");
-                            writeEcoCounterType(Counter.Type.PrTmc, Counter.Type.PrTmcEco);
+                            writeEcoCounterType(Counter.Type.TwinColorPrinter, Counter.Type.EcoPrinterTwoColorPrint);
                             xml.WriteEndElement();
 
                             xml.WriteStartElement("Black");
-                            writeEcoCounterType(Counter.Type.PrBw, Counter.Type.PrBwEco);
+                            writeEcoCounterType(Counter.Type.BlackPrinter, Counter.Type.EcoPrinterBlackPrint);
                             xml.WriteEndElement();
 
                             xml.WriteStartElement("Erasable");
-                            writeEcoCounterType(Counter.Type.PrErs, Counter.Type.PrErsEco);
+                            writeEcoCounterType(Counter.Type.ErasablePrinter, Counter.Type.EcoPrinterErasable);
                             xml.WriteEndElement();
 
                             xml.WriteStartElement("Total");
                             {
                                 // The Erasable types are not in this list, so they are left out of
                                 // this Total.
-                                var ctypes = new[] { Counter.Type.PrFcEco, Counter.Type.PrFc, Counter.Type.PrTmcEco, Counter.Type.PrTmc, Counter.Type.PrBwEco, Counter.Type.PrBw };
+                                var ctypes = new[] { Counter.Type.EcoPrinterFullColorPrint, Counter.Type.FullColorPrinter, Counter.Type.EcoPrinterTwoColorPrint, Counter.Type.TwinColorPrinter, Counter.Type.EcoPrinterBlackPrint, Counter.Type.BlackPrinter };
                                 var tSmall = locateByTypes(ctypes).Intersect(locateBySizes(_smallCounterSizes));
                                 var tLarge = locateByTypes(ctypes).Intersect(locateBySizes(_largeCounterSizes));
                                 writeSmallLargeCounterType(tSmall, tLarge);
@@ -560,28 +567,28 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                         xml.WriteStartElement("CopyCounter");
                         {
                             xml.WriteStartElement("FullColor");
-                            writeEcoCounterType(Counter.Type.CpCprFc, Counter.Type.CpCprFcEco);
+                            writeEcoCounterType(Counter.Type.FullColorCopier, Counter.Type.EcoCopyFullColor);
                             xml.WriteEndElement();
 
                             xml.WriteStartElement("TwinMonoColor");
-                            writeEcoCounterType(Counter.Type.CpCprTmc, Counter.Type.CpCprTmcEco);
+                            writeEcoCounterType(Counter.Type.TwinColorCopier, Counter.Type.EcoCopyTwoColor);
                             xml.WriteEndElement();
 
                             xml.WriteStartElement("Black");
-                            writeEcoCounterType(Counter.Type.CpCprBw, Counter.Type.CpCprBwEco);
+                            writeEcoCounterType(Counter.Type.BlackCopier, Counter.Type.EcoCopyBlack);
                             xml.WriteEndElement();
 
                             xml.WriteStartElement("Erasable");
-                            writeEcoCounterType(Counter.Type.CpCprErs, Counter.Type.CpCprErsEco);
+                            writeEcoCounterType(Counter.Type.ErasableCopier, Counter.Type.EcoCopyErasable);
                             xml.WriteEndElement();
 
                             xml.WriteStartElement("Total");
                             {
                                 var ctypes = new[]
                                 {
-                                    Counter.Type.CpCprFc, Counter.Type.CpCprFcEco,
-                                    Counter.Type.CpCprTmc, Counter.Type.CpCprTmcEco,
-                                    Counter.Type.CpCprBw,  Counter.Type.CpCprBwEco,
+                                    Counter.Type.FullColorCopier, Counter.Type.EcoCopyFullColor,
+                                    Counter.Type.TwinColorCopier, Counter.Type.EcoCopyTwoColor,
+                                    Counter.Type.BlackCopier,  Counter.Type.EcoCopyBlack,
                                 };
                                 var tSmall = locateByTypes(ctypes).Intersect(locateBySizes(_smallCounterSizes));
                                 var tLarge = locateByTypes(ctypes).Intersect(locateBySizes(_largeCounterSizes));
@@ -594,36 +601,12 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                         xml.WriteStartElement("FaxCounter");
                         {
                             xml.WriteStartElement("Black");
-                            writeEcoCounterType(Counter.Type.FxCprBw, Counter.Type.FxCprBwEco);
+                            writeEcoCounterType(Counter.Type.BlackFaxPrint, Counter.Type.EcoFax);
                             xml.WriteEndElement();
 
                             xml.WriteStartElement("Total");
                             {
-                                var ctypes = new[] { Counter.Type.FxCprBw, Counter.Type.FxCprBwEco, };
-                                var tSmall = locateByTypes(ctypes).Intersect(locateBySizes(_smallCounterSizes));
-                                var tLarge = locateByTypes(ctypes).Intersect(locateBySizes(_largeCounterSizes));
-                                writeSmallLargeCounterType(tSmall, tLarge);
-
-                                xml.WriteStartElement("Erasable");
-                                // The Erasable fax entry pairs FxCprErs with FxCprBwEco, not with
-                                // a separate erasable eco type. It is written inside Total, unlike
-                                // the other Erasable entries.
-                                writeEcoCounterType(Counter.Type.FxCprErs, Counter.Type.FxCprBwEco);
-                                xml.WriteEndElement();
-                            }
-                            xml.WriteEndElement();
-                        }
-                        xml.WriteEndElement();
-
-                        xml.WriteStartElement("ListCounter");
-                        {
-                            xml.WriteStartElement("Black");
-                            writeBasicCounterType(Counter.Type.PrLst);
-                            xml.WriteEndElement();
-
-                            xml.WriteStartElement("Total");
-                            {
-                                var ctypes = new[] { Counter.Type.PrLst };
+                                var ctypes = new[] { Counter.Type.BlackFaxPrint, Counter.Type.EcoFax, };
                                 var tSmall = locateByTypes(ctypes).Intersect(locateBySizes(_smallCounterSizes));
                                 var tLarge = locateByTypes(ctypes).Intersect(locateBySizes(_largeCounterSizes));
                                 writeSmallLargeCounterType(tSmall, tLarge);
@@ -631,7 +614,30 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                             xml.WriteEndElement();
 
                             xml.WriteStartElement("Erasable");
-                            writeBasicCounterType(Counter.Type.PrErsLst);
+                            // The Erasable fax entry pairs ErasableFaxPrint with EcoFax, not with
+                            // a separate erasable eco type.
+                            writeEcoCounterType(Counter.Type.ErasableFaxPrint, Counter.Type.EcoFax);
+                            xml.WriteEndElement();
+                        }
+                        xml.WriteEndElement();
+
+                        xml.WriteStartElement("ListCounter");
+                        {
+                            xml.WriteStartElement("Black");
+                            writeBasicCounterType(Counter.Type.BlackList);
+                            xml.WriteEndElement();
+
+                            xml.WriteStartElement("Total");
+                            {
+                                var ctypes = new[] { Counter.Type.BlackList };
+                                var tSmall = locateByTypes(ctypes).Intersect(locateBySizes(_smallCounterSizes));
+                                var tLarge = locateByTypes(ctypes).Intersect(locateBySizes(_largeCounterSizes));
+                                writeSmallLargeCounterType(tSmall, tLarge);
+                            }
+                            xml.WriteEndElement();
+
+                            xml.WriteStartElement("Erasable");
+                            writeBasicCounterType(Counter.Type.ErasableList);
                             xml.WriteEndElement();
                         }
                         xml.WriteEndElement();
@@ -641,11 +647,11 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                             // Sums every counter of each type, whatever its size, so counters
                             // outside the small and large lists still count toward this grand
                             // total.
-                            var fc = new[] { Counter.Type.PrFcEco, Counter.Type.PrFc, Counter.Type.CpCprFcEco, Counter.Type.CpCprFc }.Select(t => locateByType(t)).SelectMany(ts => ts).Sum(c => c.value);
-                            var tmc = new[] { Counter.Type.PrTmcEco, Counter.Type.PrTmc, Counter.Type.CpCprTmcEco, Counter.Type.CpCprTmc }.Select(t => locateByType(t)).SelectMany(ts => ts).Sum(c => c.value);
-                            // FxCprBwEco is included in the black sum but no other eco type is,
-                            // and PrLst counts as black while PrErsLst is left out.
-                            var bw = new[] { Counter.Type.FxCprBw, Counter.Type.PrLst, Counter.Type.PrBw, Counter.Type.CpCprBw, Counter.Type.FxCprBwEco }.Select(t => locateByType(t)).SelectMany(ts => ts).Sum(c => c.value);
+                            var fc = new[] { Counter.Type.EcoPrinterFullColorPrint, Counter.Type.FullColorPrinter, Counter.Type.EcoCopyFullColor, Counter.Type.FullColorCopier }.Select(t => locateByType(t)).SelectMany(ts => ts).Sum(c => c.value);
+                            var tmc = new[] { Counter.Type.EcoPrinterTwoColorPrint, Counter.Type.TwinColorPrinter, Counter.Type.EcoCopyTwoColor, Counter.Type.TwinColorCopier }.Select(t => locateByType(t)).SelectMany(ts => ts).Sum(c => c.value);
+                            // EcoFax is included in the black sum but no other eco type is,
+                            // and BlackList counts as black while ErasableList is left out.
+                            var bw = new[] { Counter.Type.BlackFaxPrint, Counter.Type.BlackList, Counter.Type.BlackPrinter, Counter.Type.BlackCopier, Counter.Type.EcoFax }.Select(t => locateByType(t)).SelectMany(ts => ts).Sum(c => c.value);
 
                             xml.WriteElementString("fullColorPageCount", fc.ToString());
                             xml.WriteElementString("twinMonoColorPageCount", tmc.ToString());
@@ -660,16 +666,16 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                     xml.WriteStartElement("Facsimile");
                     {
                         xml.WriteStartElement("Transmission");
-                        writeBasicCounterType(Counter.Type.FxTx);
+                        writeBasicCounterType(Counter.Type.BlackFaxTransmission);
                         xml.WriteEndElement();
 
                         xml.WriteStartElement("Reception");
-                        writeBasicCounterType(Counter.Type.FxRx);
+                        writeBasicCounterType(Counter.Type.BlackFaxReception);
                         xml.WriteEndElement();
 
                         xml.WriteStartElement("Total");
                         {
-                            var tx = new[] { Counter.Type.FxTx, Counter.Type.FxRx };
+                            var tx = new[] { Counter.Type.BlackFaxTransmission, Counter.Type.BlackFaxReception };
                             var tSmall = locateByTypes(tx).Intersect(locateBySizes(_smallCounterSizes));
                             var tLarge = locateByTypes(tx).Intersect(locateBySizes(_largeCounterSizes));
                             writeSmallLargeCounterType(tSmall, tLarge);
@@ -700,8 +706,8 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
             Func<CultureInfo, String> mapCulture = c => c.Name;
             Func<String, String> mapPwd = p => p;
             Func<eKeyboardType, String> mapKBD = k => k.ToString();
-            // Anything other than Internal is exported as EXTERNAL.
-            Func<eUserAuthType, String> mapAuth = a => (a == eUserAuthType.Internal ? "LOCAL" : "EXTERNAL");
+            // Anything other than Local is exported as EXTERNAL.
+            Func<eUserAuthType, String> mapAuth = a => (a == eUserAuthType.Local ? "LOCAL" : "EXTERNAL");
 
             xml.WriteStartElement("User");
             xml.WriteAttributeString("ID", u.Id.ToString());
@@ -717,9 +723,9 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                     if (u.PinCode != null) xml.WriteElementString("PinCode", u.PinCode);
                     if (u.Domain != null) xml.WriteElementString("Domain", u.Domain);
                     xml.WriteElementString("CopierLanguage", mapCulture(u.PanelLanguage));
-                    // When the keyboard is NotSet the element is left out rather than written as a
+                    // When the keyboard is None the element is left out rather than written as a
                     // value.
-                    if (u.PanelKeyboard != eKeyboardType.NotSet) xml.WriteElementString("UserKeyBoard", mapKBD(u.PanelKeyboard));
+                    if (u.PanelKeyboard != eKeyboardType.None) xml.WriteElementString("UserKeyBoard", mapKBD(u.PanelKeyboard));
 
                     var roles = u.Roles.ToArray();
                     if (roles.Length > 0)

@@ -16,31 +16,31 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
         /// </summary>
         static readonly IEnumerable<Counter.PageSize> _smallCounterSizes = new Counter.PageSize[]
         {
-            Counter.PageSize.ps_OtherSmall,
-            Counter.PageSize.ps_EnvelopeSmall,
-            Counter.PageSize.ps_SingleSmall1in1,
-            Counter.PageSize.ps_SingleSmall2in1,
-            Counter.PageSize.ps_SingleSmall4in1,
-            Counter.PageSize.ps_SingleSmallNin1,
-            Counter.PageSize.ps_DuplexSmall1in1,
-            Counter.PageSize.ps_DuplexSmall2in1,
-            Counter.PageSize.ps_DuplexSmall4in1,
-            Counter.PageSize.ps_DuplexSmallNin1
+            Counter.PageSize.Small,
+            Counter.PageSize.Envelope,
+            Counter.PageSize.SingleSmall,
+            Counter.PageSize.Single_2in1Small,
+            Counter.PageSize.Single_4in1Small,
+            Counter.PageSize.Single_Nin1Small,
+            Counter.PageSize.DuplexSmall,
+            Counter.PageSize.Duplex_2in1Small,
+            Counter.PageSize.Duplex_4in1Small,
+            Counter.PageSize.Duplex_Nin1Small
         };
 
         static readonly IEnumerable<Counter.PageSize> _largeCounterSizes = new Counter.PageSize[]
         {
-            Counter.PageSize.ps_Custom,
-            Counter.PageSize.ps_OtherLarge,
-            Counter.PageSize.ps_SingleLarge1in1,
-            Counter.PageSize.ps_SingleLarge2in1,
-            Counter.PageSize.ps_SingleLarge4in1,
-            Counter.PageSize.ps_SingleLargeNin1,
-            Counter.PageSize.ps_DuplexLarge1in1,
-            Counter.PageSize.ps_DuplexLarge2in1,
-            Counter.PageSize.ps_DuplexLarge4in1,
-            Counter.PageSize.ps_DuplexLargeNin1,
-            Counter.PageSize.ps_EnvelopeLarge
+            Counter.PageSize.CUSTOM_Large,
+            Counter.PageSize.Large,
+            Counter.PageSize.SingleLarge,
+            Counter.PageSize.Single_2in1Large,
+            Counter.PageSize.Single_4in1Large,
+            Counter.PageSize.Single_Nin1Large,
+            Counter.PageSize.DuplexLarge,
+            Counter.PageSize.Duplex_2in1Large,
+            Counter.PageSize.Duplex_4in1Large,
+            Counter.PageSize.Duplex_Nin1Large,
+            Counter.PageSize.ENVELOPE_Large
         };
 
         private const string ROMVersion = "T76782605890";
@@ -53,82 +53,82 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
         /// </summary>
         static readonly HashSet<Counter.PageSize> _pageSizes_Single = new Counter.PageSize[]
         {
-            Counter.PageSize.ps_SingleLarge1in1,
-            Counter.PageSize.ps_SingleSmall1in1,
-            Counter.PageSize.ps_SingleLarge2in1,
-            Counter.PageSize.ps_SingleSmall2in1,
-            Counter.PageSize.ps_SingleLarge4in1,
-            Counter.PageSize.ps_SingleSmall4in1,
-            Counter.PageSize.ps_SingleLargeNin1,
-            Counter.PageSize.ps_SingleSmallNin1
+            Counter.PageSize.SingleLarge,
+            Counter.PageSize.SingleSmall,
+            Counter.PageSize.Single_2in1Large,
+            Counter.PageSize.Single_2in1Small,
+            Counter.PageSize.Single_4in1Large,
+            Counter.PageSize.Single_4in1Small,
+            Counter.PageSize.Single_Nin1Large,
+            Counter.PageSize.Single_Nin1Small
         }.ToHashSet(true);
 
         static readonly HashSet<Counter.PageSize> _pageSizes_Duplex = new Counter.PageSize[]
         {
-            Counter.PageSize.ps_DuplexLarge1in1,
-            Counter.PageSize.ps_DuplexSmall1in1,
-            Counter.PageSize.ps_DuplexLarge2in1,
-            Counter.PageSize.ps_DuplexSmall2in1,
-            Counter.PageSize.ps_DuplexLarge4in1,
-            Counter.PageSize.ps_DuplexSmall4in1,
-            Counter.PageSize.ps_DuplexLargeNin1,
-            Counter.PageSize.ps_DuplexSmallNin1
+            Counter.PageSize.DuplexLarge,
+            Counter.PageSize.DuplexSmall,
+            Counter.PageSize.Duplex_2in1Large,
+            Counter.PageSize.Duplex_2in1Small,
+            Counter.PageSize.Duplex_4in1Large,
+            Counter.PageSize.Duplex_4in1Small,
+            Counter.PageSize.Duplex_Nin1Large,
+            Counter.PageSize.Duplex_Nin1Small
         }.ToHashSet(true);
 
         static readonly HashSet<Counter.PageSize> _pageSizes_Small = new Counter.PageSize[]
         {
-            Counter.PageSize.ps_SingleSmall1in1,
-            Counter.PageSize.ps_DuplexSmall1in1,
-            Counter.PageSize.ps_SingleSmall2in1,
-            Counter.PageSize.ps_DuplexSmall2in1,
-            Counter.PageSize.ps_SingleSmall4in1,
-            Counter.PageSize.ps_DuplexSmall4in1,
-            Counter.PageSize.ps_SingleSmallNin1,
-            Counter.PageSize.ps_DuplexSmallNin1
+            Counter.PageSize.SingleSmall,
+            Counter.PageSize.DuplexSmall,
+            Counter.PageSize.Single_2in1Small,
+            Counter.PageSize.Duplex_2in1Small,
+            Counter.PageSize.Single_4in1Small,
+            Counter.PageSize.Duplex_4in1Small,
+            Counter.PageSize.Single_Nin1Small,
+            Counter.PageSize.Duplex_Nin1Small
         }.ToHashSet(true);
 
         static readonly HashSet<Counter.PageSize> _pageSizes_Large = new Counter.PageSize[]
         {
-            Counter.PageSize.ps_SingleLarge1in1,
-            Counter.PageSize.ps_DuplexLarge1in1,
-            Counter.PageSize.ps_SingleLarge2in1,
-            Counter.PageSize.ps_DuplexLarge2in1,
-            Counter.PageSize.ps_SingleLarge4in1,
-            Counter.PageSize.ps_DuplexLarge4in1,
-            Counter.PageSize.ps_SingleLargeNin1,
-            Counter.PageSize.ps_DuplexLargeNin1
+            Counter.PageSize.SingleLarge,
+            Counter.PageSize.DuplexLarge,
+            Counter.PageSize.Single_2in1Large,
+            Counter.PageSize.Duplex_2in1Large,
+            Counter.PageSize.Single_4in1Large,
+            Counter.PageSize.Duplex_4in1Large,
+            Counter.PageSize.Single_Nin1Large,
+            Counter.PageSize.Duplex_Nin1Large
         }.ToHashSet(true);
 
         static readonly HashSet<Counter.PageSize> _pageSizes_1in1 = new Counter.PageSize[]
         {
-            Counter.PageSize.ps_SingleLarge1in1,
-            Counter.PageSize.ps_SingleSmall1in1,
-            Counter.PageSize.ps_DuplexLarge1in1,
-            Counter.PageSize.ps_DuplexSmall1in1
+            Counter.PageSize.SingleLarge,
+            Counter.PageSize.SingleSmall,
+            Counter.PageSize.DuplexLarge,
+            Counter.PageSize.DuplexSmall
         }.ToHashSet(true);
 
         static readonly HashSet<Counter.PageSize> _pageSizes_2in1 = new Counter.PageSize[]
         {
-            Counter.PageSize.ps_SingleLarge2in1,
-            Counter.PageSize.ps_SingleSmall2in1,
-            Counter.PageSize.ps_DuplexLarge2in1,
-            Counter.PageSize.ps_DuplexSmall2in1
+            Counter.PageSize.Single_2in1Large,
+            Counter.PageSize.Single_2in1Small,
+            Counter.PageSize.Duplex_2in1Large,
+            Counter.PageSize.Duplex_2in1Small
         }.ToHashSet(true);
 
         static readonly HashSet<Counter.PageSize> _pageSizes_4in1 = new Counter.PageSize[]
         {
-            Counter.PageSize.ps_SingleLarge4in1,
-            Counter.PageSize.ps_SingleSmall4in1,
-            Counter.PageSize.ps_DuplexLarge4in1,
-            Counter.PageSize.ps_DuplexSmall4in1
+            Counter.PageSize.Single_4in1Large,
+            Counter.PageSize.Single_4in1Small,
+            Counter.PageSize.Duplex_4in1Large,
+            Counter.PageSize.Duplex_4in1Small
         }.ToHashSet(true);
 
         static readonly HashSet<Counter.PageSize> _pageSizes_Nin1 = new Counter.PageSize[]
         {
-            Counter.PageSize.ps_SingleLargeNin1,
-            Counter.PageSize.ps_SingleSmallNin1,
-            Counter.PageSize.ps_DuplexLargeNin1,
-            Counter.PageSize.ps_DuplexSmallNin1
+            Counter.PageSize.Single_Nin1Large,
+            Counter.PageSize.Single_Nin1Small,
+            Counter.PageSize.Duplex_Nin1Large,
+            Counter.PageSize.Duplex_Nin1Small
         }.ToHashSet(true);
 
         /// <summary>
@@ -158,7 +158,14 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
             { Permission.StoreToRemoteServer, "StoreToRemoteServer" },
             { Permission.WSScanPush, "WSScanPush" },
             { Permission.eFilingAccess, "eFilingAccess" },
-            { Permission.UserDepartmentManagement, "UserDepartmentManagement" }
+            { Permission.UserDepartmentManagement, "UserDepartmentManagement" },
+            { Permission.DeviceSetting, "DeviceSetting" },
+            { Permission.JobOperation, "JobOperation" },
+            { Permission.LogRead, "LogRead" },
+            { Permission.LogExport, "LogExport" },
+            { Permission.EWBAccess, "EWBAccess" },
+            { Permission.USBDirectPrint, "USBDirectPrint" },
+            { Permission.EditAddressbook, "EditAddressbook" }
         };
 
         public CombinedExportWriterV1(IProject project)
@@ -231,7 +238,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
             }
 
             // 100 of 100 is reported only after the file has been fully written and closed.
-            Utils.Progress.Report(progress, 100, 100);
+            Data.Utils.Progress.Report(progress, 100, 100);
         }
 
         void WritePreamble(XmlWriter xml, string romVersion)
@@ -258,23 +265,23 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
             // type that is absent leaves its variable null, and the matching elements are then
             // skipped.
             var quotas = u.Quotas.ToDictionary(q => q.type);
-            quotas.TryGetValue(Quota.Type.fullColor, out Quota fullColor);
-            quotas.TryGetValue(Quota.Type.blackAndWhite, out Quota blackAndWhite);
-            quotas.TryGetValue(Quota.Type.printJob, out Quota printJob);
+            quotas.TryGetValue(Quota.Type.Color, out Quota fullColor);
+            quotas.TryGetValue(Quota.Type.Black, out Quota blackAndWhite);
+            quotas.TryGetValue(Quota.Type.PrintJob, out Quota printJob);
 
             if (fullColor != null)
-                xml.WriteElementString("fullColorRemainingQuantity", fullColor.current.ToString());
+                xml.WriteElementString("fullColorRemainingQuantity", fullColor.current.ToString(System.Globalization.CultureInfo.InvariantCulture));
             if (blackAndWhite != null)
-                xml.WriteElementString("blackRemainingQuantity", blackAndWhite.current.ToString());
+                xml.WriteElementString("blackRemainingQuantity", blackAndWhite.current.ToString(System.Globalization.CultureInfo.InvariantCulture));
             if (printJob != null)
-                xml.WriteElementString("printJobRemainingQuantity", printJob.current.ToString());
+                xml.WriteElementString("printJobRemainingQuantity", printJob.current.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             if (fullColor != null)
-                xml.WriteElementString("fullColorDefaultQuantity", fullColor.dflt.ToString());
+                xml.WriteElementString("fullColorDefaultQuantity", fullColor.dflt.ToString(System.Globalization.CultureInfo.InvariantCulture));
             if (blackAndWhite != null)
-                xml.WriteElementString("blackDefaultQuantity", blackAndWhite.dflt.ToString());
+                xml.WriteElementString("blackDefaultQuantity", blackAndWhite.dflt.ToString(System.Globalization.CultureInfo.InvariantCulture));
             if (printJob != null)
-                xml.WriteElementString("printJobDefaultQuantity", printJob.dflt.ToString());
+                xml.WriteElementString("printJobDefaultQuantity", printJob.dflt.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             // A quota is reported as enabled (1) only when it exists and its default is non-zero.
             // A missing quota or a default of 0 gives 0.
@@ -326,27 +333,27 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
             {
                 switch (ps)
                 {
-                    case Counter.PageSize.ps_8K: return "8K";
-                    case Counter.PageSize.ps_16K: return "16K";
-                    case Counter.PageSize.ps_13LG: return "13LG";
-                    case Counter.PageSize.ps_85SQ: return "85SQ";
-                    case Counter.PageSize.ps_Wide: return "Wide";
-                    case Counter.PageSize.ps_13x19: return "Inch13x19";
-                    case Counter.PageSize.ps_LONGa: return "LONGa";
-                    case Counter.PageSize.ps_LONGb: return "LONGb";
-                    case Counter.PageSize.ps_Custom: return "Custom";
-                    case Counter.PageSize.ps_Undefined: return "Undefined";
-                    case Counter.PageSize.ps_EnvelopeLarge: return "EnvelopeLarge";
+                    case Counter.PageSize.K8: return "8K";
+                    case Counter.PageSize.K16: return "16K";
+                    case Counter.PageSize.LG13: return "13LG";
+                    case Counter.PageSize.SQ85: return "85SQ";
+                    case Counter.PageSize.WIDE: return "Wide";
+                    case Counter.PageSize._13X19: return "Inch13x19";
+                    case Counter.PageSize.LONGA: return "LONGa";
+                    case Counter.PageSize.LONGB: return "LONGb";
+                    case Counter.PageSize.CUSTOM_Large: return "Custom";
+                    case Counter.PageSize.UNDEFINED: return "Undefined";
+                    case Counter.PageSize.ENVELOPE_Large: return "EnvelopeLarge";
                     default: return ps.ToString();
                 }
             };
             // This yields a zero-valued counter of type t for every PageSize value except
-            // ps_Unknown and the excluded sizes. For example, if 8K is not excluded and has no
+            // None and the excluded sizes. For example, if 8K is not excluded and has no
             // counter, the output is <paperCount paperSize="8K">0</paperCount>.
             Func<Counter.Type, IEnumerable<Counter.PageSize>, IEnumerable<Counter>> genCounters = (t, exc) =>
             {
                 // assumes that all possible (type, sz) pairs are represented
-                return Enum.GetValues(typeof(Counter.PageSize)).Cast<Counter.PageSize>().Except(new Counter.PageSize[] { Counter.PageSize.ps_Unknown }).Except(exc).Select(ps => new Counter() { pageSize = ps, type = t, value = 0 });
+                return Enum.GetValues(typeof(Counter.PageSize)).Cast<Counter.PageSize>().Except(new Counter.PageSize[] { Counter.PageSize.None }).Except(exc).Select(ps => new Counter() { pageSize = ps, type = t, value = 0 });
             };
             Action<Counter.Type> writeBasicCounterType = t =>
             {
@@ -356,7 +363,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                 var sca = _smallCounterSizes.SelectMany(ps => locateByType(t).Intersect(locateBySize(ps)));
                 var lca = _largeCounterSizes.SelectMany(ps => locateByType(t).Intersect(locateBySize(ps)));
                 // Counters of this type whose size is in neither the small nor the large list, for
-                // example ps_8K or ps_Wide. Each one is written below as its own paperCount
+                // example K8 or WIDE. Each one is written below as its own paperCount
                 // element.
                 var rest = locateByType(t).Except(lca).Except(sca);
 
@@ -446,17 +453,17 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
             xml.WriteStartElement("Scanner");
             xml.WriteStartElement("CopyCounter");
             xml.WriteStartElement("FullColor");
-            writeBasicCounterType(Counter.Type.TypeScanCopyFullColor);
+            writeBasicCounterType(Counter.Type.FullColorCopierScan);
             xml.WriteEndElement();
             xml.WriteStartElement("TwinMonoColor");
-            writeBasicCounterType(Counter.Type.TypeScanCopyDoubleColor);
+            writeBasicCounterType(Counter.Type.TwinColorCopierScan);
             xml.WriteEndElement();
             xml.WriteStartElement("Black");
-            writeBasicCounterType(Counter.Type.TypeScanCopyBlack);
+            writeBasicCounterType(Counter.Type.BlackCopierScan);
             xml.WriteEndElement();
             xml.WriteStartElement("Total");
             {
-                Counter.Type[] ts = new Counter.Type[] { Counter.Type.TypeScanCopyFullColor, Counter.Type.TypeScanCopyDoubleColor, Counter.Type.TypeScanCopyBlack };
+                Counter.Type[] ts = new Counter.Type[] { Counter.Type.FullColorCopierScan, Counter.Type.TwinColorCopierScan, Counter.Type.BlackCopierScan };
                 // The category Total repeats only the small and large sums across the listed
                 // types; it writes no per-size paperCount entries.
                 var sca = locateByTypes(ts).Intersect(locateBySizes(_smallCounterSizes));
@@ -467,14 +474,14 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
             xml.WriteEndElement(); // CopyCounter
             xml.WriteStartElement("NetScanCounter");
             xml.WriteStartElement("FullColor");
-            writeBasicCounterType(Counter.Type.TypeNetScanFullColor);
+            writeBasicCounterType(Counter.Type.FullColorNetworkScan);
             xml.WriteEndElement();
             xml.WriteStartElement("Black");
-            writeBasicCounterType(Counter.Type.TypeNetScanBlack);
+            writeBasicCounterType(Counter.Type.BlackNetworkScan);
             xml.WriteEndElement();
             xml.WriteStartElement("Total");
             {
-                Counter.Type[] ts = new Counter.Type[] { Counter.Type.TypeNetScanFullColor, Counter.Type.TypeNetScanBlack };
+                Counter.Type[] ts = new Counter.Type[] { Counter.Type.FullColorNetworkScan, Counter.Type.BlackNetworkScan };
                 var sca = locateByTypes(ts).Intersect(locateBySizes(_smallCounterSizes));
                 var lca = locateByTypes(ts).Intersect(locateBySizes(_largeCounterSizes));
                 writeSmallLargeCounterType(sca, lca);
@@ -483,11 +490,11 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
             xml.WriteEndElement(); // NetScanCounter
             xml.WriteStartElement("FaxCounter");
             xml.WriteStartElement("Black");
-            writeBasicCounterType(Counter.Type.TypeScanFaxBlack);
+            writeBasicCounterType(Counter.Type.BlackFaxScan);
             xml.WriteEndElement();
             xml.WriteStartElement("Total");
             {
-                Counter.Type[] ts = new Counter.Type[] { Counter.Type.TypeScanFaxBlack };
+                Counter.Type[] ts = new Counter.Type[] { Counter.Type.BlackFaxScan };
                 var sca = locateByTypes(ts).Intersect(locateBySizes(_smallCounterSizes));
                 var lca = locateByTypes(ts).Intersect(locateBySizes(_largeCounterSizes));
                 writeSmallLargeCounterType(sca, lca);
@@ -498,9 +505,9 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
             {
                 // Unlike the category totals, these sums take counters of every page size,
                 // including those outside the small and large lists.
-                var sft1 = locateByTypes(new Counter.Type[] { Counter.Type.TypeNetScanFullColor, Counter.Type.TypeScanCopyFullColor }).Sum(c => c.value);
-                var sft2 = locateByTypes(new Counter.Type[] { Counter.Type.TypeScanCopyDoubleColor }).Sum(c => c.value);
-                var sft3 = locateByTypes(new Counter.Type[] { Counter.Type.TypeScanFaxBlack, Counter.Type.TypeNetScanBlack, Counter.Type.TypeScanCopyBlack }).Sum(c => c.value);
+                var sft1 = locateByTypes(new Counter.Type[] { Counter.Type.FullColorNetworkScan, Counter.Type.FullColorCopierScan }).Sum(c => c.value);
+                var sft2 = locateByTypes(new Counter.Type[] { Counter.Type.TwinColorCopierScan }).Sum(c => c.value);
+                var sft3 = locateByTypes(new Counter.Type[] { Counter.Type.BlackFaxScan, Counter.Type.BlackNetworkScan, Counter.Type.BlackCopierScan }).Sum(c => c.value);
 
                 xml.WriteElementString("fullColorPageCount", sft1.ToString());
                 xml.WriteElementString("twinMonoColorPageCount", sft2.ToString());
@@ -512,16 +519,16 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
             xml.WriteStartElement("Printer");
             xml.WriteStartElement("PrintCounter");
             xml.WriteStartElement("FullColor");
-            writeEcoCounterType(Counter.Type.TypePrintFullColor, Counter.Type.TypePrintFullColorEco);
+            writeEcoCounterType(Counter.Type.FullColorPrinter, Counter.Type.EcoPrinterFullColorPrint);
             xml.WriteEndElement();
             xml.WriteStartElement("TwinMonoColor");
-            writeEcoCounterType(Counter.Type.TypePrintTwinColor, Counter.Type.TypePrintTwinColorEco);
+            writeEcoCounterType(Counter.Type.TwinColorPrinter, Counter.Type.EcoPrinterTwoColorPrint);
             xml.WriteEndElement();
             xml.WriteStartElement("Black");
-            writeEcoCounterType(Counter.Type.TypePrintBlack, Counter.Type.TypePrintBlackEco);
+            writeEcoCounterType(Counter.Type.BlackPrinter, Counter.Type.EcoPrinterBlackPrint);
             xml.WriteEndElement();
             xml.WriteStartElement("Erasable");
-            writeEcoCounterType(Counter.Type.TypePrintErasable, Counter.Type.TypePrintErasableEco);
+            writeEcoCounterType(Counter.Type.ErasablePrinter, Counter.Type.EcoPrinterErasable);
             xml.WriteEndElement();
             xml.WriteStartElement("Total");
             {
@@ -529,12 +536,12 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                 // are not included.
                 Counter.Type[] ts = new Counter.Type[]
                 {
-                    Counter.Type.TypePrintFullColor,
-                    Counter.Type.TypePrintFullColorEco,
-                    Counter.Type.TypePrintTwinColor,
-                    Counter.Type.TypePrintTwinColorEco,
-                    Counter.Type.TypePrintBlack,
-                    Counter.Type.TypePrintBlackEco
+                    Counter.Type.FullColorPrinter,
+                    Counter.Type.EcoPrinterFullColorPrint,
+                    Counter.Type.TwinColorPrinter,
+                    Counter.Type.EcoPrinterTwoColorPrint,
+                    Counter.Type.BlackPrinter,
+                    Counter.Type.EcoPrinterBlackPrint
                 };
                 var sca = locateByTypes(ts).Intersect(locateBySizes(_smallCounterSizes));
                 var lca = locateByTypes(ts).Intersect(locateBySizes(_largeCounterSizes));
@@ -544,27 +551,27 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
             xml.WriteEndElement(); // PrintCounter
             xml.WriteStartElement("CopyCounter");
             xml.WriteStartElement("FullColor");
-            writeEcoCounterType(Counter.Type.TypeCopyFullColor, Counter.Type.TypeCopyFullColorEco);
+            writeEcoCounterType(Counter.Type.FullColorCopier, Counter.Type.EcoCopyFullColor);
             xml.WriteEndElement();
             xml.WriteStartElement("TwinMonoColor");
-            writeEcoCounterType(Counter.Type.TypeCopyDoubleColor, Counter.Type.TypeCopyDoubleColorEco);
+            writeEcoCounterType(Counter.Type.TwinColorCopier, Counter.Type.EcoCopyTwoColor);
             xml.WriteEndElement();
             xml.WriteStartElement("Black");
-            writeEcoCounterType(Counter.Type.TypeCopyBlack, Counter.Type.TypeCopyBlackEco);
+            writeEcoCounterType(Counter.Type.BlackCopier, Counter.Type.EcoCopyBlack);
             xml.WriteEndElement();
             xml.WriteStartElement("Erasable");
-            writeEcoCounterType(Counter.Type.TypeCopyErasable, Counter.Type.TypeCopyErasableEco);
+            writeEcoCounterType(Counter.Type.ErasableCopier, Counter.Type.EcoCopyErasable);
             xml.WriteEndElement();
             xml.WriteStartElement("Total");
             {
                 Counter.Type[] ts = new Counter.Type[]
                 {
-                    Counter.Type.TypeCopyFullColor,
-                    Counter.Type.TypeCopyFullColorEco,
-                    Counter.Type.TypeCopyDoubleColor,
-                    Counter.Type.TypeCopyDoubleColorEco,
-                    Counter.Type.TypeCopyBlack,
-                    Counter.Type.TypeCopyBlackEco
+                    Counter.Type.FullColorCopier,
+                    Counter.Type.EcoCopyFullColor,
+                    Counter.Type.TwinColorCopier,
+                    Counter.Type.EcoCopyTwoColor,
+                    Counter.Type.BlackCopier,
+                    Counter.Type.EcoCopyBlack
                 };
                 var sca = locateByTypes(ts).Intersect(locateBySizes(_smallCounterSizes));
                 var lca = locateByTypes(ts).Intersect(locateBySizes(_largeCounterSizes));
@@ -574,34 +581,34 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
             xml.WriteEndElement(); // CopyCounter
             xml.WriteStartElement("FaxCounter");
             xml.WriteStartElement("Black");
-            writeEcoCounterType(Counter.Type.TypeFaxPrintBlack, Counter.Type.TypeFaxPrintBlackEco);
+            writeEcoCounterType(Counter.Type.BlackFaxPrint, Counter.Type.EcoFax);
             xml.WriteEndElement();
             xml.WriteStartElement("Total");
             {
-                Counter.Type[] ts = new Counter.Type[] { Counter.Type.TypeFaxPrintBlack, Counter.Type.TypeFaxPrintBlackEco };
+                Counter.Type[] ts = new Counter.Type[] { Counter.Type.BlackFaxPrint, Counter.Type.EcoFax };
                 var sca = locateByTypes(ts).Intersect(locateBySizes(_smallCounterSizes));
                 var lca = locateByTypes(ts).Intersect(locateBySizes(_largeCounterSizes));
                 writeSmallLargeCounterType(sca, lca);
             }
             xml.WriteEndElement();
             xml.WriteStartElement("Erasable");
-            writeEcoCounterType(Counter.Type.TypeFaxPrintErasable, Counter.Type.TypeFaxPrintBlackEco);
+            writeEcoCounterType(Counter.Type.ErasableFaxPrint, Counter.Type.EcoFax);
             xml.WriteEndElement();
             xml.WriteEndElement(); // FaxCounter
             xml.WriteStartElement("ListCounter");
             xml.WriteStartElement("Black");
-            writeBasicCounterType(Counter.Type.TypeListPrintBlack);
+            writeBasicCounterType(Counter.Type.BlackList);
             xml.WriteEndElement();
             xml.WriteStartElement("Total");
             {
-                Counter.Type[] ts = new Counter.Type[] { Counter.Type.TypeListPrintBlack };
+                Counter.Type[] ts = new Counter.Type[] { Counter.Type.BlackList };
                 var sca = locateByTypes(ts).Intersect(locateBySizes(_smallCounterSizes));
                 var lca = locateByTypes(ts).Intersect(locateBySizes(_largeCounterSizes));
                 writeSmallLargeCounterType(sca, lca);
             }
             xml.WriteEndElement();
             xml.WriteStartElement("Erasable");
-            writeBasicCounterType(Counter.Type.TypeListPrintErasable);
+            writeBasicCounterType(Counter.Type.ErasableList);
             xml.WriteEndElement();
             xml.WriteEndElement(); // ListCounter
             xml.WriteStartElement("Total");
@@ -609,25 +616,25 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                 // skip the erasable types, which are not part of the sums in this Total element
                 Counter.Type[] sft = new Counter.Type[]
                 {
-                    Counter.Type.TypeCopyFullColor,
-                    Counter.Type.TypeCopyFullColorEco,
-                    Counter.Type.TypePrintFullColor,
-                    Counter.Type.TypePrintFullColorEco
+                    Counter.Type.FullColorCopier,
+                    Counter.Type.EcoCopyFullColor,
+                    Counter.Type.FullColorPrinter,
+                    Counter.Type.EcoPrinterFullColorPrint
                 };
                 Counter.Type[] scf = new Counter.Type[]
                 {
-                    Counter.Type.TypeCopyDoubleColor,
-                    Counter.Type.TypeCopyDoubleColorEco,
-                    Counter.Type.TypePrintTwinColor,
-                    Counter.Type.TypePrintTwinColorEco
+                    Counter.Type.TwinColorCopier,
+                    Counter.Type.EcoCopyTwoColor,
+                    Counter.Type.TwinColorPrinter,
+                    Counter.Type.EcoPrinterTwoColorPrint
                 };
                 Counter.Type[] sff = new Counter.Type[]
                 {
-                    Counter.Type.TypeFaxPrintBlack,
-                    Counter.Type.TypeListPrintBlack,
-                    Counter.Type.TypePrintBlack,
-                    Counter.Type.TypeCopyBlack,
-                    Counter.Type.TypeFaxPrintBlackEco
+                    Counter.Type.BlackFaxPrint,
+                    Counter.Type.BlackList,
+                    Counter.Type.BlackPrinter,
+                    Counter.Type.BlackCopier,
+                    Counter.Type.EcoFax
                 };
                 // Each sum covers all page sizes of the listed types. TotalCount is sft1 + sft2 +
                 // sft3, for example 10 + 0 + 25 = 35.
@@ -644,14 +651,14 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
             xml.WriteEndElement(); // Printer
             xml.WriteStartElement("Facsimile");
             xml.WriteStartElement("Transmission");
-            writeBasicCounterType(Counter.Type.TypeFaxTransmissionScan);
+            writeBasicCounterType(Counter.Type.BlackFaxTransmission);
             xml.WriteEndElement();
             xml.WriteStartElement("Reception");
-            writeBasicCounterType(Counter.Type.TypeFaxReception);
+            writeBasicCounterType(Counter.Type.BlackFaxReception);
             xml.WriteEndElement();
             xml.WriteStartElement("Total");
             {
-                Counter.Type[] ts = new Counter.Type[] { Counter.Type.TypeFaxTransmissionScan, Counter.Type.TypeFaxReception };
+                Counter.Type[] ts = new Counter.Type[] { Counter.Type.BlackFaxTransmission, Counter.Type.BlackFaxReception };
                 var sca = locateByTypes(ts).Intersect(locateBySizes(_smallCounterSizes));
                 var lca = locateByTypes(ts).Intersect(locateBySizes(_largeCounterSizes));
                 writeSmallLargeCounterType(sca, lca);
@@ -704,7 +711,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
             Func<eKeyboardType, string> mapKeyboard = k => k.ToString().ToUpper();
             // Only device authentication maps to LOCAL. Every other auth type is written as
             // EXTERNAL.
-            Func<eUserAuthType, string> mapAuthenticationType = a => a == eUserAuthType.AUTH_TYPE_DEVICE ? "LOCAL" : "EXTERNAL";
+            Func<eUserAuthType, string> mapAuthenticationType = a => a == eUserAuthType.Local ? "LOCAL" : "EXTERNAL";
 
             xml.WriteStartElement("User");
 
@@ -731,9 +738,9 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 
             xml.WriteElementString("CopierLanguage", mapPasswd(u.PanelLanguage));
 
-            // With KEYBOARD_NONE the UserKeyBoard element is omitted entirely; otherwise the enum
+            // With None the UserKeyBoard element is omitted entirely; otherwise the enum
             // name is written in upper case.
-            if (u.PanelKeyboard != eKeyboardType.KEYBOARD_NONE)
+            if (u.PanelKeyboard != eKeyboardType.None)
                 xml.WriteElementString("UserKeyBoard", mapKeyboard(u.PanelKeyboard));
 
             {

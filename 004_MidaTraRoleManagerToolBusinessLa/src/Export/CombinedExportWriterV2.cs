@@ -108,7 +108,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 			}
 			// Reported only after the writer and stream are disposed, so 100% means the file is
 			// complete on disk.
-			Utils.Progress.Report(progress, 100, 100);
+			Data.Utils.Progress.Report(progress, 100, 100);
 		}
 
 		private void WritePreamble(XmlWriter xml, string romVersion)
@@ -174,18 +174,18 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 				{
 					switch (ps)
 					{
-						case PageSize.eightK: return "8K";
-						case PageSize.sixteenK: return "16K";
-						case PageSize.legal13: return "13LG";
-						case PageSize.eightPointFiveSquare: return "85SQ";
-						case PageSize.wide: return "Wide";
-						case PageSize.inch13x19: return "Inch13x19";
-						case PageSize.longA: return "LONGa";
-						case PageSize.longB: return "LONGb";
-						case PageSize.custom2: return "CustomLarge";
-						case PageSize.custom1: return "CustomSmall";
-						case PageSize.undefined: return "Undefined";
-						case PageSize.envelopeLarge: return "EnvelopeLarge";
+						case PageSize.K8: return "8K";
+						case PageSize.K16: return "16K";
+						case PageSize.LG13: return "13LG";
+						case PageSize.SQ85: return "85SQ";
+						case PageSize.WIDE: return "Wide";
+						case PageSize._13X19: return "Inch13x19";
+						case PageSize.LONGA: return "LONGa";
+						case PageSize.LONGB: return "LONGb";
+						case PageSize.CUSTOM_Large: return "CustomLarge";
+						case PageSize.CUSTOM_Small: return "CustomSmall";
+						case PageSize.UNDEFINED: return "Undefined";
+						case PageSize.ENVELOPE_Large: return "EnvelopeLarge";
 						default: return ps.ToString();
 					}
 				};
@@ -231,7 +231,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 					// write, a zero "Undefined" entry stands in.
 					if (ac.Count == 0)
 					{
-						ac.Add(new Counter { pageSize = PageSize.undefined, type = t, value = 0 });
+						ac.Add(new Counter { pageSize = PageSize.UNDEFINED, type = t, value = 0 });
 					}
 					foreach (var c in ac)
 					{
@@ -293,22 +293,22 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 						xml.WriteStartElement("CopyCounter");
 						{
 							xml.WriteStartElement("Black");
-							writeEcoCounterType(Counter.Type.printerBlack, Counter.Type.copyBlack);
+							writeEcoCounterType(Counter.Type.BlackCopier, Counter.Type.EcoCopyBlack);
 							xml.WriteEndElement(); // end Black
 						}
 						{
 							xml.WriteStartElement("FullColor");
-							writeEcoCounterType(Counter.Type.printerColor, Counter.Type.copyColor);
+							writeEcoCounterType(Counter.Type.FullColorCopier, Counter.Type.EcoCopyFullColor);
 							xml.WriteEndElement(); // end FullColor
 						}
 						{
 							xml.WriteStartElement("TwinMonoColor");
-							writeEcoCounterType(Counter.Type.printerTwinColor, Counter.Type.copyTwinColor);
+							writeEcoCounterType(Counter.Type.TwinColorCopier, Counter.Type.EcoCopyTwoColor);
 							xml.WriteEndElement(); // end TwinMonoColor
 						}
 						{
 							xml.WriteStartElement("Erasable");
-							writeEcoCounterType(Counter.Type.printerEraseableColor, Counter.Type.copyEraseableColor);
+							writeEcoCounterType(Counter.Type.ErasableCopier, Counter.Type.EcoCopyErasable);
 							xml.WriteEndElement(); // end Erasable
 						}
 						xml.WriteEndElement(); // end CopyCounter
@@ -318,22 +318,22 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 						xml.WriteStartElement("PrintCounter");
 						{
 							xml.WriteStartElement("Black");
-							writeEcoCounterType(Counter.Type.printerPrintJobBlack, Counter.Type.printerPrintJobBlack2);
+							writeEcoCounterType(Counter.Type.BlackPrinter, Counter.Type.EcoPrinterBlackPrint);
 							xml.WriteEndElement(); // end Black
 						}
 						{
 							xml.WriteStartElement("Erasable");
-							writeEcoCounterType(Counter.Type.printerPrintJobEraseableColor, Counter.Type.printerPrintJobEraseableColor2);
+							writeEcoCounterType(Counter.Type.ErasablePrinter, Counter.Type.EcoPrinterErasable);
 							xml.WriteEndElement(); // end Erasable
 						}
 						{
 							xml.WriteStartElement("FullColor");
-							writeEcoCounterType(Counter.Type.printerPrintJobColor, Counter.Type.printerPrintJobColor2);
+							writeEcoCounterType(Counter.Type.FullColorPrinter, Counter.Type.EcoPrinterFullColorPrint);
 							xml.WriteEndElement(); // end FullColor
 						}
 						{
 							xml.WriteStartElement("TwinMonoColor");
-							writeEcoCounterType(Counter.Type.printerPrintJobTwinColor, Counter.Type.printerPrintJobTwinColor2);
+							writeEcoCounterType(Counter.Type.TwinColorPrinter, Counter.Type.EcoPrinterTwoColorPrint);
 							xml.WriteEndElement(); // end TwinMonoColor
 						}
 						xml.WriteEndElement(); // end PrintCounter
@@ -343,12 +343,12 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 						xml.WriteStartElement("FaxCounter");
 						{
 							xml.WriteStartElement("Black");
-							writeEcoCounterType(Counter.Type.printerFaxPrintBlack, Counter.Type.printerPrintJobBlack3);
+							writeEcoCounterType(Counter.Type.BlackFaxPrint, Counter.Type.EcoFax);
 							xml.WriteEndElement(); // end Black
 						}
 						{
 							xml.WriteStartElement("Erasable");
-							writeEcoCounterType(Counter.Type.printerFaxPrintEraseableColor, Counter.Type.printerPrintJobBlack3);
+							writeEcoCounterType(Counter.Type.ErasableFaxPrint, Counter.Type.EcoFax);
 							xml.WriteEndElement(); // end Erasable
 						}
 						xml.WriteEndElement(); // end FaxCounter
@@ -358,12 +358,12 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 						xml.WriteStartElement("ListCounter");
 						{
 							xml.WriteStartElement("Black");
-							writeBasicCounterType(Counter.Type.printerListPrintBlack);
+							writeBasicCounterType(Counter.Type.BlackList);
 							xml.WriteEndElement(); // end Black
 						}
 						{
 							xml.WriteStartElement("Erasable");
-							writeBasicCounterType(Counter.Type.printerListPrintEraseableColor);
+							writeBasicCounterType(Counter.Type.ErasableList);
 							xml.WriteEndElement(); // end Erasable
 						}
 						xml.WriteEndElement(); // end ListCounter
@@ -377,17 +377,17 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 					xml.WriteStartElement("CopyCounter");
 					{
 						xml.WriteStartElement("Black");
-						writeBasicCounterType(Counter.Type.scannerBlack);
+						writeBasicCounterType(Counter.Type.BlackCopierScan);
 						xml.WriteEndElement(); // end Black
 					}
 					{
 						xml.WriteStartElement("FullColor");
-						writeBasicCounterType(Counter.Type.scannerColor);
+						writeBasicCounterType(Counter.Type.FullColorCopierScan);
 						xml.WriteEndElement(); // end FullColor
 					}
 					{
 						xml.WriteStartElement("TwinMonoColor");
-						writeBasicCounterType(Counter.Type.scannerTwinColor);
+						writeBasicCounterType(Counter.Type.TwinColorCopierScan);
 						xml.WriteEndElement(); // end TwinMonoColor
 					}
 					xml.WriteEndElement(); // end CopyCounter
@@ -395,12 +395,12 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 					xml.WriteStartElement("NetScanCounter");
 					{
 						xml.WriteStartElement("Black");
-						writeBasicCounterType(Counter.Type.netWorkScannerBlack);
+						writeBasicCounterType(Counter.Type.BlackNetworkScan);
 						xml.WriteEndElement(); // end Black
 					}
 					{
 						xml.WriteStartElement("FullColor");
-						writeBasicCounterType(Counter.Type.netWorkScannerColor);
+						writeBasicCounterType(Counter.Type.FullColorNetworkScan);
 						xml.WriteEndElement(); // end FullColor
 					}
 					xml.WriteEndElement(); // end NetScanCounter
@@ -408,7 +408,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 					xml.WriteStartElement("FaxCounter");
 					{
 						xml.WriteStartElement("Black");
-						writeBasicCounterType(Counter.Type.scannerOriginalInfBlack);
+						writeBasicCounterType(Counter.Type.BlackFaxScan);
 						xml.WriteEndElement(); // end Black
 					}
 					xml.WriteEndElement(); // end FaxCounter
@@ -419,12 +419,12 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 				{
 					{
 						xml.WriteStartElement("Transmission");
-						writeBasicCounterType(Counter.Type.printsDone);
+						writeBasicCounterType(Counter.Type.BlackFaxTransmission);
 						xml.WriteEndElement(); // end Transmission
 					}
 					{
 						xml.WriteStartElement("Reception");
-						writeBasicCounterType(Counter.Type.printsReceived);
+						writeBasicCounterType(Counter.Type.BlackFaxReception);
 						xml.WriteEndElement(); // end Reception
 					}
 					xml.WriteEndElement(); // end Facsimile
@@ -437,23 +437,23 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 				// Keyed by quota type, so a user with two quotas of the same type throws here.
 				var quotaDictByType = u.Quotas.ToDictionary(q => q.type);
 				Quota blackQuota, fullColorQuota, printJobQuota;
-				quotaDictByType.TryGetValue(Data.Quota.Type.color, out fullColorQuota);
-				quotaDictByType.TryGetValue(Data.Quota.Type.black, out blackQuota);
-				quotaDictByType.TryGetValue(Data.Quota.Type.printJob, out printJobQuota);
+				quotaDictByType.TryGetValue(Data.Quota.Type.Color, out fullColorQuota);
+				quotaDictByType.TryGetValue(Data.Quota.Type.Black, out blackQuota);
+				quotaDictByType.TryGetValue(Data.Quota.Type.PrintJob, out printJobQuota);
 
 				// The remaining and default amounts are omitted when the quota is absent. Enabled
 				// is always written: 1 only when the quota exists with a nonzero default. A quota
 				// with default 0 exports as disabled.
-				if (blackQuota != null) { xml.WriteElementString("blackRemainingQuantity", blackQuota.current.ToString()); }
-				if (blackQuota != null) { xml.WriteElementString("blackDefaultQuantity", blackQuota.dflt.ToString()); }
+				if (blackQuota != null) { xml.WriteElementString("blackRemainingQuantity", blackQuota.current.ToString(CultureInfo.InvariantCulture)); }
+				if (blackQuota != null) { xml.WriteElementString("blackDefaultQuantity", blackQuota.dflt.ToString(CultureInfo.InvariantCulture)); }
 				xml.WriteElementString("blackQuotaEnabled", (blackQuota != null && blackQuota.dflt != 0) ? "1" : "0");
 
-				if (fullColorQuota != null) { xml.WriteElementString("fullColorRemainingQuantity", fullColorQuota.current.ToString()); }
-				if (fullColorQuota != null) { xml.WriteElementString("fullColorDefaultQuantity", fullColorQuota.dflt.ToString()); }
+				if (fullColorQuota != null) { xml.WriteElementString("fullColorRemainingQuantity", fullColorQuota.current.ToString(CultureInfo.InvariantCulture)); }
+				if (fullColorQuota != null) { xml.WriteElementString("fullColorDefaultQuantity", fullColorQuota.dflt.ToString(CultureInfo.InvariantCulture)); }
 				xml.WriteElementString("fullColorQuotaEnabled", (fullColorQuota != null && fullColorQuota.dflt != 0) ? "1" : "0");
 
-				if (printJobQuota != null) { xml.WriteElementString("printJobRemainingQuantity", printJobQuota.current.ToString()); }
-				if (printJobQuota != null) { xml.WriteElementString("printJobDefaultQuantity", printJobQuota.dflt.ToString()); }
+				if (printJobQuota != null) { xml.WriteElementString("printJobRemainingQuantity", printJobQuota.current.ToString(CultureInfo.InvariantCulture)); }
+				if (printJobQuota != null) { xml.WriteElementString("printJobDefaultQuantity", printJobQuota.dflt.ToString(CultureInfo.InvariantCulture)); }
 				xml.WriteElementString("printJobQuotaEnabled", (printJobQuota != null && printJobQuota.dflt != 0) ? "1" : "0");
 			}
 			xml.WriteEndElement(); // end Quota
@@ -466,52 +466,51 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 		/// </summary>
 		static readonly IEnumerable<Counter.PageSize> _allCounterSizes = Enum.GetValues(typeof(PageSize)).Cast<PageSize>().Except(new[] { default(PageSize) });
 		static readonly IEnumerable<Counter.PageSize> _smallCounterSizes = new[]{
-																							 PageSize.custom1,
-																							 PageSize.envelopeSmall,
-																							 PageSize.ecoSmall1in1,
-																							 PageSize.ecoSmall2in1,
-																							 PageSize.ecoSmall4in1,
-																							 PageSize.ecoSmallNin1,
-																							 PageSize.ecoSmall1in1Duplex,
-																							 PageSize.ecoSmall2in1Duplex,
-																							 PageSize.ecoSmall4in1Duplex,
-																							 PageSize.ecoSmallNin1Duplex,
-																							 PageSize.aSix,
-																							 PageSize.aFive,
-																							 PageSize.bFive,
-																							 PageSize.statement,
-																							 PageSize.sixteenK,
-																							 PageSize.letter,
-																							 PageSize.aFour,
-																							 PageSize.eightPointFiveSquare,
-																							 PageSize.postcard
+																							 PageSize.CUSTOM_Small,
+																							 PageSize.Envelope,
+																							 PageSize.SingleSmall,
+																							 PageSize.Single_2in1Small,
+																							 PageSize.Single_4in1Small,
+																							 PageSize.Single_Nin1Small,
+																							 PageSize.DuplexSmall,
+																							 PageSize.Duplex_2in1Small,
+																							 PageSize.Duplex_4in1Small,
+																							 PageSize.Duplex_Nin1Small,
+																							 PageSize.A6,
+																							 PageSize.A5,
+																							 PageSize.B5,
+																							 PageSize.ST,
+																							 PageSize.K16,
+																							 PageSize.LT,
+																							 PageSize.A4,
+																							 PageSize.SQ85,
 																						};
 		static readonly IEnumerable<Counter.PageSize> _largeCounterSizes = new[]{
-																							 PageSize.custom2,
-																							 PageSize.extraLarge,
-																							 PageSize.ecoLarge1in1,
-																							 PageSize.ecoLarge2in1,
-																							 PageSize.ecoLarge4in1,
-																							 PageSize.ecoLargeNin1,
-																							 PageSize.ecoLarge1in1Duplex,
-																							 PageSize.ecoLarge2in1Duplex,
-																							 PageSize.ecoLarge4in1Duplex,
-																							 PageSize.ecoLargeNin1Duplex,
-																							 PageSize.aThree,
-																							 PageSize.bFour,
-																							 PageSize.folio,
-																							 PageSize.legal,
-																							 PageSize.legal13,
-																							 PageSize.inch13x19,
-																							 PageSize.ledger,
-																							 PageSize.eightK,
-																							 PageSize.longA,
-																							 PageSize.longB,
-																							 PageSize.inch12x18,
-																							 PageSize.computer,
-																							 PageSize.undefined,
-																							 PageSize.wide,
-																							 PageSize.envelopeLarge
+																							 PageSize.CUSTOM_Large,
+																							 PageSize.Large,
+																							 PageSize.SingleLarge,
+																							 PageSize.Single_2in1Large,
+																							 PageSize.Single_4in1Large,
+																							 PageSize.Single_Nin1Large,
+																							 PageSize.DuplexLarge,
+																							 PageSize.Duplex_2in1Large,
+																							 PageSize.Duplex_4in1Large,
+																							 PageSize.Duplex_Nin1Large,
+																							 PageSize.A3,
+																							 PageSize.B4,
+																							 PageSize.FOLIO,
+																							 PageSize.LG,
+																							 PageSize.LG13,
+																							 PageSize._13X19,
+																							 PageSize.LD,
+																							 PageSize.K8,
+																							 PageSize.LONGA,
+																							 PageSize.LONGB,
+																							 PageSize.SRA3,
+																							 PageSize.COMP,
+																							 PageSize.UNDEFINED,
+																							 PageSize.WIDE,
+																							 PageSize.ENVELOPE_Large
 																						};
 		/// <summary>
 		/// Maps a source page size to the size its counts are folded into. Currently empty.
@@ -520,111 +519,110 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 			new Dictionary<PageSize, PageSize>();
 
 		/// <summary>
-		/// Only these sizes get their own paperCount element. Eco sizes and envelopeSmall are
+		/// Only these sizes get their own paperCount element. Eco sizes and Envelope are
 		/// absent, so they appear only in the small/large totals and EcoCount.
 		/// </summary>
 		static readonly HashSet<Counter.PageSize> _finalSetCounterSizes = new HashSet<PageSize>
 																			{
-																				PageSize.aThree,
-																				PageSize.aFour,
-																				PageSize.aFive,
-																				PageSize.aSix,
-																				PageSize.bFour,
-																				PageSize.bFive,
-																				PageSize.ledger,
-																				PageSize.eightK,
-																				PageSize.sixteenK,
-																				PageSize.legal,
-																				PageSize.folio,
-																				PageSize.letter,
-																				PageSize.computer,
-																				PageSize.statement,
-																				PageSize.legal13,
-																				PageSize.eightPointFiveSquare,
-																				PageSize.wide,
-																				PageSize.inch12x18,
-																				PageSize.inch13x19,
-																				PageSize.longA,
-																				PageSize.longB,
-																				PageSize.postcard,
-																				PageSize.custom2,
-																				PageSize.custom1,
-																				PageSize.undefined,
-																				PageSize.envelopeLarge
+																				PageSize.A3,
+																				PageSize.A4,
+																				PageSize.A5,
+																				PageSize.A6,
+																				PageSize.B4,
+																				PageSize.B5,
+																				PageSize.LD,
+																				PageSize.K8,
+																				PageSize.K16,
+																				PageSize.LG,
+																				PageSize.FOLIO,
+																				PageSize.LT,
+																				PageSize.COMP,
+																				PageSize.ST,
+																				PageSize.LG13,
+																				PageSize.SQ85,
+																				PageSize.WIDE,
+																				PageSize.SRA3,
+																				PageSize._13X19,
+																				PageSize.LONGA,
+																				PageSize.LONGB,
+																				PageSize.CUSTOM_Large,
+																				PageSize.CUSTOM_Small,
+																				PageSize.UNDEFINED,
+																				PageSize.ENVELOPE_Large
 																			};
 
 		static readonly HashSet<Counter.PageSize>
 			_pageSizes_Single = Utilities.ToHashSet(new[]
 											  {
-												  PageSize.ecoLarge1in1,
-												  PageSize.ecoSmall1in1,
-												  PageSize.ecoLarge2in1,
-												  PageSize.ecoSmall2in1,
-												  PageSize.ecoLarge4in1,
-												  PageSize.ecoSmall4in1,
-												  PageSize.ecoLargeNin1,
-												  PageSize.ecoSmallNin1
+												  PageSize.SingleLarge,
+												  PageSize.SingleSmall,
+												  PageSize.Single_2in1Large,
+												  PageSize.Single_2in1Small,
+												  PageSize.Single_4in1Large,
+												  PageSize.Single_4in1Small,
+												  PageSize.Single_Nin1Large,
+												  PageSize.Single_Nin1Small
 											  }, true),
 			_pageSizes_Duplex = Utilities.ToHashSet(new[]
 											  {
-												  PageSize.ecoLarge1in1Duplex,
-												  PageSize.ecoSmall1in1Duplex,
-												  PageSize.ecoLarge2in1Duplex,
-												  PageSize.ecoSmall2in1Duplex,
-												  PageSize.ecoLarge4in1Duplex,
-												  PageSize.ecoSmall4in1Duplex,
-												  PageSize.ecoLargeNin1Duplex,
-												  PageSize.ecoSmallNin1Duplex
+												  PageSize.DuplexLarge,
+												  PageSize.DuplexSmall,
+												  PageSize.Duplex_2in1Large,
+												  PageSize.Duplex_2in1Small,
+												  PageSize.Duplex_4in1Large,
+												  PageSize.Duplex_4in1Small,
+												  PageSize.Duplex_Nin1Large,
+												  PageSize.Duplex_Nin1Small
 											  }, true),
 			_pageSizes_Small = Utilities.ToHashSet(new[]
 											 {
-												 PageSize.ecoSmall1in1,
-												 PageSize.ecoSmall1in1Duplex,
-												 PageSize.ecoSmall2in1,
-												 PageSize.ecoSmall2in1Duplex,
-												 PageSize.ecoSmall4in1,
-												 PageSize.ecoSmall4in1Duplex,
-												 PageSize.ecoSmallNin1,
-												 PageSize.ecoSmallNin1Duplex
+												 PageSize.SingleSmall,
+												 PageSize.DuplexSmall,
+												 PageSize.Single_2in1Small,
+												 PageSize.Duplex_2in1Small,
+												 PageSize.Single_4in1Small,
+												 PageSize.Duplex_4in1Small,
+												 PageSize.Single_Nin1Small,
+												 PageSize.Duplex_Nin1Small
 											 }, true),
 			_pageSizes_Large = Utilities.ToHashSet(new[]
 											 {
-												 PageSize.ecoLarge1in1,
-												 PageSize.ecoLarge1in1Duplex,
-												 PageSize.ecoLarge2in1,
-												 PageSize.ecoLarge2in1Duplex,
-												 PageSize.ecoLarge4in1,
-												 PageSize.ecoLarge4in1Duplex,
-												 PageSize.ecoLargeNin1,
-												 PageSize.ecoLargeNin1Duplex
+												 PageSize.SingleLarge,
+												 PageSize.DuplexLarge,
+												 PageSize.Single_2in1Large,
+												 PageSize.Duplex_2in1Large,
+												 PageSize.Single_4in1Large,
+												 PageSize.Duplex_4in1Large,
+												 PageSize.Single_Nin1Large,
+												 PageSize.Duplex_Nin1Large
 											 }, true),
 			_pageSizes_1in1 = Utilities.ToHashSet(new[]
 											{
-												PageSize.ecoLarge1in1,
-												PageSize.ecoSmall1in1,
-												PageSize.ecoLarge1in1Duplex,
-												PageSize.ecoSmall1in1Duplex
+												PageSize.SingleLarge,
+												PageSize.SingleSmall,
+												PageSize.DuplexLarge,
+												PageSize.DuplexSmall
 											}, true),
 			_pageSizes_2in1 = Utilities.ToHashSet(new[]
 											{
-												PageSize.ecoLarge2in1,
-												PageSize.ecoSmall2in1,
-												PageSize.ecoLarge2in1Duplex,
-												PageSize.ecoSmall2in1Duplex
+												PageSize.Single_2in1Large,
+												PageSize.Single_2in1Small,
+												PageSize.Duplex_2in1Large,
+												PageSize.Duplex_2in1Small
 											}, true),
 			_pageSizes_4in1 = Utilities.ToHashSet(new[]
 											{
-												PageSize.ecoLarge4in1,
-												PageSize.ecoSmall4in1,
-												PageSize.ecoLarge4in1Duplex,
-												PageSize.ecoSmall4in1Duplex
+												PageSize.Single_4in1Large,
+												PageSize.Single_4in1Small,
+												PageSize.Duplex_4in1Large,
+												PageSize.Duplex_4in1Small
 											}, true),
 			_pageSizes_Nin1 = Utilities.ToHashSet(new[]
 											{
-												PageSize.ecoLargeNin1,
-												PageSize.ecoSmallNin1,
-												PageSize.ecoLargeNin1Duplex,
-												PageSize.ecoSmallNin1Duplex
+												PageSize.Single_Nin1Large,
+												PageSize.Single_Nin1Small,
+												PageSize.Duplex_Nin1Large,
+												PageSize.Duplex_Nin1Small
 											}, true);
 
 
@@ -636,8 +634,8 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 
 			Func<string, string> fXformPwd = p => XformPassword(p);
 			Func<eKeyboardType, string> fXformKeyboardType = k => k.ToString().ToUpper();
-			// Every auth type other than local is exported as EXTERNAL.
-			Func<eUserAuthType, string> fXformUserAuthType = a => a == eUserAuthType.local ? "LOCAL" : "EXTERNAL";
+			// Every auth type other than Local is exported as EXTERNAL.
+			Func<eUserAuthType, string> fXformUserAuthType = a => a == eUserAuthType.Local ? "LOCAL" : "EXTERNAL";
 
 			// The user element name shares the constant used as the default group role, so
 			// changing _defaultGroupRole renames both.
@@ -696,7 +694,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 				}
 
 				xml.WriteElementString("CopierLanguage", fLocaleFormat(u.PanelLanguage));
-				if (u.PanelKeyboard != eKeyboardType.undefined)
+				if (u.PanelKeyboard != eKeyboardType.None)
 				{
 					xml.WriteElementString("UserKeyBoard", fXformKeyboardType(u.PanelKeyboard));
 				}
@@ -756,25 +754,28 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 		/// </summary>
 		static readonly Dictionary<Permission, string> _permission2string = new Dictionary<Permission, string>()
 		{
-			{ Permission.copyJob, "CopyJob" },
-			{ Permission.printJob, "PrintJob" },
-			{ Permission.printManagement, "PrintManagement" },
-			{ Permission.remoteScan, "RemoteScan" },
-			{ Permission.internetFaxTransmission, "InternetFaxTransmission" },
-			{ Permission.faxTransmission, "FaxTransmission" },
-			{ Permission.faxReceivedPrint, "FaxReceivedPrint" },
-			{ Permission.colorPrint, "ColorPrint" },
-			{ Permission.storeToLocalStorage, "StoreToLocalStorage" },
-			{ Permission.storeToUSBDevice, "StoreToUSBDevice" },
-			{ Permission.sendEMail, "SendEmail" },
-			{ Permission.storeToRemoteServer, "StoreToRemoteServer" },
-			{ Permission.wsScanPush, "WSScanPush" },
+			{ Permission.CopyJob, "CopyJob" },
+			{ Permission.PrintJob, "PrintJob" },
+			{ Permission.PrintManagement, "PrintManagement" },
+			{ Permission.RemoteScan, "RemoteScan" },
+			{ Permission.InternetFaxTransmission, "InternetFaxTransmission" },
+			{ Permission.FaxTransmission, "FaxTransmission" },
+			{ Permission.FaxReceivedPrint, "FaxReceivedPrint" },
+			{ Permission.ColorPrint, "ColorPrint" },
+			{ Permission.StoreToLocalStorage, "StoreToLocalStorage" },
+			{ Permission.StoreToUSBDevice, "StoreToUSBDevice" },
+			{ Permission.SendEmail, "SendEmail" },
+			{ Permission.StoreToRemoteServer, "StoreToRemoteServer" },
+			{ Permission.WSScanPush, "WSScanPush" },
 			{ Permission.eFilingAccess, "eFilingAccess" },
-			{ Permission.userDepartmentManagement, "UserDepartmentManagement" },
-			{ Permission.deviceSetting, "DeviceSetting" },
-			{ Permission.jobOperation, "JobOperation" },
-			{ Permission.logRead, "LogRead" },
-			{ Permission.logExport, "LogExport" }
+			{ Permission.UserDepartmentManagement, "UserDepartmentManagement" },
+			{ Permission.DeviceSetting, "DeviceSetting" },
+			{ Permission.JobOperation, "JobOperation" },
+			{ Permission.LogRead, "LogRead" },
+			{ Permission.LogExport, "LogExport" },
+			{ Permission.EWBAccess, "EWBAccess" },
+			{ Permission.USBDirectPrint, "USBDirectPrint" },
+			{ Permission.EditAddressbook, "EditAddressbook" }
 		};
 
 		private void WriteRole(XmlWriter xml, IRole r)

@@ -27,24 +27,24 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 
 		// Counter page sets
 		static readonly IEnumerable<PageSize> _allCounterSizes = ((PageSize[])Enum.GetValues(typeof(PageSize))).Except(new PageSize[1]);
-		static readonly IEnumerable<PageSize> _smallCounterSizes = new PageSize[] { PageSize.Custom, PageSize.JChou_Long, PageSize.Single_1in1_Small, PageSize.Single_2in1_Small, PageSize.Single_4in1_Small, PageSize.Single_Nin1_Small, PageSize.Duplex_1in1_Small, PageSize.Duplex_2in1_Small, PageSize.Duplex_4in1_Small, PageSize.Duplex_Nin1_Small, PageSize.A6, PageSize.A5, PageSize.B5, PageSize.PostCard, PageSize.A8K, PageSize.B6, PageSize.A4, PageSize.LETTER, PageSize.CFG_8_5_SQ };
-		static readonly IEnumerable<PageSize> _largeCounterSizes = new PageSize[] { PageSize.CustomLarge, PageSize.JChou_Long_LF, PageSize.Single_1in1_Large, PageSize.Single_2in1_Large, PageSize.Single_4in1_Large, PageSize.Single_Nin1_Large, PageSize.Duplex_1in1_Large, PageSize.Duplex_2in1_Large, PageSize.Duplex_4in1_Large, PageSize.Duplex_Nin1_Large, PageSize.A3, PageSize.B4, PageSize.B8K_LF, PageSize.You4, PageSize.Legal, PageSize.Inch13x19, PageSize.JIS_B4, PageSize.B8K, PageSize.Ledger, PageSize.JIS_B5, PageSize.A8K_LF, PageSize.CFG_13_SQ, PageSize.Undefined, PageSize.Wide, PageSize.EnvelopeLarge };
+		static readonly IEnumerable<PageSize> _smallCounterSizes = new PageSize[] { PageSize.CUSTOM_Small, PageSize.Envelope, PageSize.SingleSmall, PageSize.Single_2in1Small, PageSize.Single_4in1Small, PageSize.Single_Nin1Small, PageSize.DuplexSmall, PageSize.Duplex_2in1Small, PageSize.Duplex_4in1Small, PageSize.Duplex_Nin1Small, PageSize.A6, PageSize.A5, PageSize.B5, PageSize.ST, PageSize.K16, PageSize.LT, PageSize.A4, PageSize.SQ85 };
+		static readonly IEnumerable<PageSize> _largeCounterSizes = new PageSize[] { PageSize.CUSTOM_Large, PageSize.Large, PageSize.SingleLarge, PageSize.Single_2in1Large, PageSize.Single_4in1Large, PageSize.Single_Nin1Large, PageSize.DuplexLarge, PageSize.Duplex_2in1Large, PageSize.Duplex_4in1Large, PageSize.Duplex_Nin1Large, PageSize.A3, PageSize.B4, PageSize.FOLIO, PageSize.LG, PageSize.LG13, PageSize._13X19, PageSize.LD, PageSize.K8, PageSize.LONGA, PageSize.LONGB, PageSize.SRA3, PageSize.COMP, PageSize.UNDEFINED, PageSize.WIDE, PageSize.ENVELOPE_Large };
 		static readonly Dictionary<PageSize, PageSize> _aggregateCounterSizes = new Dictionary<PageSize, PageSize>()
 		{
 		};
 		static readonly HashSet<PageSize> _finalSetCounterSizes = new HashSet<PageSize>() {
-			PageSize.A3,PageSize.A4,PageSize.A5,PageSize.A6,PageSize.B4,PageSize.B5,PageSize.JIS_B4,PageSize.B8K,PageSize.A8K,
-			PageSize.You4,PageSize.B8K_LF,PageSize.B6,PageSize.CFG_13_SQ,PageSize.PostCard,PageSize.Legal,PageSize.LETTER,
-			PageSize.Wide,PageSize.A8K_LF,PageSize.Inch13x19,PageSize.Ledger,PageSize.JIS_B5,PageSize.CFG_8_5_SQ,
-			PageSize.CustomLarge,PageSize.Custom,PageSize.Undefined,PageSize.EnvelopeLarge };
-		static readonly HashSet<PageSize> _pageSizes_Single = new PageSize[] { PageSize.Single_1in1_Large, PageSize.Single_1in1_Small, PageSize.Single_2in1_Large, PageSize.Single_2in1_Small, PageSize.Single_4in1_Large, PageSize.Single_4in1_Small, PageSize.Single_Nin1_Large, PageSize.Single_Nin1_Small }.ToHashSet(true);
-		static readonly HashSet<PageSize> _pageSizes_Duplex = new PageSize[] { PageSize.Duplex_1in1_Large, PageSize.Duplex_1in1_Small, PageSize.Duplex_2in1_Large, PageSize.Duplex_2in1_Small, PageSize.Duplex_4in1_Large, PageSize.Duplex_4in1_Small, PageSize.Duplex_Nin1_Large, PageSize.Duplex_Nin1_Small }.ToHashSet(true);
-		static readonly HashSet<PageSize> _pageSizes_Small = new PageSize[] { PageSize.Single_1in1_Small, PageSize.Duplex_1in1_Small, PageSize.Single_2in1_Small, PageSize.Duplex_2in1_Small, PageSize.Single_4in1_Small, PageSize.Duplex_4in1_Small, PageSize.Single_Nin1_Small, PageSize.Duplex_Nin1_Small }.ToHashSet(true);
-		static readonly HashSet<PageSize> _pageSizes_Large = new PageSize[] { PageSize.Single_1in1_Large, PageSize.Duplex_1in1_Large, PageSize.Single_2in1_Large, PageSize.Duplex_2in1_Large, PageSize.Single_4in1_Large, PageSize.Duplex_4in1_Large, PageSize.Single_Nin1_Large, PageSize.Duplex_Nin1_Large }.ToHashSet(true);
-		static readonly HashSet<PageSize> _pageSizes_1in1 = new PageSize[] { PageSize.Single_1in1_Large, PageSize.Single_1in1_Small, PageSize.Duplex_1in1_Large, PageSize.Duplex_1in1_Small }.ToHashSet(true);
-		static readonly HashSet<PageSize> _pageSizes_2in1 = new PageSize[] { PageSize.Single_2in1_Large, PageSize.Single_2in1_Small, PageSize.Duplex_2in1_Large, PageSize.Duplex_2in1_Small }.ToHashSet(true);
-		static readonly HashSet<PageSize> _pageSizes_4in1 = new PageSize[] { PageSize.Single_4in1_Large, PageSize.Single_4in1_Small, PageSize.Duplex_4in1_Large, PageSize.Duplex_4in1_Small }.ToHashSet(true);
-		static readonly HashSet<PageSize> _pageSizes_Nin1 = new PageSize[] { PageSize.Single_Nin1_Large, PageSize.Single_Nin1_Small, PageSize.Duplex_Nin1_Large, PageSize.Duplex_Nin1_Small }.ToHashSet(true);
+			PageSize.A3,PageSize.A4,PageSize.A5,PageSize.A6,PageSize.B4,PageSize.B5,PageSize.LD,PageSize.K8,PageSize.K16,
+			PageSize.LG,PageSize.FOLIO,PageSize.LT,PageSize.COMP,PageSize.ST,PageSize.LG13,PageSize.SQ85,
+			PageSize.WIDE,PageSize.SRA3,PageSize._13X19,PageSize.LONGA,PageSize.LONGB,
+			PageSize.CUSTOM_Large,PageSize.CUSTOM_Small,PageSize.UNDEFINED,PageSize.ENVELOPE_Large };
+		static readonly HashSet<PageSize> _pageSizes_Single = new PageSize[] { PageSize.SingleLarge, PageSize.SingleSmall, PageSize.Single_2in1Large, PageSize.Single_2in1Small, PageSize.Single_4in1Large, PageSize.Single_4in1Small, PageSize.Single_Nin1Large, PageSize.Single_Nin1Small }.ToHashSet(true);
+		static readonly HashSet<PageSize> _pageSizes_Duplex = new PageSize[] { PageSize.DuplexLarge, PageSize.DuplexSmall, PageSize.Duplex_2in1Large, PageSize.Duplex_2in1Small, PageSize.Duplex_4in1Large, PageSize.Duplex_4in1Small, PageSize.Duplex_Nin1Large, PageSize.Duplex_Nin1Small }.ToHashSet(true);
+		static readonly HashSet<PageSize> _pageSizes_Small = new PageSize[] { PageSize.SingleSmall, PageSize.DuplexSmall, PageSize.Single_2in1Small, PageSize.Duplex_2in1Small, PageSize.Single_4in1Small, PageSize.Duplex_4in1Small, PageSize.Single_Nin1Small, PageSize.Duplex_Nin1Small }.ToHashSet(true);
+		static readonly HashSet<PageSize> _pageSizes_Large = new PageSize[] { PageSize.SingleLarge, PageSize.DuplexLarge, PageSize.Single_2in1Large, PageSize.Duplex_2in1Large, PageSize.Single_4in1Large, PageSize.Duplex_4in1Large, PageSize.Single_Nin1Large, PageSize.Duplex_Nin1Large }.ToHashSet(true);
+		static readonly HashSet<PageSize> _pageSizes_1in1 = new PageSize[] { PageSize.SingleLarge, PageSize.SingleSmall, PageSize.DuplexLarge, PageSize.DuplexSmall }.ToHashSet(true);
+		static readonly HashSet<PageSize> _pageSizes_2in1 = new PageSize[] { PageSize.Single_2in1Large, PageSize.Single_2in1Small, PageSize.Duplex_2in1Large, PageSize.Duplex_2in1Small }.ToHashSet(true);
+		static readonly HashSet<PageSize> _pageSizes_4in1 = new PageSize[] { PageSize.Single_4in1Large, PageSize.Single_4in1Small, PageSize.Duplex_4in1Large, PageSize.Duplex_4in1Small }.ToHashSet(true);
+		static readonly HashSet<PageSize> _pageSizes_Nin1 = new PageSize[] { PageSize.Single_Nin1Large, PageSize.Single_Nin1Small, PageSize.Duplex_Nin1Large, PageSize.Duplex_Nin1Small }.ToHashSet(true);
 
 		// Security methods
 		static readonly Regex[] _pwdHashedRegex = { new Regex("^\\#(01|02|10|11|20|21)#[A-F0-9]+\\#\\1\\#$"), new Regex("^%\\d%[a-zA-Z0-9/+]{1,50}=%\\d%$"), new Regex("^\\%[A-F0-9]+\\%$") };
@@ -57,25 +57,28 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 		// XML value mapping
 		static readonly Dictionary<Permission, string> _permission2string = new Dictionary<Permission, string>()
 		{
-			{ Permission.Copy, "CopyJob" },
-			{ Permission.Print, "PrintJob" },
-			{ Permission.PrintManangement, "PrintManagement" },
+			{ Permission.CopyJob, "CopyJob" },
+			{ Permission.PrintJob, "PrintJob" },
+			{ Permission.PrintManagement, "PrintManagement" },
 			{ Permission.RemoteScan, "RemoteScan" },
-			{ Permission.InternetFax_Transmission, "InternetFaxTransmission"},
-			{ Permission.Fax_Transmission, "FaxTransmission" },
-			{ Permission.Fax_ReceivedPrint, "FaxReceivedPrint" },
+			{ Permission.InternetFaxTransmission, "InternetFaxTransmission"},
+			{ Permission.FaxTransmission, "FaxTransmission" },
+			{ Permission.FaxReceivedPrint, "FaxReceivedPrint" },
 			{ Permission.ColorPrint, "ColorPrint" },
-			{ Permission.StoreBox, "StoreToLocalStorage" },
-			{ Permission.MediaStore, "StoreToUSBDevice" },
+			{ Permission.StoreToLocalStorage, "StoreToLocalStorage" },
+			{ Permission.StoreToUSBDevice, "StoreToUSBDevice" },
 			{ Permission.SendEmail, "SendEmail" },
-			{ Permission.StorageRemoteServer, "StoreToRemoteServer" },
+			{ Permission.StoreToRemoteServer, "StoreToRemoteServer" },
 			{ Permission.WSScanPush, "WSScanPush" },
-			{ Permission.OpenAPI, "eFilingAccess" },
-			{ Permission.UserDept, "UserDepartmentManagement" },
+			{ Permission.eFilingAccess, "eFilingAccess" },
+			{ Permission.UserDepartmentManagement, "UserDepartmentManagement" },
 			{ Permission.DeviceSetting, "DeviceSetting" },
-			{ Permission.JobSetting, "JobOperation" },
-			{ Permission.AccessConsole, "LogRead" },
-			{ Permission.ExportLog, "LogExport" },
+			{ Permission.JobOperation, "JobOperation" },
+			{ Permission.LogRead, "LogRead" },
+			{ Permission.LogExport, "LogExport" },
+			{ Permission.EWBAccess, "EWBAccess" },
+			{ Permission.USBDirectPrint, "USBDirectPrint" },
+			{ Permission.EditAddressbook, "EditAddressbook" },
 		};
 		
 		/// <summary>
@@ -138,7 +141,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 			}
 
 			// Reports completion only after the writer and the file have been closed.
-			Utils.Progress.Report(progress, 100, 100);
+			Data.Utils.Progress.Report(progress, 100, 100);
 		}
 
 		void WritePreamble(XmlWriter xml, string romVersion)
@@ -183,18 +186,18 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 				{
 					switch (ps)
 					{
-						case PageSize.B8K: return "8K";
-						case PageSize.A8K: return "16K";
-						case PageSize.Legal: return "13LG";
-						case PageSize.LETTER: return "85SQ";
-						case PageSize.Wide: return "Wide";
-						case PageSize.Inch13x19: return "Inch13x19";
-						case PageSize.Ledger: return "LONGa";
-						case PageSize.JIS_B5: return "LONGb";
-						case PageSize.CustomLarge: return "CustomLarge";
-						case PageSize.Custom: return "CustomSmall";
-						case PageSize.Undefined: return "Undefined";
-						case PageSize.EnvelopeLarge: return "EnvelopeLarge";
+						case PageSize.K8: return "8K";
+						case PageSize.K16: return "16K";
+						case PageSize.LG13: return "13LG";
+						case PageSize.SQ85: return "85SQ";
+						case PageSize.WIDE: return "Wide";
+						case PageSize._13X19: return "Inch13x19";
+						case PageSize.LONGA: return "LONGa";
+						case PageSize.LONGB: return "LONGb";
+						case PageSize.CUSTOM_Large: return "CustomLarge";
+						case PageSize.CUSTOM_Small: return "CustomSmall";
+						case PageSize.UNDEFINED: return "Undefined";
+						case PageSize.ENVELOPE_Large: return "EnvelopeLarge";
 						default: return ps.ToString();
 					}
 				};
@@ -234,7 +237,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 					// When a type has no listed sizes, one paperCount of 0 with size Undefined is
 					// written, so the element is never empty.
 					if (dlist.Count == 0)
-						dlist.Add(new Counter() { pageSize = PageSize.Undefined, type = t, value = 0 });
+						dlist.Add(new Counter() { pageSize = PageSize.UNDEFINED, type = t, value = 0 });
 					foreach (Counter c in dlist)
 					{
 						xml.WriteStartElement("paperCount");
@@ -283,30 +286,30 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 				{
 					xml.WriteStartElement("CopyCounter");
 					{
-						xml.WriteStartElement("Black"); { writeEcoCounterType(Counter.Type.PrintAll_Mono, Counter.Type.Copy_Mono); } xml.WriteEndElement();
-						xml.WriteStartElement("FullColor"); { writeEcoCounterType(Counter.Type.PrintAll_Color, Counter.Type.Copy_Color); } xml.WriteEndElement();
-						xml.WriteStartElement("TwinMonoColor"); { writeEcoCounterType(Counter.Type.PrintAll_MonoColor, Counter.Type.Copy_MonoColor); } xml.WriteEndElement();
-						xml.WriteStartElement("Erasable"); { writeEcoCounterType(Counter.Type.PrintAll_Erasable, Counter.Type.Copy_Erasable); } xml.WriteEndElement();
+						xml.WriteStartElement("Black"); { writeEcoCounterType(Counter.Type.BlackCopier, Counter.Type.EcoCopyBlack); } xml.WriteEndElement();
+						xml.WriteStartElement("FullColor"); { writeEcoCounterType(Counter.Type.FullColorCopier, Counter.Type.EcoCopyFullColor); } xml.WriteEndElement();
+						xml.WriteStartElement("TwinMonoColor"); { writeEcoCounterType(Counter.Type.TwinColorCopier, Counter.Type.EcoCopyTwoColor); } xml.WriteEndElement();
+						xml.WriteStartElement("Erasable"); { writeEcoCounterType(Counter.Type.ErasableCopier, Counter.Type.EcoCopyErasable); } xml.WriteEndElement();
 					}
 					xml.WriteEndElement();
 					xml.WriteStartElement("PrintCounter");
 					{
-						xml.WriteStartElement("Black"); { writeEcoCounterType(Counter.Type.PrintJob_Mono, Counter.Type.PrintJob_Mono_blank); } xml.WriteEndElement();
-						xml.WriteStartElement("Erasable"); { writeEcoCounterType(Counter.Type.PrintJob_Erasable, Counter.Type.PrintJob_Erasable_blank); } xml.WriteEndElement();
-						xml.WriteStartElement("FullColor"); { writeEcoCounterType(Counter.Type.PrintJob_Color, Counter.Type.PrintJob_Color_blank); } xml.WriteEndElement();
-						xml.WriteStartElement("TwinMonoColor"); { writeEcoCounterType(Counter.Type.PrintJob_MonoColor, Counter.Type.PrintJob_MonoColor_blank); } xml.WriteEndElement();
+						xml.WriteStartElement("Black"); { writeEcoCounterType(Counter.Type.BlackPrinter, Counter.Type.EcoPrinterBlackPrint); } xml.WriteEndElement();
+						xml.WriteStartElement("Erasable"); { writeEcoCounterType(Counter.Type.ErasablePrinter, Counter.Type.EcoPrinterErasable); } xml.WriteEndElement();
+						xml.WriteStartElement("FullColor"); { writeEcoCounterType(Counter.Type.FullColorPrinter, Counter.Type.EcoPrinterFullColorPrint); } xml.WriteEndElement();
+						xml.WriteStartElement("TwinMonoColor"); { writeEcoCounterType(Counter.Type.TwinColorPrinter, Counter.Type.EcoPrinterTwoColorPrint); } xml.WriteEndElement();
 					}
 					xml.WriteEndElement();
 					xml.WriteStartElement("FaxCounter");
 					{
-						xml.WriteStartElement("Black"); { writeEcoCounterType(Counter.Type.PrintFAX_Mono, Counter.Type.PrintFAX_Mono_blank); } xml.WriteEndElement();
-						xml.WriteStartElement("Erasable"); { writeEcoCounterType(Counter.Type.PrintFAX_Erasable, Counter.Type.PrintFAX_Mono_blank); } xml.WriteEndElement();
+						xml.WriteStartElement("Black"); { writeEcoCounterType(Counter.Type.BlackFaxPrint, Counter.Type.EcoFax); } xml.WriteEndElement();
+						xml.WriteStartElement("Erasable"); { writeEcoCounterType(Counter.Type.ErasableFaxPrint, Counter.Type.EcoFax); } xml.WriteEndElement();
 					}
 					xml.WriteEndElement();
 					xml.WriteStartElement("ListCounter");
 					{
-						xml.WriteStartElement("Black"); { writeBasicCounterType(Counter.Type.Report_Mono); } xml.WriteEndElement();
-						xml.WriteStartElement("Erasable"); { writeBasicCounterType(Counter.Type.Report_Erasable); } xml.WriteEndElement();
+						xml.WriteStartElement("Black"); { writeBasicCounterType(Counter.Type.BlackList); } xml.WriteEndElement();
+						xml.WriteStartElement("Erasable"); { writeBasicCounterType(Counter.Type.ErasableList); } xml.WriteEndElement();
 					}
 					xml.WriteEndElement();
 				}
@@ -315,28 +318,28 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 				{
 					xml.WriteStartElement("CopyCounter");
 					{
-						xml.WriteStartElement("Black"); { writeBasicCounterType(Counter.Type.Scan_Mono); } xml.WriteEndElement();
-						xml.WriteStartElement("FullColor"); { writeBasicCounterType(Counter.Type.Scan_Color); } xml.WriteEndElement();
-						xml.WriteStartElement("TwinMonoColor"); { writeBasicCounterType(Counter.Type.Scan_MonoColor); } xml.WriteEndElement();
+						xml.WriteStartElement("Black"); { writeBasicCounterType(Counter.Type.BlackCopierScan); } xml.WriteEndElement();
+						xml.WriteStartElement("FullColor"); { writeBasicCounterType(Counter.Type.FullColorCopierScan); } xml.WriteEndElement();
+						xml.WriteStartElement("TwinMonoColor"); { writeBasicCounterType(Counter.Type.TwinColorCopierScan); } xml.WriteEndElement();
 					}
 					xml.WriteEndElement();
 					xml.WriteStartElement("NetScanCounter");
 					{
-						xml.WriteStartElement("Black"); { writeBasicCounterType(Counter.Type.ScanNetwork_Mono); } xml.WriteEndElement();
-						xml.WriteStartElement("FullColor"); { writeBasicCounterType(Counter.Type.ScanNetwork_Color); } xml.WriteEndElement();
+						xml.WriteStartElement("Black"); { writeBasicCounterType(Counter.Type.BlackNetworkScan); } xml.WriteEndElement();
+						xml.WriteStartElement("FullColor"); { writeBasicCounterType(Counter.Type.FullColorNetworkScan); } xml.WriteEndElement();
 					}
 					xml.WriteEndElement();
 					xml.WriteStartElement("FaxCounter");
 					{
-						xml.WriteStartElement("Black"); { writeBasicCounterType(Counter.Type.ScanFax_Mono); } xml.WriteEndElement();
+						xml.WriteStartElement("Black"); { writeBasicCounterType(Counter.Type.BlackFaxScan); } xml.WriteEndElement();
 					}
 					xml.WriteEndElement();
 				}
 				xml.WriteEndElement();
 				xml.WriteStartElement("Facsimile");
 				{
-					xml.WriteStartElement("Transmission"); { writeBasicCounterType(Counter.Type.SendFax); } xml.WriteEndElement();
-					xml.WriteStartElement("Reception"); { writeBasicCounterType(Counter.Type.ReceiveFax); } xml.WriteEndElement();
+					xml.WriteStartElement("Transmission"); { writeBasicCounterType(Counter.Type.BlackFaxTransmission); } xml.WriteEndElement();
+					xml.WriteStartElement("Reception"); { writeBasicCounterType(Counter.Type.BlackFaxReception); } xml.WriteEndElement();
 				}
 				xml.WriteEndElement();
 
@@ -346,10 +349,10 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 			xml.WriteStartElement("Quota");
 			// ToDictionary throws if a user has two quotas of the same type.
 			Dictionary<Quota.Type, Quota> quotas = u.Quotas.ToDictionary(q => q.type);
-			quotas.TryGetValue(Quota.Type.All, out Quota fullColorQuota);
-			quotas.TryGetValue(Quota.Type.JobLimitFlag, out Quota blackQuota);
-			quotas.TryGetValue(Quota.Type.ReceiveFaxLimitFlag, out Quota jobPrintQuota);
-			quotas.TryGetValue(Quota.Type.ReceiveFaxLimit, out Quota jobQuantity);
+			quotas.TryGetValue(Quota.Type.Color, out Quota fullColorQuota);
+			quotas.TryGetValue(Quota.Type.Black, out Quota blackQuota);
+			quotas.TryGetValue(Quota.Type.PrintJob, out Quota jobPrintQuota);
+			quotas.TryGetValue(Quota.Type.Job, out Quota jobQuantity);
 			// A quota flag is 1 only when that quota exists and its dflt is not zero. If it is
 			// absent, the flag is 0.
 			xml.WriteElementString("fullColorQuotaEnabled", ((fullColorQuota == null || fullColorQuota.dflt == 0) ? 0 : 1).ToString());
@@ -357,8 +360,8 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 			xml.WriteElementString("printJobQuotaEnabled", ((jobPrintQuota == null || jobPrintQuota.dflt == 0) ? 0 : 1).ToString());
 			// The job quantities are written only when that quota exists. The enabled flag is
 			// always written.
-			if (jobQuantity != null) xml.WriteElementString("jobRemainingQuantity", jobQuantity.current.ToString());
-			if (jobQuantity != null) xml.WriteElementString("jobDefaultQuantity", jobQuantity.dflt.ToString());
+			if (jobQuantity != null) xml.WriteElementString("jobRemainingQuantity", jobQuantity.current.ToString(CultureInfo.InvariantCulture));
+			if (jobQuantity != null) xml.WriteElementString("jobDefaultQuantity", jobQuantity.dflt.ToString(CultureInfo.InvariantCulture));
 			xml.WriteElementString("jobQuotaEnabled", ((jobQuantity == null || jobQuantity.dflt == 0) ? 0 : 1).ToString());
 			xml.WriteEndElement();
 
@@ -417,7 +420,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 				if (u.Domain != null)
 					xml.WriteElementString("Domain", u.Domain);
 				xml.WriteElementString("CopierLanguage", xformLanguage(u.PanelLanguage));
-				if (u.PanelKeyboard != eKeyboardType.NotDefined)
+				if (u.PanelKeyboard != eKeyboardType.None)
 					xml.WriteElementString("UserKeyBoard", xformKeyboard(u.PanelKeyboard));
 
 				IRole[] roles = u.Roles.ToArray();

@@ -27,13 +27,13 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 		}
 
 		/// <summary>
-		/// _allCounterSizes is every PageSize except Unknown1.
+		/// _allCounterSizes is every PageSize except None.
 		/// </summary>
-		static readonly IEnumerable<Data.Counter.PageSize> _allCounterSizes = ((PageSize[])Enum.GetValues(typeof(PageSize))).Except(new[] { PageSize.Unknown1 });
+		static readonly IEnumerable<Data.Counter.PageSize> _allCounterSizes = ((PageSize[])Enum.GetValues(typeof(PageSize))).Except(new[] { PageSize.None });
 		
-		static readonly IEnumerable<Data.Counter.PageSize> _smallCounterSizes = new[] { PageSize.CustomSizeSmall, PageSize.EcoSingleSmall1in1, PageSize.EcoSingleSmall2in1, PageSize.EcoSingleSmall4in1, PageSize.EcoSingleSmallNin1, PageSize.EcoDuplexSmall1in1, PageSize.EcoDuplexSmall2in1, PageSize.EcoDuplexSmall4in1, PageSize.EcoDuplexSmallNin1, PageSize.A6, PageSize.A5, PageSize.B5, PageSize.Statement, PageSize.NorthAmerica15Inch, PageSize.Letter, PageSize.A4, PageSize.NorthAmerica85Inchx11Inch, PageSize.Postcard, PageSize.Envelope_Comm10, PageSize.EnvelopeDL };
-		static readonly IEnumerable<Data.Counter.PageSize> _largeCounterSizes = new[] { PageSize.CustomSizeLarge, PageSize.EcoSingleLarge1in1, PageSize.EcoSingleLarge2in1, PageSize.EcoSingleLarge4in1, PageSize.EcoSingleLargeNin1, PageSize.EcoDuplexLarge1in1, PageSize.EcoDuplexLarge2in1, PageSize.EcoDuplexLarge4in1, PageSize.EcoDuplexLargeNin1, PageSize.A3, PageSize.B4, PageSize.FanfoldGermanyLegal, PageSize.Legal, PageSize.NorthAmerica15Inchx16Inch, PageSize.Inch13x19, PageSize.Ledger, PageSize.US16K197, PageSize.LongSizeA, PageSize.LongSizeB, PageSize.A3W, PageSize.Computer, PageSize.Undetermined, PageSize.WideType, PageSize.NorthAmerica85Inchx135Inch, PageSize.EnvelopeA4 };
-		static readonly IEnumerable<Data.Counter.PageSize> _OCRToltalCount = new[] { PageSize.OCR };
+		static readonly IEnumerable<Data.Counter.PageSize> _smallCounterSizes = new[] { PageSize.CUSTOM_Small, PageSize.SingleSmall, PageSize.Single_2in1Small, PageSize.Single_4in1Small, PageSize.Single_Nin1Small, PageSize.DuplexSmall, PageSize.Duplex_2in1Small, PageSize.Duplex_4in1Small, PageSize.Duplex_Nin1Small, PageSize.A6, PageSize.A5, PageSize.B5, PageSize.ST, PageSize.K16, PageSize.LT, PageSize.A4, PageSize.SQ85, PageSize.Envelope };
+		static readonly IEnumerable<Data.Counter.PageSize> _largeCounterSizes = new[] { PageSize.CUSTOM_Large, PageSize.SingleLarge, PageSize.Single_2in1Large, PageSize.Single_4in1Large, PageSize.Single_Nin1Large, PageSize.DuplexLarge, PageSize.Duplex_2in1Large, PageSize.Duplex_4in1Large, PageSize.Duplex_Nin1Large, PageSize.A3, PageSize.B4, PageSize.FOLIO, PageSize.LG, PageSize.LG13, PageSize._13X19, PageSize.LD, PageSize.K8, PageSize.LONGA, PageSize.LONGB, PageSize.SRA3, PageSize.COMP, PageSize.UNDEFINED, PageSize.WIDE, PageSize.LG135, PageSize.ENVELOPE_Large };
+		static readonly IEnumerable<Data.Counter.PageSize> _OCRToltalCount = new[] { PageSize.OCRTotalCount };
 
 		/// <summary>
 		/// This is an empty map from source size to target size. Entries added here get merged into
@@ -42,18 +42,18 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 		static readonly Dictionary<PageSize, PageSize> _aggregateCounterSizes = new Dictionary<PageSize, PageSize>();
 		static readonly HashSet<PageSize> _finalSetCounterSizes = new HashSet<PageSize>()
 		{
-			PageSize.A3, PageSize.A4, PageSize.A5, PageSize.A6, PageSize.B4, PageSize.B5, PageSize.Ledger, PageSize.US16K197, PageSize.NorthAmerica15Inch, PageSize.Legal, PageSize.FanfoldGermanyLegal, PageSize.Letter, PageSize.Computer, PageSize.Statement, PageSize.NorthAmerica15Inchx16Inch, PageSize.NorthAmerica85Inchx11Inch, PageSize.WideType, PageSize.A3W, PageSize.Inch13x19, PageSize.LongSizeA, PageSize.LongSizeB, PageSize.Postcard, PageSize.CustomSizeLarge, PageSize.CustomSizeSmall, PageSize.Undetermined,
-			PageSize.Envelope_Comm10, PageSize.NorthAmerica85Inchx135Inch, PageSize.EnvelopeDL, PageSize.EnvelopeA4
+			PageSize.A3, PageSize.A4, PageSize.A5, PageSize.A6, PageSize.B4, PageSize.B5, PageSize.LD, PageSize.K8, PageSize.K16, PageSize.LG, PageSize.FOLIO, PageSize.LT, PageSize.COMP, PageSize.ST, PageSize.LG13, PageSize.SQ85, PageSize.WIDE, PageSize.SRA3, PageSize._13X19, PageSize.LONGA, PageSize.LONGB, PageSize.CUSTOM_Large, PageSize.CUSTOM_Small, PageSize.UNDEFINED,
+			PageSize.Envelope, PageSize.LG135, PageSize.ENVELOPE_Large
 		};
 
-		static readonly HashSet<PageSize> _pageSizes_Single = new[] { PageSize.EcoSingleLarge1in1, PageSize.EcoSingleSmall1in1, PageSize.EcoSingleLarge2in1, PageSize.EcoSingleSmall2in1, PageSize.EcoSingleLarge4in1, PageSize.EcoSingleSmall4in1, PageSize.EcoSingleLargeNin1, PageSize.EcoSingleSmallNin1 }.ToHashSet(true);
-		static readonly HashSet<PageSize> _pageSizes_Duplex = new[] { PageSize.EcoDuplexLarge1in1, PageSize.EcoDuplexSmall1in1, PageSize.EcoDuplexLarge2in1, PageSize.EcoDuplexSmall2in1, PageSize.EcoDuplexLarge4in1, PageSize.EcoDuplexSmall4in1, PageSize.EcoDuplexLargeNin1, PageSize.EcoDuplexSmallNin1 }.ToHashSet(true);
-		static readonly HashSet<PageSize> _pageSizes_Small = new[] { PageSize.EcoSingleSmall1in1, PageSize.EcoDuplexSmall1in1, PageSize.EcoSingleSmall2in1, PageSize.EcoDuplexSmall2in1, PageSize.EcoSingleSmall4in1, PageSize.EcoDuplexSmall4in1, PageSize.EcoSingleSmallNin1, PageSize.EcoDuplexSmallNin1 }.ToHashSet(true);
-		static readonly HashSet<PageSize> _pageSizes_Large = new[] { PageSize.EcoSingleLarge1in1, PageSize.EcoDuplexLarge1in1, PageSize.EcoSingleLarge2in1, PageSize.EcoDuplexLarge2in1, PageSize.EcoSingleLarge4in1, PageSize.EcoDuplexLarge4in1, PageSize.EcoSingleLargeNin1, PageSize.EcoDuplexLargeNin1 }.ToHashSet(true);
-		static readonly HashSet<PageSize> _pageSizes_1in1 = new[] { PageSize.EcoSingleLarge1in1, PageSize.EcoSingleSmall1in1, PageSize.EcoDuplexLarge1in1, PageSize.EcoDuplexSmall1in1 }.ToHashSet(true);
-		static readonly HashSet<PageSize> _pageSizes_2in1 = new[] { PageSize.EcoSingleLarge2in1, PageSize.EcoSingleSmall2in1, PageSize.EcoDuplexLarge2in1, PageSize.EcoDuplexSmall2in1 }.ToHashSet(true);
-		static readonly HashSet<PageSize> _pageSizes_4in1 = new[] { PageSize.EcoSingleLarge4in1, PageSize.EcoSingleSmall4in1, PageSize.EcoDuplexLarge4in1, PageSize.EcoDuplexSmall4in1 }.ToHashSet(true);
-		static readonly HashSet<PageSize> _pageSizes_Nin1 = new[] { PageSize.EcoSingleLargeNin1, PageSize.EcoSingleSmallNin1, PageSize.EcoDuplexLargeNin1, PageSize.EcoDuplexSmallNin1 }.ToHashSet(true);
+		static readonly HashSet<PageSize> _pageSizes_Single = new[] { PageSize.SingleLarge, PageSize.SingleSmall, PageSize.Single_2in1Large, PageSize.Single_2in1Small, PageSize.Single_4in1Large, PageSize.Single_4in1Small, PageSize.Single_Nin1Large, PageSize.Single_Nin1Small }.ToHashSet(true);
+		static readonly HashSet<PageSize> _pageSizes_Duplex = new[] { PageSize.DuplexLarge, PageSize.DuplexSmall, PageSize.Duplex_2in1Large, PageSize.Duplex_2in1Small, PageSize.Duplex_4in1Large, PageSize.Duplex_4in1Small, PageSize.Duplex_Nin1Large, PageSize.Duplex_Nin1Small }.ToHashSet(true);
+		static readonly HashSet<PageSize> _pageSizes_Small = new[] { PageSize.SingleSmall, PageSize.DuplexSmall, PageSize.Single_2in1Small, PageSize.Duplex_2in1Small, PageSize.Single_4in1Small, PageSize.Duplex_4in1Small, PageSize.Single_Nin1Small, PageSize.Duplex_Nin1Small }.ToHashSet(true);
+		static readonly HashSet<PageSize> _pageSizes_Large = new[] { PageSize.SingleLarge, PageSize.DuplexLarge, PageSize.Single_2in1Large, PageSize.Duplex_2in1Large, PageSize.Single_4in1Large, PageSize.Duplex_4in1Large, PageSize.Single_Nin1Large, PageSize.Duplex_Nin1Large }.ToHashSet(true);
+		static readonly HashSet<PageSize> _pageSizes_1in1 = new[] { PageSize.SingleLarge, PageSize.SingleSmall, PageSize.DuplexLarge, PageSize.DuplexSmall }.ToHashSet(true);
+		static readonly HashSet<PageSize> _pageSizes_2in1 = new[] { PageSize.Single_2in1Large, PageSize.Single_2in1Small, PageSize.Duplex_2in1Large, PageSize.Duplex_2in1Small }.ToHashSet(true);
+		static readonly HashSet<PageSize> _pageSizes_4in1 = new[] { PageSize.Single_4in1Large, PageSize.Single_4in1Small, PageSize.Duplex_4in1Large, PageSize.Duplex_4in1Small }.ToHashSet(true);
+		static readonly HashSet<PageSize> _pageSizes_Nin1 = new[] { PageSize.Single_Nin1Large, PageSize.Single_Nin1Small, PageSize.Duplex_Nin1Large, PageSize.Duplex_Nin1Small }.ToHashSet(true);
 
 		static readonly Dictionary<Permission, string> _permission2string = new Dictionary<Permission, string>()
 		{
@@ -160,27 +160,27 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 					{
 						switch (ps)
 						{
-							case PageSize.US16K197: return "8K";
-							case PageSize.NorthAmerica15Inch: return "16K";
-							case PageSize.NorthAmerica15Inchx16Inch: return "13LG";
-							case PageSize.NorthAmerica85Inchx11Inch: return "85SQ";
-							case PageSize.WideType: return "Wide";
-							case PageSize.Inch13x19: return "Inch13x19";
-							case PageSize.LongSizeA: return "LONGa";
-							case PageSize.LongSizeB: return "LONGb";
-							case PageSize.CustomSizeLarge: return "CustomLarge";
-							case PageSize.CustomSizeSmall: return "CustomSmall";
-							case PageSize.Undetermined: return "Undefined";
-							case PageSize.NorthAmerica85Inchx135Inch: return "135LG";
-							case PageSize.EnvelopeA4: return "EnvelopeLarge";
+							case PageSize.K8: return "8K";
+							case PageSize.K16: return "16K";
+							case PageSize.LG13: return "13LG";
+							case PageSize.SQ85: return "85SQ";
+							case PageSize.WIDE: return "Wide";
+							case PageSize._13X19: return "Inch13x19";
+							case PageSize.LONGA: return "LONGa";
+							case PageSize.LONGB: return "LONGb";
+							case PageSize.CUSTOM_Large: return "CustomLarge";
+							case PageSize.CUSTOM_Small: return "CustomSmall";
+							case PageSize.UNDEFINED: return "Undefined";
+							case PageSize.LG135: return "135LG";
+							case PageSize.ENVELOPE_Large: return "EnvelopeLarge";
 							default: return ps.ToString();
 						}
 					};
 
-				// locateByTypeWithPageSizes builds zero counters for every size except Unknown1
+				// locateByTypeWithPageSizes builds zero counters for every size except None
 				// and the excluded ones. It is not called by any of the writers below.
 				Func<Counter.Type, IEnumerable<PageSize>, IEnumerable<Counter>> locateByTypeWithPageSizes = (t, exc) => Enum.GetValues(typeof(PageSize)).Cast<PageSize>()
-					.Except(new[] { PageSize.Unknown1 })
+					.Except(new[] { PageSize.None })
 					.Except(exc)
 					.Select(ps => new Counter { pageSize = ps, type = t, value = 0 });
 
@@ -233,10 +233,10 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 						writeSmallLargeCounterType(small, large);
 						var allAsList = all.ToList();
 						// At least one paperCount is always emitted, so an empty type still
-						// produces a single Undetermined entry with value 0.
+						// produces a single UNDEFINED entry with value 0.
 						if (allAsList.Count == 0)
 						{
-							allAsList.Add(new Counter() { pageSize = PageSize.Undetermined, type = t, value = 0 });
+							allAsList.Add(new Counter() { pageSize = PageSize.UNDEFINED, type = t, value = 0 });
 						}
 						foreach (var c in allAsList)
 						{
@@ -261,7 +261,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 						xml.WriteStartElement("Single");
 						xml.WriteStartElement("Large");
 						// Each eco cell is the intersection of a side set and a size set. For
-						// example, Single ∩ Large is {EcoSingleLarge1in1, 2in1, 4in1, Nin1}, and
+						// example, Single ∩ Large is {SingleLarge, 2in1, 4in1, Nin1}, and
 						// writeEcoPrintDetailsType then splits it by N-in-1.
 						writeEcoPrintDetailsType(locateByType(et).Intersect(locateBySizes(_pageSizes_Single.Intersect(_pageSizes_Large))));
 						xml.WriteEndElement();
@@ -285,57 +285,57 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 				// up nested in the wrong place.
 				xml.WriteStartElement("Printer");
 				xml.WriteStartElement("CopyCounter");
-				xml.WriteStartElement("Black"); writeBasicAndDetailsCounterType(Counter.Type.CopyCountBlackWhite, Counter.Type.CopyCountBlackWhiteDetails); xml.WriteEndElement();
-				xml.WriteStartElement("Total"); xml.WriteStartElement("SheetCount"); writeBasicCounterType(Counter.Type.CopyCountTotalSheet); xml.WriteEndElement(); xml.WriteStartElement("ErasableSheetCount"); writeBasicCounterType(Counter.Type.CopyCountEraseSheet); xml.WriteEndElement(); xml.WriteStartElement("ErasableReusedSheetCount"); writeBasicCounterType(Counter.Type.CopyCountEraseReSheet); xml.WriteEndElement(); xml.WriteEndElement(); 
-				xml.WriteStartElement("FullColor"); writeBasicAndDetailsCounterType(Counter.Type.CopyCountFullColor, Counter.Type.CopyCountFullColorDetails); xml.WriteEndElement();
-				xml.WriteStartElement("TwinMonoColor"); writeBasicAndDetailsCounterType(Counter.Type.CopyCountSinglePlus, Counter.Type.CopyCountSinglePlusDetails); xml.WriteEndElement();
-				xml.WriteStartElement("Erasable"); writeBasicAndDetailsCounterType(Counter.Type.CopyCountErase, Counter.Type.CopyCountEraseDetails); xml.WriteEndElement();
-				xml.WriteStartElement("LowColor"); writeBasicCounterType(Counter.Type.CopyCountLowChroma); xml.WriteEndElement();
-				xml.WriteStartElement("MiddleColor"); writeBasicCounterType(Counter.Type.CopyCountMidChroma); xml.WriteEndElement();
-				xml.WriteStartElement("HighColor"); writeBasicCounterType(Counter.Type.CopyCountHighChroma); xml.WriteEndElement();
+				xml.WriteStartElement("Black"); writeBasicAndDetailsCounterType(Counter.Type.BlackCopier, Counter.Type.EcoCopyBlack); xml.WriteEndElement();
+				xml.WriteStartElement("Total"); xml.WriteStartElement("SheetCount"); writeBasicCounterType(Counter.Type.CopierSheet); xml.WriteEndElement(); xml.WriteStartElement("ErasableSheetCount"); writeBasicCounterType(Counter.Type.ErasableNewCopierSheet); xml.WriteEndElement(); xml.WriteStartElement("ErasableReusedSheetCount"); writeBasicCounterType(Counter.Type.ErasableReusedCopierSheet); xml.WriteEndElement(); xml.WriteEndElement(); 
+				xml.WriteStartElement("FullColor"); writeBasicAndDetailsCounterType(Counter.Type.FullColorCopier, Counter.Type.EcoCopyFullColor); xml.WriteEndElement();
+				xml.WriteStartElement("TwinMonoColor"); writeBasicAndDetailsCounterType(Counter.Type.TwinColorCopier, Counter.Type.EcoCopyTwoColor); xml.WriteEndElement();
+				xml.WriteStartElement("Erasable"); writeBasicAndDetailsCounterType(Counter.Type.ErasableCopier, Counter.Type.EcoCopyErasable); xml.WriteEndElement();
+				xml.WriteStartElement("LowColor"); writeBasicCounterType(Counter.Type.LowColorCopier); xml.WriteEndElement();
+				xml.WriteStartElement("MiddleColor"); writeBasicCounterType(Counter.Type.MiddleColorCopier); xml.WriteEndElement();
+				xml.WriteStartElement("HighColor"); writeBasicCounterType(Counter.Type.HighColorCopier); xml.WriteEndElement();
 				xml.WriteEndElement();
-				xml.WriteStartElement("TonerEraseCounter"); xml.WriteStartElement("Total"); writeBasicCounterType(Counter.Type.CopyCountTonerSave); xml.WriteEndElement(); xml.WriteEndElement();
+				xml.WriteStartElement("TonerEraseCounter"); xml.WriteStartElement("Total"); writeBasicCounterType(Counter.Type.TonerErase); xml.WriteEndElement(); xml.WriteEndElement();
 				
 				xml.WriteStartElement("PrintCounter");
-				xml.WriteStartElement("Black"); writeBasicAndDetailsCounterType(Counter.Type.PrintCountBlackWhite, Counter.Type.PrintCountBlackWhiteDetails); xml.WriteEndElement();
-				xml.WriteStartElement("Total"); xml.WriteStartElement("SheetCount"); writeBasicCounterType(Counter.Type.PrintCountTotalSheet); xml.WriteEndElement(); xml.WriteStartElement("ErasableSheetCount"); writeBasicCounterType(Counter.Type.PrintCountEraseSheet); xml.WriteEndElement(); xml.WriteStartElement("ErasableReusedSheetCount"); writeBasicCounterType(Counter.Type.PrintCountEraseReSheet); xml.WriteEndElement(); xml.WriteEndElement();
-				xml.WriteStartElement("FullColor"); writeBasicAndDetailsCounterType(Counter.Type.PrintCountFullColor, Counter.Type.PrintCountFullColorDetails); xml.WriteEndElement();
-				xml.WriteStartElement("TwinMonoColor"); writeBasicAndDetailsCounterType(Counter.Type.PrintCountSinglePlus, Counter.Type.PrintCountSinglePlusDetails); xml.WriteEndElement();
-				xml.WriteStartElement("Erasable"); writeBasicAndDetailsCounterType(Counter.Type.PrintCountErase, Counter.Type.PrintCountEraseDetails); xml.WriteEndElement();
-				xml.WriteStartElement("LowColor"); writeBasicCounterType(Counter.Type.PrintCountLowChroma); xml.WriteEndElement();
-				xml.WriteStartElement("MiddleColor"); writeBasicCounterType(Counter.Type.PrintCountMidChroma); xml.WriteEndElement();
-				xml.WriteStartElement("HighColor"); writeBasicCounterType(Counter.Type.PrintCountHighChroma); xml.WriteEndElement();
+				xml.WriteStartElement("Black"); writeBasicAndDetailsCounterType(Counter.Type.BlackPrinter, Counter.Type.EcoPrinterBlackPrint); xml.WriteEndElement();
+				xml.WriteStartElement("Total"); xml.WriteStartElement("SheetCount"); writeBasicCounterType(Counter.Type.PrinterSheet); xml.WriteEndElement(); xml.WriteStartElement("ErasableSheetCount"); writeBasicCounterType(Counter.Type.ErasableNewPrinterSheet); xml.WriteEndElement(); xml.WriteStartElement("ErasableReusedSheetCount"); writeBasicCounterType(Counter.Type.ErasableReusedPrinterSheet); xml.WriteEndElement(); xml.WriteEndElement();
+				xml.WriteStartElement("FullColor"); writeBasicAndDetailsCounterType(Counter.Type.FullColorPrinter, Counter.Type.EcoPrinterFullColorPrint); xml.WriteEndElement();
+				xml.WriteStartElement("TwinMonoColor"); writeBasicAndDetailsCounterType(Counter.Type.TwinColorPrinter, Counter.Type.EcoPrinterTwoColorPrint); xml.WriteEndElement();
+				xml.WriteStartElement("Erasable"); writeBasicAndDetailsCounterType(Counter.Type.ErasablePrinter, Counter.Type.EcoPrinterErasable); xml.WriteEndElement();
+				xml.WriteStartElement("LowColor"); writeBasicCounterType(Counter.Type.LowColorPrinter); xml.WriteEndElement();
+				xml.WriteStartElement("MiddleColor"); writeBasicCounterType(Counter.Type.MiddleColorPrinter); xml.WriteEndElement();
+				xml.WriteStartElement("HighColor"); writeBasicCounterType(Counter.Type.HighColorPrinter); xml.WriteEndElement();
 				xml.WriteEndElement();
 
 				xml.WriteStartElement("FaxCounter");
-				xml.WriteStartElement("Black"); writeBasicAndDetailsCounterType(Counter.Type.WiredFaxCountBlackWhite, Counter.Type.WiredFaxCountBlackWhiteDetails); xml.WriteEndElement();
-				xml.WriteStartElement("Total"); xml.WriteStartElement("SheetCount"); writeBasicCounterType(Counter.Type.WiredFaxCountTotalSheet); xml.WriteEndElement(); xml.WriteStartElement("ErasableSheetCount"); writeBasicCounterType(Counter.Type.WiredFaxCountEraseSheet); xml.WriteEndElement(); xml.WriteStartElement("ErasableReusedSheetCount"); writeBasicCounterType(Counter.Type.WiredFaxCountEraseReSheet); xml.WriteEndElement(); xml.WriteEndElement();
-				xml.WriteStartElement("Erasable"); writeBasicAndDetailsCounterType(Counter.Type.WiredFaxCountErase, Counter.Type.WiredFaxCountEraseDetails); xml.WriteEndElement();
+				xml.WriteStartElement("Black"); writeBasicAndDetailsCounterType(Counter.Type.BlackFaxPrint, Counter.Type.EcoFax); xml.WriteEndElement();
+				xml.WriteStartElement("Total"); xml.WriteStartElement("SheetCount"); writeBasicCounterType(Counter.Type.FaxPrintSheet); xml.WriteEndElement(); xml.WriteStartElement("ErasableSheetCount"); writeBasicCounterType(Counter.Type.ErasableNewFaxPrintSheet); xml.WriteEndElement(); xml.WriteStartElement("ErasableReusedSheetCount"); writeBasicCounterType(Counter.Type.ErasableReusedFaxPrintSheet); xml.WriteEndElement(); xml.WriteEndElement();
+				xml.WriteStartElement("Erasable"); writeBasicAndDetailsCounterType(Counter.Type.ErasableFaxPrint, Counter.Type.EcoFaxErasable); xml.WriteEndElement();
 				xml.WriteEndElement();
 				
 				xml.WriteStartElement("ListCounter");
-				xml.WriteStartElement("Black"); writeBasicCounterType(Counter.Type.ListCountBlackWhite); xml.WriteEndElement();
-				xml.WriteStartElement("Total"); xml.WriteStartElement("SheetCount"); writeBasicCounterType(Counter.Type.ListCountTotalSheet); xml.WriteEndElement(); xml.WriteStartElement("ErasableSheetCount"); writeBasicCounterType(Counter.Type.ListCountEraseSheet); xml.WriteEndElement(); xml.WriteStartElement("ErasableReusedSheetCount"); writeBasicCounterType(Counter.Type.ListCountEraseReSheet); xml.WriteEndElement(); xml.WriteEndElement();
-				xml.WriteStartElement("Erasable"); writeBasicCounterType(Counter.Type.ListCountErase); xml.WriteEndElement();
+				xml.WriteStartElement("Black"); writeBasicCounterType(Counter.Type.BlackList); xml.WriteEndElement();
+				xml.WriteStartElement("Total"); xml.WriteStartElement("SheetCount"); writeBasicCounterType(Counter.Type.ListSheet); xml.WriteEndElement(); xml.WriteStartElement("ErasableSheetCount"); writeBasicCounterType(Counter.Type.ErasableNewListSheet); xml.WriteEndElement(); xml.WriteStartElement("ErasableReusedSheetCount"); writeBasicCounterType(Counter.Type.ErasableReusedListSheet); xml.WriteEndElement(); xml.WriteEndElement();
+				xml.WriteStartElement("Erasable"); writeBasicCounterType(Counter.Type.ErasableList); xml.WriteEndElement();
 				xml.WriteEndElement();
 				xml.WriteEndElement();
 				
 				xml.WriteStartElement("Scanner");
-				xml.WriteStartElement("CopyCounter"); xml.WriteStartElement("Black"); writeBasicCounterType(Counter.Type.ScanCountCopyBlackWhite); xml.WriteEndElement(); xml.WriteStartElement("FullColor"); writeBasicCounterType(Counter.Type.ScanCountCopyFullColor); xml.WriteEndElement(); xml.WriteStartElement("TwinMonoColor"); writeBasicCounterType(Counter.Type.ScanCountCopySinglePlus); xml.WriteEndElement(); 
+				xml.WriteStartElement("CopyCounter"); xml.WriteStartElement("Black"); writeBasicCounterType(Counter.Type.BlackCopierScan); xml.WriteEndElement(); xml.WriteStartElement("FullColor"); writeBasicCounterType(Counter.Type.FullColorCopierScan); xml.WriteEndElement(); xml.WriteStartElement("TwinMonoColor"); writeBasicCounterType(Counter.Type.TwinColorCopierScan); xml.WriteEndElement(); 
 				xml.WriteEndElement();
-				xml.WriteStartElement("NetScanCounter"); xml.WriteStartElement("Black"); writeBasicCounterType(Counter.Type.ScanCountTransferBlackWhite); xml.WriteEndElement(); xml.WriteStartElement("FullColor"); writeBasicCounterType(Counter.Type.ScanCountTransferFullColor); xml.WriteEndElement();
+				xml.WriteStartElement("NetScanCounter"); xml.WriteStartElement("Black"); writeBasicCounterType(Counter.Type.BlackNetworkScan); xml.WriteEndElement(); xml.WriteStartElement("FullColor"); writeBasicCounterType(Counter.Type.FullColorNetworkScan); xml.WriteEndElement();
 				xml.WriteEndElement();
-				xml.WriteStartElement("FaxCounter"); xml.WriteStartElement("Black"); writeBasicCounterType(Counter.Type.ScanCountWiredFaxBlackWhite); xml.WriteEndElement(); 
+				xml.WriteStartElement("FaxCounter"); xml.WriteStartElement("Black"); writeBasicCounterType(Counter.Type.BlackFaxScan); xml.WriteEndElement(); 
 				xml.WriteEndElement();
 				xml.WriteEndElement();
 				
 				xml.WriteStartElement("Facsimile");
-				xml.WriteStartElement("Transmission"); writeBasicCounterType(Counter.Type.RemoteHDDCountTransfer); xml.WriteEndElement();
-				xml.WriteStartElement("Reception"); writeBasicCounterType(Counter.Type.RemoteHDDCountReception); xml.WriteEndElement();
+				xml.WriteStartElement("Transmission"); writeBasicCounterType(Counter.Type.BlackFaxTransmission); xml.WriteEndElement();
+				xml.WriteStartElement("Reception"); writeBasicCounterType(Counter.Type.BlackFaxReception); xml.WriteEndElement();
 				xml.WriteEndElement();
 				
 				xml.WriteStartElement("OCR");
-				xml.WriteStartElement("OCRCounter"); writeOCRCountCounterType(Counter.Type.OCRCount); xml.WriteEndElement();
+				xml.WriteStartElement("OCRCounter"); writeOCRCountCounterType(Counter.Type.OCRCounter); xml.WriteEndElement();
 				xml.WriteEndElement();
 				
 				xml.WriteEndElement();
@@ -347,17 +347,17 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 			Quota fullColorQuota, blackQuota, printQuota, copyQuota;
 			quotas.TryGetValue(Quota.Type.Color, out fullColorQuota);
 			quotas.TryGetValue(Quota.Type.Black, out blackQuota);
-			quotas.TryGetValue(Quota.Type.Print, out printQuota);
-			quotas.TryGetValue(Quota.Type.Copy, out copyQuota);
+			quotas.TryGetValue(Quota.Type.PrintJob, out printQuota);
+			quotas.TryGetValue(Quota.Type.Job, out copyQuota);
 
 			if (fullColorQuota != null)
 			{
-				xml.WriteElementString("fullColorRemainingQuantity", fullColorQuota.current.ToString());
+				xml.WriteElementString("fullColorRemainingQuantity", fullColorQuota.current.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 
 			if (fullColorQuota != null)
 			{
-				xml.WriteElementString("fullColorDefaultQuantity", fullColorQuota.dflt.ToString());
+				xml.WriteElementString("fullColorDefaultQuantity", fullColorQuota.dflt.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 
 			// The enabled flag is written even when the quota is missing, and it is 0 then. The
@@ -366,12 +366,12 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 
 			if (blackQuota != null)
 			{
-				xml.WriteElementString("blackRemainingQuantity", blackQuota.current.ToString());
+				xml.WriteElementString("blackRemainingQuantity", blackQuota.current.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 
 			if (blackQuota != null)
 			{
-				xml.WriteElementString("blackDefaultQuantity", blackQuota.dflt.ToString());
+				xml.WriteElementString("blackDefaultQuantity", blackQuota.dflt.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 
 			xml.WriteElementString("blackQuotaEnabled", ((blackQuota != null && blackQuota.quotaSetting) ? 1 : 0).ToString());
@@ -384,33 +384,33 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 				{
 					// Job quantities use two decimals, for example 12.5 becomes "12.50". The
 					// colour and black quantities use default formatting.
-					xml.WriteElementString("printJobRemainingQuantity", copyQuota.current.ToString("0.00"));
-					xml.WriteElementString("printJobDefaultQuantity", copyQuota.dflt.ToString("0.00"));
+					xml.WriteElementString("printJobRemainingQuantity", copyQuota.current.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+					xml.WriteElementString("printJobDefaultQuantity", copyQuota.dflt.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
 					xml.WriteElementString("printJobQuotaEnabled", (copyQuota.quotaSetting ? 1 : 0).ToString());
 
-					xml.WriteElementString("jobRemainingQuantity", copyQuota.current.ToString("0.00"));
-					xml.WriteElementString("jobDefaultQuantity", copyQuota.dflt.ToString("0.00"));
+					xml.WriteElementString("jobRemainingQuantity", copyQuota.current.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+					xml.WriteElementString("jobDefaultQuantity", copyQuota.dflt.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
 					xml.WriteElementString("jobQuotaEnabled", (copyQuota.quotaSetting ? 1 : 0).ToString());
 				}
 				else
 				{
-					xml.WriteElementString("printJobRemainingQuantity", printQuota.current.ToString("0.00"));
-					xml.WriteElementString("printJobDefaultQuantity", printQuota.dflt.ToString("0.00"));
+					xml.WriteElementString("printJobRemainingQuantity", printQuota.current.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+					xml.WriteElementString("printJobDefaultQuantity", printQuota.dflt.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
 					xml.WriteElementString("printJobQuotaEnabled", (printQuota.quotaSetting ? 1 : 0).ToString());
 
-					xml.WriteElementString("jobRemainingQuantity", printQuota.current.ToString("0.00"));
-					xml.WriteElementString("jobDefaultQuantity", printQuota.dflt.ToString("0.00"));
+					xml.WriteElementString("jobRemainingQuantity", printQuota.current.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+					xml.WriteElementString("jobDefaultQuantity", printQuota.dflt.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
 					xml.WriteElementString("jobQuotaEnabled", (printQuota.quotaSetting ? 1 : 0).ToString());
 				}
 			}
 			else if (copyQuota != null)
 			{
-				xml.WriteElementString("printJobRemainingQuantity", copyQuota.current.ToString("0.00"));
-				xml.WriteElementString("printJobDefaultQuantity", copyQuota.dflt.ToString("0.00"));
+				xml.WriteElementString("printJobRemainingQuantity", copyQuota.current.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+				xml.WriteElementString("printJobDefaultQuantity", copyQuota.dflt.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
 				xml.WriteElementString("printJobQuotaEnabled", (copyQuota.quotaSetting ? 1 : 0).ToString());
 
-				xml.WriteElementString("jobRemainingQuantity", copyQuota.current.ToString("0.00"));
-				xml.WriteElementString("jobDefaultQuantity", copyQuota.dflt.ToString("0.00"));
+				xml.WriteElementString("jobRemainingQuantity", copyQuota.current.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+				xml.WriteElementString("jobDefaultQuantity", copyQuota.dflt.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
 				xml.WriteElementString("jobQuotaEnabled", (copyQuota.quotaSetting ? 1 : 0).ToString());
 			}
 			else
@@ -513,7 +513,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 				xml.WriteElementString("Domain", u.Domain);
 			}
 			xml.WriteElementString("CopierLanguage", extractCI(u.PanelLanguage));
-			if (u.PanelKeyboard != eKeyboardType.NoKeyboard)
+			if (u.PanelKeyboard != eKeyboardType.None)
 			{
 				xml.WriteElementString("UserKeyBoard", extractKeyboard(u.PanelKeyboard));
 			}

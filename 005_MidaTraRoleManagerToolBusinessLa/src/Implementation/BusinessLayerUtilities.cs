@@ -19,6 +19,9 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
     /// </summary>
     public static class BusinessLayerUtilities
     {
+        public const string USER_MANAGEMENT_NAMESPACE = NS.UserManagement;
+        public const string ROLE_MAP = "http://www.dalmevo.co.jp/e-STUDIO/2009/12/System/RoleMap/v1.2";
+
         #region String Extensions
         /// <summary>
         /// Returns the number after the last colon, null when there is no colon, and -1 when that
@@ -409,19 +412,19 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
 
         #region Other Extensions
         /// <summary>
-        /// AD maps to "Domain" or "LDAP" depending on whether a domain is given;
-        /// SetAuthenticationType maps both back to AD.
+        /// External maps to "Domain" or "LDAP" depending on whether a domain is given;
+        /// SetAuthenticationType maps both back to External.
         /// </summary>
         public static string GetAuthenticationType(this eUserAuthType type, string domain)
         {
             string retVal = "";
             switch (type)
             {
-                case eUserAuthType.NONE:
+                case eUserAuthType.Local:
                     retVal = "Local";
                     break;
 
-                case eUserAuthType.AD:
+                case eUserAuthType.External:
                     if (!string.IsNullOrEmpty(domain))
                     {
                         retVal = "Domain";
@@ -438,7 +441,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
 
         public static eUserAuthType SetAuthenticationType(this string type, string domain)
         {
-            eUserAuthType retType = eUserAuthType.NONE;
+            eUserAuthType retType = eUserAuthType.Local;
             if (string.IsNullOrEmpty(type))
             {
                 return retType;
@@ -447,15 +450,15 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             switch (type.ToUpper())
             {
                 case "LOCAL":
-                    retType = eUserAuthType.NONE;
+                    retType = eUserAuthType.Local;
                     break;
 
                 case "LDAP":
-                    retType = eUserAuthType.AD;
+                    retType = eUserAuthType.External;
                     break;
 
                 case "DOMAIN":
-                    retType = eUserAuthType.AD;
+                    retType = eUserAuthType.External;
                     break;
             }
 
@@ -478,7 +481,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             if (tmpUsers.Count > 0)
             {
                 // Any existing local user counts as a clash.
-                if (type == eUserAuthType.NONE)
+                if (type == eUserAuthType.Local)
                 {
                     retVal = false;
                 }
@@ -510,7 +513,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
         /// chosen in options; other must not be null, because the basic fields are read before any
         /// check.
         /// </summary>
-        public static void MergeInto(this IUser me, IUser other, eDeepCopy options = eDeepCopy.ALL)
+        public static void MergeInto(this IUser me, IUser other, eDeepCopy options = eDeepCopy.All)
         {
             Func<eDeepCopy, bool> checkFunc = new Func<eDeepCopy, bool>
             (
@@ -533,12 +536,12 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             {
                 me.Domain = other.Domain;
             }
-            if (eKeyboardType.UNDEFINED != other.PanelKeyboard)
+            if (eKeyboardType.None != other.PanelKeyboard)
             {
                 me.PanelKeyboard = other.PanelKeyboard;
             }
             // The invariant culture marks an unset language, so that value is never copied.
-            if (CultureInfo.InvariantCulture != other.PanelLanguage)
+            if (!CultureInfo.InvariantCulture.Equals(other.PanelLanguage))
             {
                 me.PanelLanguage = other.PanelLanguage;
             }
@@ -556,7 +559,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
 
             //Now check other options
             //Copy role
-            if (checkFunc(eDeepCopy.USER_ROLE))
+            if (checkFunc(eDeepCopy.Assignments))
             {
                 var roles = other.Roles;
                 if (null != roles)
@@ -573,7 +576,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             }
 
             //Copy group
-            if (checkFunc(eDeepCopy.USER_GROUP))
+            if (checkFunc(eDeepCopy.Membership))
             {
                 var groups = other.Groups;
                 if (null != groups)
@@ -588,7 +591,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             }
 
             //Merge Counters
-            if (checkFunc(eDeepCopy.USER_COUNTER))
+            if (checkFunc(eDeepCopy.Counters))
             {
                 var counters = other.Counters;
                 if (null != counters)
@@ -605,7 +608,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             }
 
             //Copy Quota
-            if (checkFunc(eDeepCopy.USER_QUOTA))
+            if (checkFunc(eDeepCopy.Quotas))
             {
                 var quotas = other.Quotas;
                 if (null != quotas)
@@ -622,7 +625,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             }
 
             //Copy department
-            if (checkFunc(eDeepCopy.USER_DEPARTMENT))
+            if (checkFunc(eDeepCopy.Departments))
             {
                 var departments = other.Departments;
                 if (null != departments && departments.Count() > 0)

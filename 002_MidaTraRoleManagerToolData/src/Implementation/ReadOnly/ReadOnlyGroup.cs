@@ -46,6 +46,16 @@ namespace MidaTra.RoleManagerTool.Data.Implementation.ReadOnly {
             _ords = ords ?? InitOrdinals(r);
         }
 
+        // The membership rows hold only the keys; the groups are read from the Groups table.
+        private IEnumerable<IGroup> FromLinks(IEnumerable<IDataRecord> links, string id, string idClass) {
+            using (var gtbl = new GroupsTable(_project.CurrentTransaction)) {
+                return gtbl.WhereKeysIn(links.Select(r => new Dictionary<string, int> {
+                    { GroupsTable.Schema.GroupId, r.GetInt32(r.GetOrdinal(id)) },
+                    { GroupsTable.Schema.GroupIdClass, r.GetByte(r.GetOrdinal(idClass)) } }).ToList())
+                    .Select(r => new ReadOnlyGroup(_project, r));
+            }
+        }
+
         // Implement IGroup
         public IEnumerable<IGroup> Groups {
             get {
@@ -53,9 +63,7 @@ namespace MidaTra.RoleManagerTool.Data.Implementation.ReadOnly {
                 // the records are read only when the caller enumerates.
                 using (MembershipsGroupTable mgtbl = new MembershipsGroupTable(_project.CurrentTransaction)) {
                     IEnumerable<IDataRecord> parents = mgtbl.GetParents(Id, (int)IdClass);
-                    // Parent rows carry only ParentGroupId and ParentGroupIdClass, so InitOrdinals
-                    // must find the group column names in them.
-                    return parents.Select(rec => new ReadOnlyGroup(_project, rec));
+                    return FromLinks(parents, MembershipsGroupTable.Schema.ParentGroupId, MembershipsGroupTable.Schema.ParentGroupIdClass);
                 }
             }
             set {
@@ -66,9 +74,7 @@ namespace MidaTra.RoleManagerTool.Data.Implementation.ReadOnly {
             get {
                 using (MembershipsGroupTable mgtbl = new MembershipsGroupTable(_project.CurrentTransaction)) {
                     IEnumerable<IDataRecord> groups = mgtbl.GetChildren(Id, (int)IdClass);
-                    // Child rows come from SELECT *, so they hold both the child and parent key
-                    // columns.
-                    return groups.Select(r => new ReadOnlyGroup(_project, r) as IGroup);
+                    return FromLinks(groups, MembershipsGroupTable.Schema.ChildGroupId, MembershipsGroupTable.Schema.ChildGroupIdClass);
                 }
             }
             set {

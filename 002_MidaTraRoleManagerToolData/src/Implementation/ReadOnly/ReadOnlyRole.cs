@@ -9,7 +9,6 @@ namespace MidaTra.RoleManagerTool.Data.Implementation.ReadOnly
 	using System.Runtime.Serialization;
 	using System.Runtime.Serialization.Formatters.Binary;
 
-	using Interfaces;
 	using Tables;
 
 	internal class ReadOnlyRole : ReadOnlyEntity, IRole {

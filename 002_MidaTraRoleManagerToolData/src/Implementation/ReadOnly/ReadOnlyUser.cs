@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Globalization;
 using System.Linq;
-using StringTable = MidaTra.RoleManagerTool.Data.Messages.Strings;
 using MidaTra.RoleManagerTool.Data.Tables;
 
 
@@ -44,7 +43,10 @@ namespace MidaTra.RoleManagerTool.Data.Implementation.ReadOnly
             ords[(int)Fields.Id] = r.GetOrdinal(UsersTable.Schema.UserId);
             ords[(int)Fields.IdClass] = r.GetOrdinal(UsersTable.Schema.UserIdClass);
             ords[(int)Fields.Name] = r.GetOrdinal(UsersTable.Schema.UserName);
-            ords[(int)Fields.IsBuiltIn] = r.GetOrdinal(UsersTable.Schema.BuiltIn);
+            // In the joins with Groups or Roles their BuiltIn comes first; the user's own is the
+            // first one from the user's columns on.
+            ords[(int)Fields.IsBuiltIn] = Enumerable.Range(ords[(int)Fields.Id], r.FieldCount - ords[(int)Fields.Id])
+                .First(i => r.GetName(i) == UsersTable.Schema.BuiltIn);
             ords[(int)Fields.AuthType] = r.GetOrdinal(UsersTable.Schema.AuthType);
             // LdapServerName, HomeDirectory, EmailAddress and SoftDisplayKeyboard may be absent
             // from the record; -1 marks absent and the getters fall back to a default.
