@@ -427,13 +427,14 @@ namespace RoleManagerTool
                 // during the call reach DeploymentCompleted.
                 dmd.completeDel = new NotifyDeployed(DeploymentCompleted);
                 IUnitOfWork f = null;
-                Next(_deploymentBusinessLayer.ProcessCommand(out f, dnc, dmd));
-
                 // Flipped only after ProcessCommand returns, so IsDeploying stays false while the
-                // call runs.
-                _bDeploying = !_bDeploying;
-                discoveryPanel.IsDeploymentInProgress = _bDeploying;
-                MainWindow.menu_project.IsEnabled = !_bDeploying;
+                // call runs, and only when the deployment started.
+                if (Next(_deploymentBusinessLayer.ProcessCommand(out f, dnc, dmd)))
+                {
+                    _bDeploying = !_bDeploying;
+                    discoveryPanel.IsDeploymentInProgress = _bDeploying;
+                    MainWindow.menu_project.IsEnabled = !_bDeploying;
+                }
             }
             
             // Runs for both start and cancel, clearing the selection and the selected count.

@@ -1,5 +1,5 @@
-// Stand-in for the client side of an outside SNMP library (in the manner of SharpSnmpLib's
-// Messenger.Get): one SNMP v1/v2c GetRequest over UDP, answered by one GetResponse.
+// Stand-in for the client side of an outside SNMP library (no .NET SNMP package is served here):
+// one SNMP v1/v2c GetRequest over UDP, answered by one GetResponse.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -123,6 +123,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                 }
                 dmdb.AllDeploymentCompleted = false;
                 NetworkCredential creds = new NetworkCredential(dmdb.UserName, dmdb.Pwd);
+                dmdb.DEP.DeployCounters = dmdb.DeployCounters;
                 if (resume)
                     dmdb.DEP.QueryDeploymentStatusAsync(devices, creds, Unit as IProject, null, dmdb.Retries);
                 else

@@ -52,6 +52,11 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
         public IDeployment DEP { get; set; }
 
         /// <summary>
+        /// Handed to IDeployment.DeployCounters when a deployment starts
+        /// </summary>
+        public bool DeployCounters { get; set; }
+
+        /// <summary>
         /// Called once per device when its deployment has ended
         /// </summary>
         public NotifyDeployed completeDel { get; set; }
