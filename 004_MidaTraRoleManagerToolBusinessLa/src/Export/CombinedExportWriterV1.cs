@@ -795,8 +795,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 
         private void WriteRole(XmlWriter xml, IRole r)
         {
-            // The dictionary indexer throws KeyNotFoundException for any Permission that has no
-            // entry in _permission2string.
+            // _permission2string holds an entry for every Permission.
             Func<Permission, string> permission2string = p => _permission2string[p];
             Permission[] permissions = r.Permissions.ToArray();
 
