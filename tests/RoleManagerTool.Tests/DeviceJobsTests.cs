@@ -159,19 +159,4 @@ public class DeviceJobsTests : IDisposable
         Assert.Equal(DeviceInfo.DeploymentStatus.Success, pending[0].LastStatus);
         Assert.True(File.Exists(device.Received("127.0.0.2", "site.rolemap.xml")));
     }
-
-    [Fact]
-    public void NetworkImporterFetchesTheDevicesExport()
-    {
-        StandIn("secret", 0, "127.0.0.2");
-        var importer = BusinessLogicFactory.GetNetworkImporter();
-        importer.UserName = "admin";
-        importer.Password = "wrong";
-        Assert.Throws<SecurityException>(() => importer.GetEbxCombinedExportWithCountersToFile(IPAddress.Parse("127.0.0.2"), "standin-127-0-0-2"));
-
-        importer.Password = "secret";
-        FileInfo file = importer.GetEbxCombinedExportWithCountersToFile(IPAddress.Parse("127.0.0.2"), "standin-127-0-0-2");
-        Assert.Contains("<Name>alice</Name>", File.ReadAllText(file.FullName));
-        file.Delete();
-    }
 }

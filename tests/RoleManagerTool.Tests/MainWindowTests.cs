@@ -232,10 +232,24 @@ public class MainWindowTests : IDisposable
     }
 
     [Fact]
-    public void NetworkImportWithoutADeviceAnswersTheError()
+    public void NetworkImportBringsTheDevicesUsersAndRolesAndRefusesWrongCredentials()
     {
         NewProject("network.rpf");
         Assert.Equal(Nav.Error, Run(Cmd.ImportFromNetwork));
         Assert.StartsWith("Invalid Name", _mwb.FormLevelError);
+
+        using (new DeviceStandInProcess("admin", "secret", 0, "127.0.0.5"))
+        {
+            _mwb.ImportSelectedDevice = new DeviceInfo { Name = "standin-127-0-0-5", IP = IPAddress.Parse("127.0.0.5") };
+            _mwb.ImportUserName = "admin";
+            _mwb.ImportPwd = "wrong";
+            Assert.Equal(Nav.Error, Run(Cmd.ImportFromNetwork));
+            Assert.Contains("Invalid Credential", _mwb.FormLevelError);
+
+            _mwb.ImportPwd = "secret";
+            Assert.Equal(Nav.RoleManagement, Run(Cmd.ImportFromNetwork));
+            Assert.NotNull(Project.ResolveAll<IUser>("alice").SingleOrDefault());
+            Assert.NotNull(Project.ResolveAll<IRole>("Sales").SingleOrDefault());
+        }
     }
 }
