@@ -52,7 +52,7 @@ namespace RoleManagerTool
                 txt_membercount.Text = g.GetPagedUsers().Count.ToString();
                 LoadRoles(g.Roles.Select(r => r.Name).ToList());
             }
-            ShowViewMode();
+            ShowMode(false);
         }
 
         public void SetSelectedUsersCount(int count)
@@ -76,7 +76,7 @@ namespace RoleManagerTool
                 LoadRoles(new List<string>());
             grid_details.Visibility = Visibility.Visible;
             stack_buttons.Visibility = Visibility.Visible;
-            ShowEditMode();
+            ShowMode(true);
         }
 
         /// <summary>
@@ -133,29 +133,20 @@ namespace RoleManagerTool
             gdb.RoleCounter = assigned.Count;
         }
 
-        private void ShowEditMode()
+        /// <summary>
+        /// Edit mode unlocks the name and roles and shows Save/Cancel; view mode shows Edit.
+        /// </summary>
+        private void ShowMode(bool edit)
         {
             (LayoutRoot.DataContext as GroupDataBinding).ChangeCount = 0;
             txt_error.Text = "";
-            txt_groupname.IsReadOnly = false;
-            list_roles.IsEnabled = true;
-            btn_edit.Visibility = Visibility.Collapsed;
-            btn_save.Visibility = Visibility.Visible;
-            btn_cancel.Visibility = Visibility.Visible;
-            SetMasks(Visibility.Visible);
-            txt_groupname.Focus();
-        }
-
-        private void ShowViewMode()
-        {
-            (LayoutRoot.DataContext as GroupDataBinding).ChangeCount = 0;
-            txt_error.Text = "";
-            txt_groupname.IsReadOnly = true;
-            list_roles.IsEnabled = false;
-            btn_edit.Visibility = Visibility.Visible;
-            btn_save.Visibility = Visibility.Collapsed;
-            btn_cancel.Visibility = Visibility.Collapsed;
-            SetMasks(Visibility.Hidden);
+            txt_groupname.IsReadOnly = !edit;
+            list_roles.IsEnabled = edit;
+            btn_edit.Visibility = edit ? Visibility.Collapsed : Visibility.Visible;
+            btn_save.Visibility = edit ? Visibility.Visible : Visibility.Collapsed;
+            btn_cancel.Visibility = btn_save.Visibility;
+            SetMasks(edit ? Visibility.Visible : Visibility.Hidden);
+            if (edit) txt_groupname.Focus();
         }
 
         private void SetMasks(Visibility visibility)
@@ -169,14 +160,14 @@ namespace RoleManagerTool
 
         private void btn_edit_Click(object sender, RoutedEventArgs e)
         {
-            ShowEditMode();
+            ShowMode(true);
         }
 
         private void btn_cancel_Click(object sender, RoutedEventArgs e)
         {
             if (_newGroup)
             {
-                ShowViewMode();
+                ShowMode(false);
                 // Reselecting the list entry makes the Users tab show what was selected before.
                 int idx = ParentForm.list_groups.SelectedIndex;
                 ParentForm.list_groups.SelectedIndex = -1;
