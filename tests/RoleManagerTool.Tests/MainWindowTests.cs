@@ -90,6 +90,13 @@ public class MainWindowTests : IDisposable
     {
         string first = NewProject("first.rpf", "secret12");
         Project.AddUser(0).Name = "copied";
+        // The Settings tab saves with no password when the one typed is the stored one.
+        IUnitOfWork unit;
+        var pdb = new ProjectDataBinding { PrjName = first, PrjFolder = _dir };
+        var save = new ProjectUnitCommand { UnitCommand = ProjectUnitCommand.ePrjUnitCommand.Load };
+        _mw.ProjectBusines.ProcessCommand(out unit, save, pdb);
+        save.UnitCommand = ProjectUnitCommand.ePrjUnitCommand.Save;
+        _mw.ProjectBusines.ProcessCommand(out unit, save, pdb);
         string second = Path.Combine(_dir, "second.rpf");
 
         Assert.Equal(Nav.Settings, Run(Cmd.SaveAs, second, (Action<NavigationCommand>)(n => { })));

@@ -216,7 +216,8 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                             (prj as IProject).SetEncryptionPassword(password);
                         if (prj != null)
                             (prj as IProject).Commit();
-                        ProjectPwd = password;
+                        if (password != null)
+                            ProjectPwd = password;
                         break;
                     case ProjectUnitCommand.ePrjUnitCommand.Open:
                         prj = Factory.OpenProject(name, password);
