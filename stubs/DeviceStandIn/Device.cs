@@ -1,9 +1,12 @@
 // Stand-in for one multifunction printer: its identity (as SNMP reports it), its administrator
-// login, the user-management and role-map data it holds, and its long-running import job.
+// login, the user-management and role-map data it holds (each role under an id of its own),
+// and its long-running import job.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
+using System.Xml;
 
 namespace DeviceStandIn
 {
@@ -30,7 +33,7 @@ namespace DeviceStandIn
         public string Model { get { return "Stand-in MFP 5000"; } }
         public string Location { get { return "Loopback " + IP; } }
         public string FirmwareId { get { return "SYS-V1.00"; } }
-        public string ApplicationSoftwareId { get { return "T28X2400"; } }
+        public string ApplicationSoftwareId { get { return "1.3.2"; } }
 
         public Device(IPAddress ip, string user, string password, string store, int importSeconds)
         {
@@ -95,7 +98,7 @@ namespace DeviceStandIn
                 _heldRoleMap = Receive(fileName);
         }
 
-        public string ExportCombined() { return Export("exportUserInfo.xml", _heldCombined, MinimalCombined); }
+        public string ExportCombined() { return Export("exportUserInfo.xml", _heldCombined, MinimalCombined, NumberRoles); }
 
         public string ExportRoleMap() { return Export("exportRoleInfoFile.xml", _heldRoleMap, MinimalRoleMap); }
 
@@ -113,17 +116,33 @@ namespace DeviceStandIn
             return kept;
         }
 
-        private string Export(string name, string held, string minimal)
+        // The device keeps each role under an id of its own: a role it was sent without one gets the next free id.
+        private static void NumberRoles(XmlDocument doc)
+        {
+            var roles = doc.SelectNodes("/*/*[local-name()='RBACManager']/*[local-name()='Roles']/*[local-name()='Role']").Cast<XmlElement>().ToList();
+            int next = roles.Select(r => int.TryParse(r.GetAttribute("ID"), out int id) ? id : 0).DefaultIfEmpty().Max();
+            foreach (XmlElement role in roles.Where(r => !r.HasAttribute("ID")))
+                role.SetAttribute("ID", (++next).ToString());
+        }
+
+        private string Export(string name, string held, string minimal, Action<XmlDocument> asHeld = null)
         {
             lock (_lock)
             {
                 string dir = Path.Combine(_store, "export");
                 Directory.CreateDirectory(dir);
                 string path = Path.GetFullPath(Path.Combine(dir, name));
-                if (held != null)
+                if (held == null)
+                    File.WriteAllText(path, minimal);
+                else if (asHeld == null)
                     File.Copy(held, path, true);
                 else
-                    File.WriteAllText(path, minimal);
+                {
+                    var doc = new XmlDocument();
+                    doc.Load(held);
+                    asHeld(doc);
+                    doc.Save(path);
+                }
                 return path;
             }
         }

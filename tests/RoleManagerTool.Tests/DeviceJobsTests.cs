@@ -80,8 +80,11 @@ public class DeviceJobsTests : IDisposable
         Assert.Equal("Stand-in MFP 5000", found[0].Model);
         Assert.Equal("Loopback 127.0.0.2", found[0].Location);
         Assert.Equal("SYS-V1.00", found[0].FirmwareId);
-        Assert.Equal("T28X2400", found[0].ApplicationSoftwareID);
+        Assert.Equal("1.3.2", found[0].ApplicationSoftwareID);
         Assert.True(ddb.HasDevices);
+        // DiscoveryControl lists only the devices whose software the shipped SupportVersions.config names.
+        var main = BusinessLogicFactory.GetMainWindowBusinessLogic() as MainWindowBusinessLogic;
+        Assert.All(found, d => Assert.True(d.IsEFI || main.IsSupportingVersion(d.ApplicationSoftwareID), d.ApplicationSoftwareID));
     }
 
     [Theory]

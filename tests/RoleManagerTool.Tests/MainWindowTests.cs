@@ -239,15 +239,38 @@ public class MainWindowTests : IDisposable
     }
 
     [Fact]
-    public void NetworkImportBringsTheDevicesUsersAndRolesAndRefusesWrongCredentials()
+    public void NetworkImportBringsBackWhatWasDeployedAndRefusesWrongCredentials()
     {
-        NewProject("network.rpf");
+        NewProject("deployed.rpf");
+        var printing = Project.AddRole();
+        printing.Name = "Printing";
+        printing.Permissions = new[] { Permission.PrintJob };
+        var office = Project.AddGroup();
+        office.Name = "Office";
+        office.Roles = new[] { printing };
+        var dana = Project.AddUser(0);
+        dana.Name = "dana";
+        dana.Roles = new[] { printing };
+        dana.Groups = new[] { office };
+        Project.Commit();
         Assert.Equal(Nav.Error, Run(Cmd.ImportFromNetwork));
         Assert.StartsWith("Invalid Name", _mwb.FormLevelError);
 
-        using (new DeviceStandInProcess("admin", "secret", 0, "127.0.0.5"))
+        using (var device = new DeviceStandInProcess("admin", "secret", 0, "127.0.0.5"))
         {
-            _mwb.ImportSelectedDevice = new DeviceInfo { Name = "standin-127-0-0-5", IP = IPAddress.Parse("127.0.0.5") };
+            // deployed as the Deployment tab does, then imported into a new project
+            var deploy = BusinessLogicFactory.GetDeploymentBusinessLogic();
+            deploy.Unit = Project;
+            var mfp = new DeviceInfo { Name = "standin-127-0-0-5", IP = IPAddress.Parse("127.0.0.5"), LastStatus = DeviceInfo.DeploymentStatus.New };
+            var dmdb = new DeploymentManagementDataBinding { UserName = "admin", Pwd = "secret", SelectedDevices = new List<DeviceInfo> { mfp } };
+            IUnitOfWork unit;
+            deploy.ProcessCommand(out unit, new DeploymentUnitCommand { UnitCommand = DeploymentUnitCommand.eDeploymentUnitCommand.Deploy }, dmdb);
+            using (dmdb.DEP)
+                Assert.True(DeviceStandInProcess.WaitFor(() => dmdb.AllDeploymentCompleted), device.Log);
+            Assert.Equal(DeviceInfo.DeploymentStatus.Success, mfp.LastStatus);
+
+            NewProject("network.rpf");
+            _mwb.ImportSelectedDevice = mfp;
             _mwb.ImportUserName = "admin";
             _mwb.ImportPwd = "wrong";
             Assert.Equal(Nav.Error, Run(Cmd.ImportFromNetwork));
@@ -255,8 +278,12 @@ public class MainWindowTests : IDisposable
 
             _mwb.ImportPwd = "secret";
             Assert.Equal(Nav.RoleManagement, Run(Cmd.ImportFromNetwork));
-            Assert.NotNull(Project.ResolveAll<IUser>("alice").SingleOrDefault());
-            Assert.NotNull(Project.ResolveAll<IRole>("Sales").SingleOrDefault());
+            Assert.False(_mwb.ImportRBACErrorFlag);
+            Assert.Equal(Permission.PrintJob, Project.Roles.Single(r => r.Name == "Printing").Permissions.Single());
+            Assert.Equal("Printing", Project.Groups.Single(g => g.Name == "Office").Roles.Single().Name);
+            var back = Project.ResolveAll<IUser>(new[] { "dana" }).Single().Value;
+            Assert.Equal("Printing", back.Roles.Single().Name);
+            Assert.Equal("Office", back.Groups.Single().Name);
         }
     }
 }
