@@ -45,7 +45,7 @@ public class DeviceJobsTests : IDisposable
         return bl;
     }
 
-    static DeviceInfo Device(string ip) { return new DeviceInfo { Name = "dev" + ip, IP = IPAddress.Parse(ip), LastStatus = DeviceInfo.DeploymentStatus.New }; }
+    internal static DeviceInfo Device(string ip) { return new DeviceInfo { Name = "dev" + ip, IP = IPAddress.Parse(ip), LastStatus = DeviceInfo.DeploymentStatus.New }; }
 
     static DeploymentNavCommand.eDeploymentCommand Run(IBusinessLayer bl, DeploymentUnitCommand.eDeploymentUnitCommand cmd, params object[] inputs)
     {
@@ -53,7 +53,7 @@ public class DeviceJobsTests : IDisposable
         return ((DeploymentNavCommand)bl.ProcessCommand(out unit, new DeploymentUnitCommand { UnitCommand = cmd }, inputs)).NavCommand;
     }
 
-    static DeploymentManagementDataBinding Deployment(params DeviceInfo[] devices)
+    internal static DeploymentManagementDataBinding Deployment(params DeviceInfo[] devices)
     {
         return new DeploymentManagementDataBinding { UserName = "admin", Pwd = "secret", SelectedDevices = devices.ToList() };
     }

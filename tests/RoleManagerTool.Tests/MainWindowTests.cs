@@ -261,8 +261,8 @@ public class MainWindowTests : IDisposable
             // deployed as the Deployment tab does, then imported into a new project
             var deploy = BusinessLogicFactory.GetDeploymentBusinessLogic();
             deploy.Unit = Project;
-            var mfp = new DeviceInfo { Name = "standin-127-0-0-5", IP = IPAddress.Parse("127.0.0.5"), LastStatus = DeviceInfo.DeploymentStatus.New };
-            var dmdb = new DeploymentManagementDataBinding { UserName = "admin", Pwd = "secret", SelectedDevices = new List<DeviceInfo> { mfp } };
+            var mfp = DeviceJobsTests.Device("127.0.0.5");
+            var dmdb = DeviceJobsTests.Deployment(mfp);
             IUnitOfWork unit;
             deploy.ProcessCommand(out unit, new DeploymentUnitCommand { UnitCommand = DeploymentUnitCommand.eDeploymentUnitCommand.Deploy }, dmdb);
             using (dmdb.DEP)
