@@ -8,8 +8,8 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
 {
     /// <summary>
     /// Settings for one project, bound to WPF screens. Every notifying setter raises
-    /// PropertyChanged only when the value actually changes, and each raised event also bumps
-    /// ChangeCount, which drives ChangeFlag.
+    /// PropertyChanged only when the value actually changes, and each raised event other than
+    /// ChangeFlag's also bumps ChangeCount, which drives ChangeFlag.
     /// </summary>
     public class ProjectDataBinding : INotifyPropertyChanged
     {
@@ -455,8 +455,9 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                 PropertyChanged(this, new PropertyChangedEventArgs(info));
                 // This runs after the event, so handlers still see the old count. It also
                 // re-enters ChangeCount's setter, which may raise ChangeFlag and come back here
-                // once more.
-                ChangeCount += 1;
+                // once more; ChangeFlag's own event is not counted.
+                if (info != "ChangeFlag")
+                    ChangeCount += 1;
             }
         }
 
@@ -472,8 +473,8 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             get { return _changeFlag; }
             set
             {
-                // The guard is what ends the re-entry through ChangeCount. Once ChangeFlag already
-                // matches, setting it again raises nothing and the recursion stops.
+                // Its own event does not add to ChangeCount, so clearing it stays cleared. Once
+                // ChangeFlag already matches, setting it again raises nothing.
                 if (value != _changeFlag)
                 {
                     _changeFlag = value;
@@ -484,8 +485,8 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
 
         /// <summary>
         /// Counts raised change events, not edited fields. The first change from 0 also flips
-        /// ChangeFlag, whose own event counts too. A single edit therefore takes the count from 0
-        /// to 2.
+        /// ChangeFlag, whose own event is not counted. A single edit therefore takes the count
+        /// from 0 to 1.
         /// </summary>
         public int ChangeCount
         {
