@@ -311,11 +311,13 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             // record exists for a no-op removal.
             if (oldc == null || !oldc.Contains(toRemove))
                 throw new ArgumentOutOfRangeException("Object to remove does not exist in the collection or collection is empty/null");
-            // Except is deferred and works on a set, so the removal is computed each time forward
-            // runs, from the live oldc reference rather than from a copy. It also drops every
-            // duplicate of toRemove and any other repeated items. For example, [a, b, a, c] with a
-            // removed gives [b, c].
-            IEnumerable<O> newc =  oldc.Except(new List<O>{toRemove});
+            // The current collection is copied into a list so that undo restores a snapshot, and
+            // the new value is computed once from that copy. Only the first occurrence of toRemove
+            // is dropped and other items keep their order. For example, [a, b, a, c] with a
+            // removed gives [b, a, c].
+            oldc = oldc.ToList();
+            List<O> newc = oldc.ToList();
+            newc.Remove(toRemove);
             #endregion
 
             #region Handle the 'CLEAR' Redo Stack
