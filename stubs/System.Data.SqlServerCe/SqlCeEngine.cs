@@ -1,6 +1,7 @@
 // Stand-in for System.Data.SqlServerCe.SqlCeEngine (SQL Server Compact, Windows-only): only Compact, which
 // the data layer uses to set, change or remove the password. The source string must carry the current
-// password; the file is compacted (VACUUM) and its password becomes the destination's ('' removes it).
+// password; the file is compacted (VACUUM) into the destination, which must not exist yet, or in place when
+// the destination names no Data Source, and its password becomes the destination's ('' removes it).
 // Debian's SQLite has no encryption: the password only gates access (see SqlCeConnection.cs).
 namespace System.Data.SqlServerCe
 {
@@ -21,8 +22,10 @@ namespace System.Data.SqlServerCe
             using (var src = new SqlCeConnection(_connStr))
             {
                 src.Open();
-                if (Path.GetFullPath(dst.DataSource) != Path.GetFullPath(src.DataSource))
+                if (!string.IsNullOrEmpty(dst.DataSource))
                 {
+                    if (File.Exists(dst.DataSource))
+                        throw new SqlCeException("The database file already exists. [ Data Source = " + dst.DataSource + " ]");
                     src.Run("VACUUM INTO @p", dst.DataSource);
                     src.Close();
                     src.ConnectionString = destConnectionString;

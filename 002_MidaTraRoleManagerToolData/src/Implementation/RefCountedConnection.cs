@@ -156,11 +156,11 @@ namespace MidaTra.RoleManagerTool.Data.Implementation
                 this._theConn.Close();
                 this._theConn.Dispose();
                 var secConn = MakeConnString(db, newPwd);
-                // The engine opens the file with the old password. Compact then rewrites it under
-                // the new connection string, which carries the new password.
+                // The engine opens the file with the old password. Compact then rewrites it in
+                // place under a connection string that carries the new password.
                 using (var engine = new SqlCeEngine(curConn))
                 {
-                    engine.Compact(secConn);
+                    engine.Compact(MakeConnString(string.Empty, newPwd));
                 }
 
                 // From here the wrapper holds a plain SqlCeConnection opened with the new
@@ -280,7 +280,12 @@ namespace MidaTra.RoleManagerTool.Data.Implementation
         {
             lock (_refCount)
             {
-                var val = _refCount[this.Database];
+                ConnInfo val;
+                if (!_refCount.TryGetValue(this.Database, out val) || val.conn != this)
+                {
+                    _theConn.Dispose();
+                    return;
+                }
                 // The last holder removes the entry and disposes the connection. Earlier holders
                 // only decrement the count.
                 if (val.refCount == 1)
