@@ -1546,7 +1546,7 @@ namespace MidaTra.RoleManagerTool.Data.Implementation
                                                                if (ChangeCollected(UsersTable.Schema.EmailAddress, value)) return;
 
                           // Only the stored copy is encrypted. A pending change keeps the plain
-                          // value, and Complete encrypts EncryptedFields.
+                          // value, and Complete encrypts it.
                           bool dc = true; _users.SetField<string>(_userId, _userIdClass, UsersTable.Schema.EmailAddress, _project.Encrypt(value, dc)); } }
         public string HomeDirectory { get { RenewTables();
                                                              bool dc = true; object ret;
@@ -2006,7 +2006,7 @@ namespace MidaTra.RoleManagerTool.Data.Implementation
                     UsersTable.Schema.UserId, UsersTable.Schema.UserIdClass }.ToHashSet(true);
                     var changes = new RecordChanges<UsersTable.RawKey>();
                     count = totalUsers;
-                    var encryptedFlds = EncryptedFields.ToHashSet(true);
+                    var encryptedFlds = EncryptedFields.Concat(new[] { UsersTable.Schema.EmailAddress, UsersTable.Schema.HomeDirectory, UsersTable.Schema.LdapServerName }).ToHashSet(true);
                     users.ForEach(u =>
                         {
                             // Collecting field changes takes 20-30, and writing them takes 30-60.
