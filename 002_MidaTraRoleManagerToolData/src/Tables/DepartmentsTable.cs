@@ -231,11 +231,12 @@ namespace MidaTra.RoleManagerTool.Data.Tables
         /// </remarks>
         public void RemoveRecords(IEnumerable<RawKeys> keys, bool ignoreErrors = false, ProgressReport progress = null)
         {
-            // Unlike InsertRecords, the department id parameter gets no Size here.
+            // As in InsertRecords, the department id parameter gets an explicit Size here.
             _cmd.Parameters.Clear();
             IDbDataParameter cmdParamUserId = Sql.CreateParameter(_cmd, "@userId", DbType.Int32, ParameterDirection.Input);
             IDbDataParameter cmdParamUserIdClass = Sql.CreateParameter(_cmd, "@userIdClass", DbType.Byte, ParameterDirection.Input);
             IDbDataParameter cmdParamDeptId = Sql.CreateParameter(_cmd, "@deptId", DbType.StringFixedLength, ParameterDirection.Input);
+            cmdParamDeptId.Size = 64;
 
             _cmd.CommandText = Utilities.FormatMe
                 (
