@@ -152,7 +152,7 @@ namespace MidaTra.RoleManagerTool.Data.Tables
             IEnumerable<String> fields = null)
         {
             // The first pass reads only key columns. Each group's other fields are then fetched
-            // with a second query while the first reader is still open.
+            // with a second query after the first reader is closed.
             _cmd.CommandText =
                 "SELECT {0} FROM Groups"
                     .FormatMe(Schema.KeyFields.Bracketize());
@@ -167,6 +167,8 @@ namespace MidaTra.RoleManagerTool.Data.Tables
                                  .WhereExpr());
             }
 
+            var keys = new List<Dictionary<String, int>>();
+
             using (var rdr = _cmd.ExecuteReader(CommandBehavior.SingleResult))
             {
                 var groupIdIdx      = rdr.GetOrdinal(Schema.GroupId);
@@ -179,14 +181,22 @@ namespace MidaTra.RoleManagerTool.Data.Tables
                     // Any other type makes GetByte throw.
                     int groupIdClass = Convert.ToInt32(rdr.GetByte(groupIdClassIdx));
 
-                    var key = new Dictionary<String, int>
+                    keys.Add(new Dictionary<String, int>
                     {
                         { Schema.GroupId, groupId },
                         { Schema.GroupIdClass, groupIdClass },
-                    };
+                    });
+                }
+            }
 
-                    // This changes CommandText on the same command that owns the open outer
-                    // reader. The nested reader depends on the provider allowing this.
+            foreach (var key in keys)
+            {
+                {
+                    int groupId = key[Schema.GroupId];
+                    int groupIdClass = key[Schema.GroupIdClass];
+
+                    // The outer reader is closed by now, so the same command can run the
+                    // per-group query.
                     _cmd.CommandText =
                             "SELECT {0} FROM Groups WHERE {1}"
                                 .FormatMe(
