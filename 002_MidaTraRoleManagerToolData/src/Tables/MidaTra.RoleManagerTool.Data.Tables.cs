@@ -125,12 +125,17 @@ namespace MidaTra.RoleManagerTool.Data.Tables
         /// <returns>An enumerable of Domains records (IDataRecord objects)</returns>
         public IEnumerable<IDataRecord> WhereKeysIn(IEnumerable<string> keys)
         {
-            // Keys are quoted inline rather than passed as parameters; an empty key list yields an
-            // empty IN list.
+            // Keys are quoted inline rather than passed as parameters; an empty key list yields no
+            // records.
+            var domNames = keys.ToArray();
+            if (domNames.Length == 0)
+            {
+                return Enumerable.Empty<IDataRecord>();
+            }
             return new RecordEnumerable
             (
                 _trn,
-                String.Format("SELECT * FROM Domains WHERE [{0}] IN ({1})", Schema.Name, Sql.Quotize(keys, false))
+                String.Format("SELECT * FROM Domains WHERE [{0}] IN ({1})", Schema.Name, Sql.Quotize(domNames, false))
             );
         }
 
