@@ -136,15 +136,18 @@ namespace MidaTra.RoleManagerTool.Data.Tables
             , Dictionary<string, int> keyFilter = null
             , IEnumerable<string> fields = null)
         {
-            // First pass reads only keys; the command text is then replaced per key, so the outer
-            // reader must stay usable while the same command runs again.
+            // First pass reads only keys; each key's fields are then read on a second command
+            // while the outer reader stays open.
             _cmd.CommandText = string.Format("SELECT {0} FROM Roles", Sql.Bracketize(Schema.KeyFields));
             if (keyFilter != null)
                 _cmd.CommandText += Utilities.FormatMe (" WHERE {0}",Sql.WhereExpr
                         (keyFilter.Select(e=>new KeyValuePair<string, object>(e.Key, e.Value)), " AND "));
             IDataReader dr = _cmd.ExecuteReader(CommandBehavior.SingleResult);
+            IDbCommand fieldCmd = null;
             try
             {
+                fieldCmd = _trn.Connection.CreateCommand();
+                fieldCmd.Transaction = _trn;
                 int roleIdOrd = dr.GetOrdinal(Schema.RoleId);
                 int roleIdClassOrd = dr.GetOrdinal(Schema.RoleIdClass);
                 while (dr.Read())
@@ -153,12 +156,12 @@ namespace MidaTra.RoleManagerTool.Data.Tables
                     // RoleIdClass is stored as a byte.
                     int roleIdClass = Convert.ToInt32(dr.GetByte(roleIdClassOrd));
                     var key = new Dictionary<string, int> { { Schema.RoleId, roleId }, { Schema.RoleIdClass, roleIdClass } };
-                    _cmd.CommandText =
+                    fieldCmd.CommandText =
                         string.Format(
                             "SELECT {0} FROM Roles WHERE {1}",
                             Sql.Bracketize(fields ?? Schema.NonKeyFields),
                             Sql.WhereExpr(key.Select(kv=>new KeyValuePair<string,object>(kv.Key,kv.Value))," AND "));
-                    IDataReader r = _cmd.ExecuteReader(CommandBehavior.SingleResult);
+                    IDataReader r = fieldCmd.ExecuteReader(CommandBehavior.SingleResult);
                     try
                     {
                         while (r.Read())
@@ -181,6 +184,7 @@ namespace MidaTra.RoleManagerTool.Data.Tables
             }
             finally
             {
+                if (fieldCmd != null) fieldCmd.Dispose();
                 if (dr != null) dr.Dispose();
             }
         }
