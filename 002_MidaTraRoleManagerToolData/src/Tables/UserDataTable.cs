@@ -74,10 +74,9 @@ namespace MidaTra.RoleManagerTool.Data.Tables {
 		}
 		public bool TryGetValue (string key, out byte[] value) {
 			SetKeyCommand(Utilities.FormatMe("SELECT {0} FROM UserData WHERE {1}=@Key", Sql.BracketizeScalar(Schema.Value), Sql.BracketizeScalar(Schema.Key)), key);
-			// Returns true even when no row matches; value is then null, so callers cannot tell a
-			// missing key from a null value.
-			try { value = _cmd.ExecuteScalar() as byte[];
-				return true;
+			// Returns false when no row matches; a stored null value returns true with value null.
+			try { var result = _cmd.ExecuteScalar(); value = result as byte[];
+				return result != null;
 			} catch { value = null; return false; }
 		}
 		public ICollection<byte[]> Values {
@@ -144,6 +143,7 @@ namespace MidaTra.RoleManagerTool.Data.Tables {
 		}
 		public bool IsReadOnly { get { return false; } }
 		public bool Remove (KeyValuePair<string, byte[]> item) {
+			if (!Contains(item)) return false;
 			SetKeyCommand(Utilities.FormatMe("DELETE FROM UserData WHERE {0}=@Key", Sql.BracketizeScalar(Schema.Key)), item.Key);
 			return _cmd.ExecuteNonQuery() > 0;
 		}
