@@ -152,8 +152,10 @@ namespace MidaTra.RoleManagerTool.Data.Tables
 		_cmd.CommandText += Utilities.FormatMe(" WHERE {0}",
 		  Sql.WhereExpr(keyFilter.Select(e => new KeyValuePair<string, object>(e.Key, e.Value))));
 	  }
+	  using (var fieldCmd = _trn.Connection.CreateCommand())
 	  using (var rdrKeys = _cmd.ExecuteReader(CommandBehavior.SingleResult))
 	  {
+		fieldCmd.Transaction = _trn;
 		var iUserId = rdrKeys.GetOrdinal(Schema.UserId);
 		var iUserIdClass = rdrKeys.GetOrdinal(Schema.UserIdClass);
 
@@ -166,9 +168,9 @@ namespace MidaTra.RoleManagerTool.Data.Tables
 		  var key = new Dictionary<string, int> { { Schema.UserId, userId }, { Schema.UserIdClass, userIdClass } };
 
 		  // fetch fields for one record
-		  _cmd.CommandText = string.Format("SELECT {0} FROM Users WHERE {1}",
+		  fieldCmd.CommandText = string.Format("SELECT {0} FROM Users WHERE {1}",
 			Sql.Bracketize(fields ?? Schema.NonKeyFields), Sql.WhereExpr(key.Select(kv => new KeyValuePair<string, object>(kv.Key, kv.Value))));
-		  using (var rdr = _cmd.ExecuteReader(CommandBehavior.SingleResult))
+		  using (var rdr = fieldCmd.ExecuteReader(CommandBehavior.SingleResult))
 		  {
 			// iterate through fields in the record
 			while (rdr.Read())
