@@ -192,7 +192,7 @@ namespace MidaTra.RoleManagerTool.Data.Utils
                 // them are not fully captured.
                 string tables=Sql.ReplaceRegEx(
                     Sql.ReplaceRegEx(_cmd, @"^\s*SELECT\s+(.+)\s+FROM\s+([a-z.=A-Z\s]+)","$2")
-                    , @"\s+ORDER\s+BY\s+(\[*[a-z.A-Z ]+\]*\s*\,*\s*){1,}(\s+(ASC|DESC))*", ""); // Remove previous fields, and the Order By
+                    , @"\s+ORDER\s+BY\s+(\[*[a-z.A-Z0-9_ ]+\]*\s*\,*\s*){1,}(\s+(ASC|DESC))*", ""); // Remove previous fields, and the Order By
 
                 using (var cmd = _trn.Connection.CreateCommand())
                 {
