@@ -273,7 +273,7 @@ namespace MidaTra.RoleManagerTool.Data.Utils
 			return result;
 		}
 
-		public IRelMap<TFrom, TTo> Complement { get { return new RelMap<TFrom, TTo>(this.AllFrom, this.AllTo).Except(this); } }
+		public IRelMap<TFrom, TTo> Complement { get { var allTo = this.AllTo; return new RelMap<TFrom, TTo>(this.AllFrom, f => allTo).Except(this); } }
 
 		public override int GetHashCode()
 		{
