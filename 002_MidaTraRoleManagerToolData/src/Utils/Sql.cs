@@ -54,9 +54,8 @@ namespace MidaTra.RoleManagerTool.Data.Utils
             // The keys are copied first, because the in-place path adds entries to the dictionary
             // and removes them while it is enumerating.
             List<string> keys = dict.Keys.ToList();
-            // When not in place, the copy starts with the original keys, so both the plain and the
-            // qualified names appear in the result.
-            Dictionary<string, object> target = inPlace ? dict : new Dictionary<string, object>(dict);
+            // When not in place, a new dictionary receives only the qualified names.
+            Dictionary<string, object> target = inPlace ? dict : new Dictionary<string, object>();
             keys.ForEach(k => target[QualifyScalar(k, tableName)] = dict[k]);
             if (inPlace)
             {
@@ -352,7 +351,7 @@ namespace MidaTra.RoleManagerTool.Data.Utils
 
             // The result has the form (common AND ...) AND ((rest1) OR (rest2)). For example,
             // {a=1,b=2} and {a=1,b=3} give WHERE ([a]=1) AND (([b]=2) OR ([b]=3)).
-            if (lcs.Count > 0 && remainder.Count > 0)
+            if (lcs.Count > 0 && remainder.Count > 0 && remainder.Count == keys.Count())
             {
                 return "WHERE ({0}) AND ({1})".FormatMe(
                     WhereExpr(lcs, " AND ", parameters, bracketize), remStr(remainder));
@@ -403,11 +402,11 @@ namespace MidaTra.RoleManagerTool.Data.Utils
                 // Pairing stops at the shorter list, so extra columns on either side are ignored.
                 while (lr.MoveNext() && rr.MoveNext())
                 {
-                    pairs.Add(new KeyValuePair<string, object>(lr.Current, rr.Current));
+                    pairs.Add(new KeyValuePair<string, object>(lr.Current, QualifyScalar(rr.Current, rightTable)));
                 }
             }
             return "{0} LEFT OUTER JOIN {1} ON {2}".FormatMe(leftTable, rightTable,
-                WhereExpr(pairs, " AND ", false));
+                WhereExpr(pairs, " AND ", true));
         }
 
         /// <summary>
