@@ -38,6 +38,7 @@ namespace MidaTra.RoleManagerTool
 
         public override bool Equals(object obj)
         {
+            if (obj is ExtendedHashSet<T>) return Equals(obj as ExtendedHashSet<T>);
             if (!(obj is HashSet<T>)) return false;
             else return Equals(obj as HashSet<T>);
         }
