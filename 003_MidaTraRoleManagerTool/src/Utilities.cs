@@ -237,8 +237,9 @@ namespace MidaTra.RoleManagerTool
             {
                 using (var e2 = second.GetEnumerator())
                 {
-                    while (e1.MoveNext() && e2.MoveNext()) act(e1.Current, e2.Current);
-                    return !e1.MoveNext() && !e2.MoveNext();
+                    bool more1;
+                    while ((more1 = e1.MoveNext()) && e2.MoveNext()) act(e1.Current, e2.Current);
+                    return !more1 && !e2.MoveNext();
                 }
             }
         }
