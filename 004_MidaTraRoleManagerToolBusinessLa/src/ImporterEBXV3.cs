@@ -297,7 +297,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                             //
                             // associate roles with group
                             //
-                            var roleElements = groupInfo.Element(UserManagementNameSpace + "Roles").Elements(UserManagementNameSpace + "Role");
+                            var roleElements = groupInfo.Elements(UserManagementNameSpace + "Roles").Elements(UserManagementNameSpace + "Role");
                             List<IRole> associatedRoles = new List<IRole>();
                             foreach (var role in roleElements)
                             {

@@ -150,7 +150,8 @@ public class ImportExportTests : BusinessLayerTestBase
         Assert.Equal(("7", "2"), (u["Black Printer A4"], u["Eco Printer BlackPrint Single_2in1 Small"]));
     }
 
-    // 4.4 the large sheet/toner-erase labels, 4.8 an updated group not counted against the limit.
+    // 4.4 the large sheet/toner-erase labels, 4.8 an updated group not counted against the limit; a new group
+    // without a Roles element is imported too.
     [Fact]
     public void ImporterV3LabelsLargeCountsAndCountsUpdatedGroupsOnce()
     {
@@ -160,7 +161,7 @@ public class ImportExportTests : BusinessLayerTestBase
         var doc = XDocument.Parse(@"<R xmlns='" + V3Ns + @"'>
   <GroupManager><Groups>
     <Group ID='1'><Information><Name>Team</Name><Roles/></Information></Group>
-    <Group ID='2'><Information><Name>New</Name><Roles/></Information></Group>
+    <Group ID='2'><Information><Name>New</Name></Information></Group>
   </Groups></GroupManager>
   <UserManager><Users><User ID='1'><Information><Name>bob</Name><AccountingProperty><Counters><Printer>
     <FaxCounter><Total><SheetCount><smallCount>3</smallCount><largeCount>4</largeCount></SheetCount></Total></FaxCounter>
