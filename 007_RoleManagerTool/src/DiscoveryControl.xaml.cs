@@ -365,7 +365,17 @@ namespace RoleManagerTool
             devices.EmulatorPatternNameStartWith = "";
 
             // Figures out the next workflow position
-            Next(e.Result as DeploymentNavCommand);
+            DeploymentNavCommand navCmd = (e.Error == null && !e.Cancelled) ? e.Result as DeploymentNavCommand : null;
+            if (navCmd != null)
+            {
+                Next(navCmd);
+            }
+            else
+            {
+                DeploymentDataBinding ddb = LayoutRoot.DataContext as DeploymentDataBinding;
+                ddb.IsIdle = true;
+                VisualEffects2D.Shake(WindowTranslateTransform, -10);
+            }
 
             if (DeviceListRefreshed != null)
             {
