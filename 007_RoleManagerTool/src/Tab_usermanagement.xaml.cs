@@ -47,6 +47,7 @@ namespace RoleManagerTool
         private DispatcherTimer _searchTimer;
         string _lastSearchText;
         private bool _menuHoldFlag;
+        private UndoneRedoneHandler _copyUndoneRedone;
 
         public Tab_usermanagement()
         {
@@ -500,7 +501,9 @@ namespace RoleManagerTool
                 // This records which list entry was showing, so that undo or redo can return to
                 // it.
                 ctx.parentEntity = getSelectedGroupName();
-                undoStack.UndoneRedone += delegate(object c, bool b)
+                if (_copyUndoneRedone != null)
+                    undoStack.UndoneRedone -= _copyUndoneRedone;
+                _copyUndoneRedone = delegate(object c, bool b)
                 {
                     var vcu = c as ViewContextUndo;
                     _usersToSelect = vcu.entityNames.Select(n => PresentationUtilities.GetUniqueName(n)).ToHashSet();
@@ -531,6 +534,7 @@ namespace RoleManagerTool
                     else
                         Dispatcher.Invoke(act);
                 };
+                undoStack.UndoneRedone += _copyUndoneRedone;
             }
         }
 
@@ -1639,7 +1643,7 @@ namespace RoleManagerTool
                 IEnumerable<IUser> searchUsers = new List<IUser>();
                 if (_selectedGroup != null)
                 {
-                    var grpUsers = _selectedGroup.GetPagedUsers(64);
+                    var grpUsers = _selectedGroup.GetPagedUsers(_userPagingSize);
                     // When a group is selected, search results are limited to that group's members
                     // by joining on Id.
                     searchUsers = (from o in grpUsers
@@ -1653,7 +1657,7 @@ namespace RoleManagerTool
                     searchUsers = resultsCombined.Select(s => s.Value).ToList();
                 }
 
-                Users = new PagedEnumerable<IUser>(searchUsers, 64);
+                Users = new PagedEnumerable<IUser>(searchUsers, _userPagingSize);
             }
 
             if (Users.Count > 0)
