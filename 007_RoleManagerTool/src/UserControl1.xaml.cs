@@ -97,6 +97,7 @@ namespace RoleManagerTool {
 				if (_skip) {
 					return;
 				}
+				_dropDownOpen = value;
 				if (value == true) {
 					stack_dropdown.Visibility = Visibility.Visible;
 					list_combo.Focus();
