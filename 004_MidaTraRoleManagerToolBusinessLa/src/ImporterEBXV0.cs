@@ -256,7 +256,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                                 continue;
                             }
 
-                            IEnumerable<XElement> gRoles = info.Element(_rbacNameSpace + "Roles").Elements(_rbacNameSpace + "Role");
+                            IEnumerable<XElement> gRoles = info.Elements(_rbacNameSpace + "Roles").Elements(_rbacNameSpace + "Role");
                             // Existing role assignments are kept, and the imported ones are added
                             // to them.
                             List<IRole> newRoles = new List<IRole>(((IPrincipal)group).Roles);

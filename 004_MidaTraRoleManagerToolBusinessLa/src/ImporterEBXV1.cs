@@ -234,7 +234,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                                 continue;
                             }
 
-                            var groupRoles = groupInformation.Element(nameSpace + "Roles").Elements(nameSpace + "Role");
+                            var groupRoles = groupInformation.Elements(nameSpace + "Roles").Elements(nameSpace + "Role");
 
                             // Roles from the XML are added to the group's current roles.
                             List<IRole> roles = new List<IRole>(group.Roles);

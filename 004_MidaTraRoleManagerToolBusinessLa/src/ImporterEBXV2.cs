@@ -243,7 +243,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                             // Starts from a copy of the current roles, so the import only adds
                             // links and never removes them.
                             List<IRole> groupRoles = new List<IRole>(group.Roles);      // Existing Roles
-                            XElement permissionNodes = groupElement.Element("{http://www.dalmevo.co.jp/e-STUDIO/UserManagement}Roles");
+                            IEnumerable<XElement> permissionNodes = groupElement.Elements("{http://www.dalmevo.co.jp/e-STUDIO/UserManagement}Roles");
                             IEnumerable<XElement> roles = permissionNodes.Elements("{http://www.dalmevo.co.jp/e-STUDIO/UserManagement}Role"); 
 
                             foreach (XElement role in roles)
