@@ -48,6 +48,9 @@ namespace RoleManagerTool
         string _lastSearchText;
         private bool _menuHoldFlag;
         private UndoneRedoneHandler _copyUndoneRedone;
+        private UndoneRedoneHandler _moveUndoneRedone;
+        private UndoneRedoneHandler _deleteUndoneRedone;
+        private UndoneRedoneHandler _deleteGroupUndoneRedone;
 
         public Tab_usermanagement()
         {
@@ -641,7 +644,9 @@ namespace RoleManagerTool
                 var undoStack = BusinessLogicFactory.GetUndoStack();
                 var ctx = undoStack.UndoContext as ViewContextUndo;
                 ctx.parentEntity = getSelectedGroupName();
-                undoStack.UndoneRedone += delegate(object c, bool b)
+                if (_moveUndoneRedone != null)
+                    undoStack.UndoneRedone -= _moveUndoneRedone;
+                _moveUndoneRedone = delegate(object c, bool b)
                 {
                     var vcu = c as ViewContextUndo;
                     _usersToSelect = vcu.entityNames.Select(n => PresentationUtilities.GetUniqueName(n)).ToHashSet();
@@ -667,6 +672,7 @@ namespace RoleManagerTool
                     else
                         Dispatcher.Invoke(act);
                 };
+                undoStack.UndoneRedone += _moveUndoneRedone;
             }
         }
 
@@ -999,7 +1005,9 @@ namespace RoleManagerTool
                 var undoStack = BusinessLogicFactory.GetUndoStack();
                 var ctx = undoStack.UndoContext as ViewContextUndo;
                 ctx.parentEntity = getSelectedGroupName();
-                undoStack.UndoneRedone += delegate(object c, bool b)
+                if (_deleteUndoneRedone != null)
+                    undoStack.UndoneRedone -= _deleteUndoneRedone;
+                _deleteUndoneRedone = delegate(object c, bool b)
                 {
                     var vcu = c as ViewContextUndo;
                     _usersToSelect = vcu.entityNames.Select(n => PresentationUtilities.GetUniqueName(n)).ToHashSet();
@@ -1025,6 +1033,7 @@ namespace RoleManagerTool
                     else
                         Dispatcher.Invoke(act);
                 };
+                undoStack.UndoneRedone += _deleteUndoneRedone;
 
             }
         }
@@ -1955,6 +1964,9 @@ namespace RoleManagerTool
                         Dispatcher.Invoke(act);
                 };
 
+                if (_deleteGroupUndoneRedone != null)
+                    undoStack2.UndoneRedone -= _deleteGroupUndoneRedone;
+                _deleteGroupUndoneRedone = undoneRedone;
                 undoStack2.UndoneRedone += undoneRedone;
             }
 
