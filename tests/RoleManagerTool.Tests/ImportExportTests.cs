@@ -116,7 +116,7 @@ public class ImportExportTests : BusinessLayerTestBase
         return imp;
     }
 
-    // 4.7: with each namespace set to its own file's URI, roles, groups and users are found.
+    // With each namespace set to its own file's URI, roles, groups and users are found.
     [Fact]
     public void ImportReadsRolesGroupsAndRoleMapIntoTheProject()
     {
@@ -139,7 +139,7 @@ public class ImportExportTests : BusinessLayerTestBase
         Assert.Equal("Sales", sales.LdapAttributes.Single().Value);
     }
 
-    // 4.1 both fax eco counters, 4.2 transmission large/per-size, 4.3 a single paperCount, 4.5 the black-print eco label.
+    // Both fax eco counters, transmission large/per-size, a single paperCount, the black-print eco label.
     [Fact]
     public void ImportUsersReadsQuotasAndCounters()
     {
@@ -150,7 +150,7 @@ public class ImportExportTests : BusinessLayerTestBase
         Assert.Equal(("7", "2"), (u["Black Printer A4"], u["Eco Printer BlackPrint Single_2in1 Small"]));
     }
 
-    // 4.4 the large sheet/toner-erase labels, 4.8 an updated group not counted against the limit; a new group
+    // The large sheet/toner-erase labels, an updated group not counted against the limit; a new group
     // without a Roles element is imported too.
     [Fact]
     public void ImporterV3LabelsLargeCountsAndCountsUpdatedGroupsOnce()
@@ -175,7 +175,7 @@ public class ImportExportTests : BusinessLayerTestBase
         Assert.Equal(("3", "4", "6"), (u["Fax Print Sheet small"], u["Fax Print Sheet large"], u["Toner Erase large"]));
     }
 
-    // 4.9: the V0 writer puts the erasable fax counters beside Total, where the importers read them.
+    // The V0 writer puts the erasable fax counters beside Total, where the importers read them.
     [Fact]
     public void ExporterV0WritesErasableFaxCountersBesideTotal()
     {

@@ -7,13 +7,13 @@ using System.Threading;
 using MidaTra.RoleManagerTool.Data;
 using Xunit;
 
-// The data-layer slips of issue 4, each through IProject as the program uses it.
-public class DataLayerSlipTests : IDisposable
+// Rules of the data layer, each through IProject as the program uses it.
+public class DataLayerRuleTests : IDisposable
 {
-    readonly string _dir = Path.Combine(Path.GetTempPath(), "rmt-slip-" + Guid.NewGuid().ToString("N"));
+    readonly string _dir = Path.Combine(Path.GetTempPath(), "rmt-rules-" + Guid.NewGuid().ToString("N"));
     readonly IProject _prj;
 
-    public DataLayerSlipTests()
+    public DataLayerRuleTests()
     {
         new DataLayerTests().Dispose(); // puts the template where Factory looks for it
         _prj = Factory.CreateProject(Path.Combine(_dir, "p.rpf"));
