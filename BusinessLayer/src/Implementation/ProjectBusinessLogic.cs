@@ -191,7 +191,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                     case ProjectUnitCommand.ePrjUnitCommand.Create:
                         // Create ends with NavCommand Close, the same as Open, so the caller
                         // leaves the form once the project is made.
-                        prj = Factory.CreateProject(name, (bool) true, password);
+                        prj = Factory.CreateProject(name, true, password);
                         SetProjectData(pdb, prj as IProject);
                         // Every user in the new project gets the configured UI culture as their
                         // panel language. The culture id comes from the constructor and defaults
