@@ -191,40 +191,38 @@ namespace MidaTra.RoleManagerTool.Data.Tables
 
             foreach (var key in keys)
             {
+                int groupId = key[Schema.GroupId];
+                int groupIdClass = key[Schema.GroupIdClass];
+
+                // The outer reader is closed by now, so the same command can run the
+                // per-group query.
+                _cmd.CommandText =
+                        "SELECT {0} FROM Groups WHERE {1}"
+                            .FormatMe(
+                                (fields ?? Schema.NonKeyFields).Bracketize(),
+                                (from kv in key
+                                 select
+                                 new KeyValuePair<String, Object>(kv.Key, kv.Value))
+                                .WhereExpr());
+
+                using (var nrdr = _cmd.ExecuteReader(CommandBehavior.SingleResult))
                 {
-                    int groupId = key[Schema.GroupId];
-                    int groupIdClass = key[Schema.GroupIdClass];
-
-                    // The outer reader is closed by now, so the same command can run the
-                    // per-group query.
-                    _cmd.CommandText =
-                            "SELECT {0} FROM Groups WHERE {1}"
-                                .FormatMe(
-                                    (fields ?? Schema.NonKeyFields).Bracketize(),
-                                    (from kv in key
-                                     select
-                                     new KeyValuePair<String, Object>(kv.Key, kv.Value))
-                                    .WhereExpr());
-
-                    using (var nrdr = _cmd.ExecuteReader(CommandBehavior.SingleResult))
+                    while (nrdr.Read())
                     {
-                        while (nrdr.Read())
+                        foreach (String f in fields ?? Schema.NonKeyFields)
                         {
-                            foreach (String f in fields ?? Schema.NonKeyFields)
-                            {
-                                // Called once per field, in the order the fields were requested.
-                                // keyVisitor is called after all the fields of that group.
-                                fieldVisitor(
-                                    groupId,
-                                    groupIdClass,
-                                    f,
-                                    nrdr.GetValue(nrdr.GetOrdinal(f)));
-                            }
-
-                            // The same key dictionary is reused for each call about one group; a
-                            // new one is made for the next group.
-                            if (null != keyVisitor) { keyVisitor(key); }
+                            // Called once per field, in the order the fields were requested.
+                            // keyVisitor is called after all the fields of that group.
+                            fieldVisitor(
+                                groupId,
+                                groupIdClass,
+                                f,
+                                nrdr.GetValue(nrdr.GetOrdinal(f)));
                         }
+
+                        // The same key dictionary is reused for each call about one group; a
+                        // new one is made for the next group.
+                        if (null != keyVisitor) { keyVisitor(key); }
                     }
                 }
             }
