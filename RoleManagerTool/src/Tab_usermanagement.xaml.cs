@@ -47,10 +47,6 @@ namespace RoleManagerTool
         private DispatcherTimer _searchTimer;
         string _lastSearchText;
         private bool _menuHoldFlag;
-        private UndoneRedoneHandler _copyUndoneRedone;
-        private UndoneRedoneHandler _moveUndoneRedone;
-        private UndoneRedoneHandler _deleteUndoneRedone;
-        private UndoneRedoneHandler _deleteGroupUndoneRedone;
 
         public Tab_usermanagement()
         {
@@ -504,9 +500,7 @@ namespace RoleManagerTool
                 // This records which list entry was showing, so that undo or redo can return to
                 // it.
                 ctx.parentEntity = getSelectedGroupName();
-                if (_copyUndoneRedone != null)
-                    undoStack.UndoneRedone -= _copyUndoneRedone;
-                _copyUndoneRedone = delegate(object c, bool b)
+                undoStack.UndoneRedone += delegate(object c, bool b)
                 {
                     var vcu = c as ViewContextUndo;
                     _usersToSelect = vcu.entityNames.Select(n => PresentationUtilities.GetUniqueName(n)).ToHashSet();
@@ -537,7 +531,6 @@ namespace RoleManagerTool
                     else
                         Dispatcher.Invoke(act);
                 };
-                undoStack.UndoneRedone += _copyUndoneRedone;
             }
         }
 
@@ -644,9 +637,7 @@ namespace RoleManagerTool
                 var undoStack = BusinessLogicFactory.GetUndoStack();
                 var ctx = undoStack.UndoContext as ViewContextUndo;
                 ctx.parentEntity = getSelectedGroupName();
-                if (_moveUndoneRedone != null)
-                    undoStack.UndoneRedone -= _moveUndoneRedone;
-                _moveUndoneRedone = delegate(object c, bool b)
+                undoStack.UndoneRedone += delegate(object c, bool b)
                 {
                     var vcu = c as ViewContextUndo;
                     _usersToSelect = vcu.entityNames.Select(n => PresentationUtilities.GetUniqueName(n)).ToHashSet();
@@ -672,7 +663,6 @@ namespace RoleManagerTool
                     else
                         Dispatcher.Invoke(act);
                 };
-                undoStack.UndoneRedone += _moveUndoneRedone;
             }
         }
 
@@ -1005,9 +995,7 @@ namespace RoleManagerTool
                 var undoStack = BusinessLogicFactory.GetUndoStack();
                 var ctx = undoStack.UndoContext as ViewContextUndo;
                 ctx.parentEntity = getSelectedGroupName();
-                if (_deleteUndoneRedone != null)
-                    undoStack.UndoneRedone -= _deleteUndoneRedone;
-                _deleteUndoneRedone = delegate(object c, bool b)
+                undoStack.UndoneRedone += delegate(object c, bool b)
                 {
                     var vcu = c as ViewContextUndo;
                     _usersToSelect = vcu.entityNames.Select(n => PresentationUtilities.GetUniqueName(n)).ToHashSet();
@@ -1033,7 +1021,6 @@ namespace RoleManagerTool
                     else
                         Dispatcher.Invoke(act);
                 };
-                undoStack.UndoneRedone += _deleteUndoneRedone;
 
             }
         }
@@ -1964,9 +1951,6 @@ namespace RoleManagerTool
                         Dispatcher.Invoke(act);
                 };
 
-                if (_deleteGroupUndoneRedone != null)
-                    undoStack2.UndoneRedone -= _deleteGroupUndoneRedone;
-                _deleteGroupUndoneRedone = undoneRedone;
                 undoStack2.UndoneRedone += undoneRedone;
             }
 

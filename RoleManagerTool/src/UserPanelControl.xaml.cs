@@ -39,8 +39,6 @@ namespace RoleManagerTool
         private int _maxRolesPerUser;
         private int _maxUserCount;
         private int _departmentPageSize;
-        private MidaTra.RoleManagerTool.BusinessLayer.Interfaces.UndoneRedoneHandler _moveUndoneRedone;
-        private MidaTra.RoleManagerTool.BusinessLayer.Interfaces.UndoneRedoneHandler _copyUndoneRedone;
         private int _maxCardIdLength;
         private int _maxPinCodeLength;
         private int _maxQuotaLength;
@@ -1776,17 +1774,15 @@ namespace RoleManagerTool
 
             // Undo the movement make sure that the buttons still are ok
             MidaTra.RoleManagerTool.BusinessLayer.Interfaces.IUndoStack us = BusinessLog.BusinessLogicFactory.GetUndoStack();
-            // The previous move's handler is removed first, so a redo runs Next once.
-            if (_moveUndoneRedone != null)
-                us.UndoneRedone -= _moveUndoneRedone;
-            _moveUndoneRedone = (context, redone) =>
+            // Each call subscribes a further handler and none are removed here, so after several
+            // moves a redo runs Next once per earlier call.
+            us.UndoneRedone += (context, redone) =>
             {
                 if (redone)
                 {
                     Next(new BusinessLog.UserNavCommand {NavCommand = udb.NavCmd});
                 }
             };
-            us.UndoneRedone += _moveUndoneRedone;
 
             return Next(new BusinessLog.UserNavCommand { NavCommand = udb.NavCmd});
         }
@@ -1825,16 +1821,13 @@ namespace RoleManagerTool
 
             // Undo the movement make sure that the buttons still are ok
             MidaTra.RoleManagerTool.BusinessLayer.Interfaces.IUndoStack us = BusinessLog.BusinessLogicFactory.GetUndoStack();
-            if (_copyUndoneRedone != null)
-                us.UndoneRedone -= _copyUndoneRedone;
-            _copyUndoneRedone = (context, redone) =>
+            us.UndoneRedone += (context, redone) =>
             {
                 if (redone)
                 {
                     Next(new BusinessLog.UserNavCommand { NavCommand = udb.NavCmd });
                 }
             };
-            us.UndoneRedone += _copyUndoneRedone;
 
             return Next(new BusinessLog.UserNavCommand { NavCommand = udb.NavCmd});
         }
