@@ -46,7 +46,10 @@ public class ImportExportTests : BusinessLayerTestBase
         u.Roles = new[] { role };
         u.Groups = new[] { group };
         u.Quotas = new[] { new Quota { type = Quota.Type.Color, dflt = 12.5, current = 3.25, quotaSetting = true } };
-        u.Counters = new[] { new Counter { type = Counter.Type.BlackPrinter, pageSize = Counter.PageSize.A4, value = 7 } };
+        u.Counters = new[] { new Counter { type = Counter.Type.BlackPrinter, pageSize = Counter.PageSize.A4, value = 7 },
+            new Counter { type = Counter.Type.EcoPrinterBlackPrint, pageSize = Counter.PageSize.SingleSmall, value = 2 },
+            new Counter { type = Counter.Type.EcoFax, pageSize = Counter.PageSize.SingleSmall, value = 1 },
+            new Counter { type = Counter.Type.EcoFaxErasable, pageSize = Counter.PageSize.SingleSmall, value = 3 } };
         Prj.Commit();
 
         var culture = Thread.CurrentThread.CurrentCulture;
@@ -73,6 +76,7 @@ public class ImportExportTests : BusinessLayerTestBase
             Path1(a, "Information/AccountingProperty/Quota/fullColorRemainingQuantity").Value));
         Assert.Equal("7", Path1(a, "Information/AccountingProperty/Counters/Printer/PrintCounter/Black").Elements(ns + "paperCount")
             .Single(p => (string)p.Attribute("paperSize") == "A4").Value);
+        Assert.Equal("10", Path1(a, "Information/AccountingProperty/Counters/Printer/Total/blackPageCount").Value);
 
         var map = XDocument.Load(Out("rolemap.xml").FullName).Root;
         var set = map.Elements(map.Name.Namespace + "RoleSet").Single();
@@ -98,7 +102,7 @@ public class ImportExportTests : BusinessLayerTestBase
             <Erasable><EcoCount><Single><Small><OneIn1>3</OneIn1></Small></Single></EcoCount></Erasable>
           </FaxCounter>
         </Printer>
-        <Facsimile><Transmission><largeCount>5</largeCount><paperCount paperSize='A4'>8</paperCount></Transmission></Facsimile>
+        <Facsimile><Transmission><largeCount>5</largeCount><paperCount paperSize='A4'>8</paperCount></Transmission><OCRCounter><smallCount>6</smallCount></OCRCounter></Facsimile>
       </Counters></AccountingProperty></Information></User>
   </Users></UserManager>
 </ExportImportCombinedInfo>";
@@ -139,15 +143,28 @@ public class ImportExportTests : BusinessLayerTestBase
         Assert.Equal("Sales", sales.LdapAttributes.Single().Value);
     }
 
-    // Both fax eco counters, transmission large/per-size, a single paperCount, the black-print eco label.
+    // Both fax eco counters, transmission large/per-size, OCR, a single paperCount, the black-print eco label.
     [Fact]
     public void ImportUsersReadsQuotasAndCounters()
     {
         var u = DefaultImporter().ImportUsers(XDocument.Parse(Combined)).Single();
         Assert.Equal(("9", "alice", "Sales", "Off", "12.5"), (u["UserId"], u["UserName"], u["Role"], u["Color Quota Setting"], u["Default Color Quota"]));
         Assert.Equal(("1", "3"), (u["Eco Fax Single Small"], u["Eco Fax Erasable Single Small"]));
-        Assert.Equal(("5", "8"), (u["Black Fax Transmission large"], u["Black Fax Transmission A4"]));
+        Assert.Equal(("5", "8", "6"), (u["Black Fax Transmission large"], u["Black Fax Transmission A4"], u["TotalCount small"]));
         Assert.Equal(("7", "2"), (u["Black Printer A4"], u["Eco Printer BlackPrint Single_2in1 Small"]));
+    }
+
+    // A role without a Permissions element is imported with none.
+    [Theory]
+    [InlineData("ImporterEBXV0")]
+    [InlineData("ImporterEBXV1")]
+    [InlineData("ImporterEBXV2")]
+    public void RoleWithoutPermissionsIsImported(string importer)
+    {
+        var imp = Make<IImporter>(importer);
+        imp.RBACNameSpace = BusinessLayerUtilities.USER_MANAGEMENT_NAMESPACE;
+        var doc = XDocument.Parse("<R xmlns='" + BusinessLayerUtilities.USER_MANAGEMENT_NAMESPACE + "'><RBACManager><Roles><Role ID='5'><Information><Name>Plain</Name></Information></Role></Roles></RBACManager></R>");
+        Assert.Equal("Plain", imp.ImportRoles(doc, Prj, 100).Single().Name);
     }
 
     // The large sheet/toner-erase labels, an updated group not counted against the limit; a new group
@@ -175,15 +192,29 @@ public class ImportExportTests : BusinessLayerTestBase
         Assert.Equal(("3", "4", "6"), (u["Fax Print Sheet small"], u["Fax Print Sheet large"], u["Toner Erase large"]));
     }
 
-    // The V0 writer puts the erasable fax counters beside Total, where the importers read them.
-    [Fact]
-    public void ExporterV0WritesErasableFaxCountersBesideTotal()
+    // The V0 writer puts the erasable fax counters beside Total, where the importers read them; every
+    // writer takes the erasable fax eco count from its own counter, and V0 sums the black eco counts.
+    [Theory]
+    [InlineData("ExporterV0")]
+    [InlineData("ExporterV1")]
+    [InlineData("ExporterV2")]
+    [InlineData("ExporterV3")]
+    public void ExportersWriteErasableFaxCountersBesideTotal(string exporter)
     {
-        using (var exp = Make<IExport>("ExporterV0"))
-            exp.ExportCombined(Prj, Out("v0.xml"));
-        var fax = XDocument.Load(Out("v0.xml").FullName).Root.Descendants().First(e => e.Name.LocalName == "FaxCounter" && e.Parent.Name.LocalName == "Printer");
-        Assert.NotNull(Path1(fax, "Erasable"));
+        var u = Prj.AddUser(0);
+        u.Name = "eve";
+        u.Counters = new[] { new Counter { type = Counter.Type.EcoFax, pageSize = Counter.PageSize.SingleSmall, value = 1 },
+            new Counter { type = Counter.Type.EcoFaxErasable, pageSize = Counter.PageSize.SingleSmall, value = 3 },
+            new Counter { type = Counter.Type.EcoCopyBlack, pageSize = Counter.PageSize.SingleSmall, value = 4 } };
+        Prj.Commit();
+        using (var exp = Make<IExport>(exporter))
+            exp.ExportCombined(Prj, Out("x.xml"));
+        var user = XDocument.Load(Out("x.xml").FullName).Root.Descendants().Single(e => e.Name.LocalName == "User" && e.Descendants().Any(n => n.Name.LocalName == "Name" && n.Value == "eve"));
+        var fax = user.Descendants().First(e => e.Name.LocalName == "FaxCounter" && e.Parent.Name.LocalName == "Printer");
+        Assert.Contains("3", Path1(fax, "Erasable/EcoCount").Descendants().Select(e => e.Value));
         Assert.Null(Path1(fax, "Total/Erasable"));
+        if (exporter == "ExporterV0")
+            Assert.Equal("5", Path1(fax.Parent, "Total/blackPageCount").Value);
     }
 
     // The settings can only come from the config file, which Mono reads once per process, so the

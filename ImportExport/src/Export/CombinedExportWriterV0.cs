@@ -614,9 +614,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                             xml.WriteEndElement();
 
                             xml.WriteStartElement("Erasable");
-                            // The Erasable fax entry pairs ErasableFaxPrint with EcoFax, not with
-                            // a separate erasable eco type.
-                            writeEcoCounterType(Counter.Type.ErasableFaxPrint, Counter.Type.EcoFax);
+                            writeEcoCounterType(Counter.Type.ErasableFaxPrint, Counter.Type.EcoFaxErasable);
                             xml.WriteEndElement();
                         }
                         xml.WriteEndElement();
@@ -649,9 +647,9 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                             // total.
                             var fc = new[] { Counter.Type.EcoPrinterFullColorPrint, Counter.Type.FullColorPrinter, Counter.Type.EcoCopyFullColor, Counter.Type.FullColorCopier }.Select(t => locateByType(t)).SelectMany(ts => ts).Sum(c => c.value);
                             var tmc = new[] { Counter.Type.EcoPrinterTwoColorPrint, Counter.Type.TwinColorPrinter, Counter.Type.EcoCopyTwoColor, Counter.Type.TwinColorCopier }.Select(t => locateByType(t)).SelectMany(ts => ts).Sum(c => c.value);
-                            // EcoFax is included in the black sum but no other eco type is,
+                            // The black sum takes the black eco counts as the color sums take theirs,
                             // and BlackList counts as black while ErasableList is left out.
-                            var bw = new[] { Counter.Type.BlackFaxPrint, Counter.Type.BlackList, Counter.Type.BlackPrinter, Counter.Type.BlackCopier, Counter.Type.EcoFax }.Select(t => locateByType(t)).SelectMany(ts => ts).Sum(c => c.value);
+                            var bw = new[] { Counter.Type.BlackFaxPrint, Counter.Type.BlackList, Counter.Type.BlackPrinter, Counter.Type.EcoPrinterBlackPrint, Counter.Type.BlackCopier, Counter.Type.EcoCopyBlack, Counter.Type.EcoFax }.Select(t => locateByType(t)).SelectMany(ts => ts).Sum(c => c.value);
 
                             xml.WriteElementString("fullColorPageCount", fc.ToString());
                             xml.WriteElementString("twinMonoColorPageCount", tmc.ToString());

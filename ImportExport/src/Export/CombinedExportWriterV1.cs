@@ -592,7 +592,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
             }
             xml.WriteEndElement();
             xml.WriteStartElement("Erasable");
-            writeEcoCounterType(Counter.Type.ErasableFaxPrint, Counter.Type.EcoFax);
+            writeEcoCounterType(Counter.Type.ErasableFaxPrint, Counter.Type.EcoFaxErasable);
             xml.WriteEndElement();
             xml.WriteEndElement(); // FaxCounter
             xml.WriteStartElement("ListCounter");
@@ -633,7 +633,9 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
                     Counter.Type.BlackFaxPrint,
                     Counter.Type.BlackList,
                     Counter.Type.BlackPrinter,
+                    Counter.Type.EcoPrinterBlackPrint,
                     Counter.Type.BlackCopier,
+                    Counter.Type.EcoCopyBlack,
                     Counter.Type.EcoFax
                 };
                 // Each sum covers all page sizes of the listed types. TotalCount is sft1 + sft2 +

@@ -348,7 +348,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 						}
 						{
 							xml.WriteStartElement("Erasable");
-							writeEcoCounterType(Counter.Type.ErasableFaxPrint, Counter.Type.EcoFax);
+							writeEcoCounterType(Counter.Type.ErasableFaxPrint, Counter.Type.EcoFaxErasable);
 							xml.WriteEndElement(); // end Erasable
 						}
 						xml.WriteEndElement(); // end FaxCounter

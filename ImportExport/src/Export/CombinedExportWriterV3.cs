@@ -303,7 +303,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation.Export
 					xml.WriteStartElement("FaxCounter");
 					{
 						xml.WriteStartElement("Black"); { writeEcoCounterType(Counter.Type.BlackFaxPrint, Counter.Type.EcoFax); } xml.WriteEndElement();
-						xml.WriteStartElement("Erasable"); { writeEcoCounterType(Counter.Type.ErasableFaxPrint, Counter.Type.EcoFax); } xml.WriteEndElement();
+						xml.WriteStartElement("Erasable"); { writeEcoCounterType(Counter.Type.ErasableFaxPrint, Counter.Type.EcoFaxErasable); } xml.WriteEndElement();
 					}
 					xml.WriteEndElement();
 					xml.WriteStartElement("ListCounter");
