@@ -134,7 +134,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                             }
 
                             // Open permissions
-                            IEnumerable<XElement> permissions = info.Element(_rbacNameSpace + "Permissions").Elements(_rbacNameSpace + "Permission");
+                            IEnumerable<XElement> permissions = info.Elements(_rbacNameSpace + "Permissions").Elements(_rbacNameSpace + "Permission");
                             // Starts from the role's current permissions, so imported ones are
                             // appended rather than replacing them.
                             List<Permission> newPermissions = new List<Permission>(role.Permissions);
@@ -476,9 +476,9 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                     AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Facsimile", "Reception"), "Black Fax Reception", "paperCount", "paperSize");
 
                     // The prefix TotalCount is used for all three of these calls.
-                    AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Facsimile", "OCR Counter"), "TotalCount", "smallCount");
-                    AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Facsimile", "OCR Counter"), "TotalCount", "largeCount");
-                    AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Facsimile", "OCR Counter"), "TotalCount", "paperCount", "paperSize");
+                    AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Facsimile", "OCRCounter"), "TotalCount", "smallCount");
+                    AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Facsimile", "OCRCounter"), "TotalCount", "largeCount");
+                    AddCounterValues(tempUser, GetElement(info, "AccountingProperty", "Counters", "Facsimile", "OCRCounter"), "TotalCount", "paperCount", "paperSize");
                 }
 
                 // Users are added even when empty, so the result count always equals the number of

@@ -113,7 +113,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                                 continue;
                             }
 
-                            var roleInfo = roleInformation.Element(nameSpace + "Permissions").Elements(nameSpace + "Permission");
+                            var roleInfo = roleInformation.Elements(nameSpace + "Permissions").Elements(nameSpace + "Permission");
 
                             // Permissions from the XML are added to the role's existing
                             // permissions and never replace them.
@@ -493,7 +493,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
 
                     //Total OCR Counters
 
-                    color = GetElement(userInformation, new string[] { "AccountingProperty", "Counters", "Facsimile", "OCR Counter" });
+                    color = GetElement(userInformation, new string[] { "AccountingProperty", "Counters", "Facsimile", "OCRCounter" });
 
                     AddCounterValues(userDict, color, "TotalCount", "smallCount");
                     AddCounterValues(userDict, color, "TotalCount", "largeCount");

@@ -135,7 +135,7 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                             }
 
 
-                            XElement permissionNodes = roleElement.Element("{http://www.dalmevo.co.jp/e-STUDIO/UserManagement}Permissions");
+                            IEnumerable<XElement> permissionNodes = roleElement.Elements("{http://www.dalmevo.co.jp/e-STUDIO/UserManagement}Permissions");
                             IEnumerable<XElement> permissions = permissionNodes.Elements("{http://www.dalmevo.co.jp/e-STUDIO/UserManagement}Permission");
                             // Replaces the role's whole permission set with the values from the
                             // file. Values that convert to Permission.None are dropped. The
@@ -579,17 +579,14 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                     AddCounterValues      // Black Fax Reception
                         (u, GetElement(userElement, new string[] { "AccountingProperty", "Counters", "Facsimile", "Reception" }, 
                         "http://www.dalmevo.co.jp/e-STUDIO/UserManagement"), "Black Fax Reception", "paperCount", "paperSize");
-                    // The element name here contains a space. XName does not accept that as a
-                    // local name, so GetElement catches the failure and returns null, and these
-                    // three calls add nothing.
                     AddCounterValues      // TotalCount
-                        (u, GetElement(userElement, new string[] { "AccountingProperty", "Counters", "Facsimile", "OCR Counter" }, 
+                        (u, GetElement(userElement, new string[] { "AccountingProperty", "Counters", "Facsimile", "OCRCounter" }, 
                         "http://www.dalmevo.co.jp/e-STUDIO/UserManagement"), "TotalCount", "smallCount");
                     AddCounterValues      // TotalCount
-                        (u, GetElement(userElement, new string[] { "AccountingProperty", "Counters", "Facsimile", "OCR Counter" }, 
+                        (u, GetElement(userElement, new string[] { "AccountingProperty", "Counters", "Facsimile", "OCRCounter" }, 
                         "http://www.dalmevo.co.jp/e-STUDIO/UserManagement"), "TotalCount", "largeCount");
                     AddCounterValues      // TotalCount
-                        (u, GetElement(userElement, new string[] { "AccountingProperty", "Counters", "Facsimile", "OCR Counter" }, 
+                        (u, GetElement(userElement, new string[] { "AccountingProperty", "Counters", "Facsimile", "OCRCounter" }, 
                         "http://www.dalmevo.co.jp/e-STUDIO/UserManagement"), "TotalCount", "paperCount", "paperSize");
 
                     // Any duplicate key among the labels would have thrown from Dictionary.Add
