@@ -203,6 +203,11 @@ public class BusinessLayerUserTests : BusinessLayerTestBase
         Assert.Equal("alice2", u.Name);
         Assert.False(u.Quotas.Single(x => x.type == Quota.Type.Color).quotaSetting);
         Assert.Empty(u.Groups);
+
+        // The form cleared for the next new user shows no edit.
+        udb.PropertyChanged += delegate { };
+        udb.IsNewUser = true;
+        Assert.False(udb.ChangeFlag);
     }
 
     [Fact]

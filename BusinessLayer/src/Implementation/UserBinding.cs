@@ -888,8 +888,8 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             GroupCounter = 0;
             // Zeroing after the field and counter resets discards the counts they added and clears
             // ChangeFlag.
-            ChangeCount = 0;
             AuthenticationTypeEntry = "LOCAL";
+            ChangeCount = 0;
         }
 
         /// <summary>
