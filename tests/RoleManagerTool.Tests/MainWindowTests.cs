@@ -126,7 +126,8 @@ public class MainWindowTests : IDisposable
             "CORP\\alice,pw1,\"Sales,Guest\",staff,7,On,100,90,de_DE\n" +
             "bob,pw2,Sales,,,,,,\n" +
             "carol,pw3\n" +
-            "dave,pw4,,,,,,,xx_NOT_A_CULTURE\n", Encoding.UTF8);
+            "dave,pw4,,,,,,,xx_NOT_A_CULTURE\n" +
+            "erin,pw5,,,,,,,\"\n", Encoding.UTF8);
 
         Assert.Equal(Nav.RequireEncoding, Run(Cmd.ImportUser, csv));
         _mwb.Encoding = "Unicode:utf-8";
@@ -149,6 +150,7 @@ public class MainWindowTests : IDisposable
         Assert.Equal(90, color.current);
         Assert.Equal("Sales", Project.ResolveAll<IUser>(new[] { "bob" }).Single().Value.Roles.Single().Name);
         Assert.Empty(Project.ResolveAll<IUser>(new[] { "carol", "dave" }));
+        Assert.Single(Project.ResolveAll<IUser>(new[] { "erin" }));
     }
 
     [Fact]

@@ -311,8 +311,9 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                 if (-1 == j)
                 {
                     // When there is no closing ", the run stops one character short of the end, so
-                    // the last character is kept unchanged by the final append.
-                    j = s.Length - 1;
+                    // the last character is kept unchanged by the final append. A run that starts
+                    // at the end of the line is empty.
+                    j = Math.Max(s.Length - 1, i + 2);
                 }
                 sb.Append(",\"");                                       //Replace , with ;
                 sb.Append(s.Substring(i + 2, j - i - 2).Replace(",", ";"));
