@@ -62,10 +62,10 @@ public class DataLayerRuleTests : IDisposable
         var seen = new List<string>();
         Func<IEnumerable<IUser>, string> flags = us => string.Join(",", us.Select(x => x.Name + ":" + x.IsBuiltIn));
         _prj.Xform(seen,
-            xformGroup: (x, l) => l.Add(x.Name + "<" + string.Join(",", x.Groups.Select(p => p.Name)) + ">"
+            xformGroup: (x, l) => l.Add(x.Name + "<" + string.Join(",", x.Groups.Select(p => p.Name + ":" + p.Users.Count())) + ">"
                 + string.Join(",", x.ChildGroups.Select(c => c.Name)) + "|" + flags(x.Users)),
             xformRole: (x, l) => { if (x.Name == "User") l.Add("User|" + flags(x.AssignedUsers)); });
-        Assert.Equal(new[] { "User|bob:False", "child<parent>|", "parent<>child|admin:True" }, seen.OrderBy(s => s, StringComparer.Ordinal).ToArray());
+        Assert.Equal(new[] { "User|bob:False", "child<parent:1>|", "parent<>child|admin:True" }, seen.OrderBy(s => s, StringComparer.Ordinal).ToArray());
     }
 
     [Fact]

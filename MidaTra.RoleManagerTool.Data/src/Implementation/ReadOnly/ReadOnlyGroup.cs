@@ -52,7 +52,7 @@ namespace MidaTra.RoleManagerTool.Data.Implementation.ReadOnly {
                 return gtbl.WhereKeysIn(links.Select(r => new Dictionary<string, int> {
                     { GroupsTable.Schema.GroupId, r.GetInt32(r.GetOrdinal(id)) },
                     { GroupsTable.Schema.GroupIdClass, r.GetByte(r.GetOrdinal(idClass)) } }).ToList())
-                    .Select(r => new ReadOnlyGroup(_project, r));
+                    .Select(r => new ReadOnlyGroup(_project, r, null, _cache));
             }
         }
 
