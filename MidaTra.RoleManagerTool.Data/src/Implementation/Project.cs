@@ -1140,7 +1140,7 @@ namespace MidaTra.RoleManagerTool.Data.Implementation
                     return 0;
 
                 if (this._pwd != project._pwd)
-                    return this._pwd.CompareTo(project._pwd);
+                    return string.Compare(this._pwd, project._pwd);
 
                 return this.FilePath.ToLower().CompareTo((obj as IProject).FilePath.ToLower());
             }
@@ -1150,7 +1150,7 @@ namespace MidaTra.RoleManagerTool.Data.Implementation
                 return this.FilePath.ToLower().CompareTo((obj as IProject).FilePath.ToLower());
             }
 
-            return this.CompareTo(obj);
+            return GetHashCode().CompareTo(obj.GetHashCode());
         }
         #endregion
 
