@@ -56,13 +56,13 @@ namespace RoleManagerTool
                 // runs and ends the process.
                 if (culture != null)
                 {
-                    // Updates the in-memory settings so SetUICulture at 71 sees the choice right
-                    // away. The file saved at 70 only takes effect on the next start.
-                    System.Configuration.ConfigurationManager.AppSettings.Set("UICulture", culture.Name);
                     var config = System.Configuration.ConfigurationManager.OpenExeConfiguration(exePath);
                     config.AppSettings.Settings.Remove("UICulture");
                     config.AppSettings.Settings.Add("UICulture", culture.Name);
                     config.Save(System.Configuration.ConfigurationSaveMode.Modified);
+                    // The in-memory settings are read-only; reloading them from the saved file lets
+                    // SetUICulture below see the choice right away.
+                    System.Configuration.ConfigurationManager.RefreshSection("appSettings");
                     SetUICulture();
                     // Copies each locale folder's documents into the executable folder, replacing
                     // the ones installed for the earlier language.
