@@ -154,17 +154,19 @@ public class ImportExportTests : BusinessLayerTestBase
         Assert.Equal(("7", "2"), (u["Black Printer A4"], u["Eco Printer BlackPrint Single_2in1 Small"]));
     }
 
-    // A role without a Permissions element is imported with none.
+    // A role without a Permissions element and a group without a Roles element are imported with none.
     [Theory]
     [InlineData("ImporterEBXV0")]
     [InlineData("ImporterEBXV1")]
     [InlineData("ImporterEBXV2")]
-    public void RoleWithoutPermissionsIsImported(string importer)
+    public void RoleWithoutPermissionsAndGroupWithoutRolesAreImported(string importer)
     {
         var imp = Make<IImporter>(importer);
         imp.RBACNameSpace = BusinessLayerUtilities.USER_MANAGEMENT_NAMESPACE;
-        var doc = XDocument.Parse("<R xmlns='" + BusinessLayerUtilities.USER_MANAGEMENT_NAMESPACE + "'><RBACManager><Roles><Role ID='5'><Information><Name>Plain</Name></Information></Role></Roles></RBACManager></R>");
+        var doc = XDocument.Parse("<R xmlns='" + BusinessLayerUtilities.USER_MANAGEMENT_NAMESPACE + "'><RBACManager><Roles><Role ID='5'><Information><Name>Plain</Name></Information></Role></Roles></RBACManager>" +
+            "<GroupManager><Groups><Group ID='7'><Information><Name>Team</Name></Information></Group></Groups></GroupManager></R>");
         Assert.Equal("Plain", imp.ImportRoles(doc, Prj, 100).Single().Name);
+        Assert.Equal("Team", imp.ImportGroups(doc, Prj, 100).Single().Name);
     }
 
     // The large sheet/toner-erase labels, an updated group not counted against the limit; a new group
