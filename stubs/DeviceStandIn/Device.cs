@@ -34,6 +34,7 @@ namespace DeviceStandIn
         public string Location { get { return "Loopback " + IP; } }
         public string FirmwareId { get { return "SYS-V1.00"; } }
         public string ApplicationSoftwareId { get { return "1.3.2"; } }
+        public string RoleMapResult { get; set; }
 
         public Device(IPAddress ip, string user, string password, string store, int importSeconds)
         {

@@ -92,7 +92,7 @@ namespace DeviceStandIn
                 return new Dictionary<string, string> { { "Response.OperationStatusID", id }, { "Response.Result", "OperationSuccess" } };
             case "importRoleInfoFile":
                 device.ImportRoleMap(Text(request, "FileName"));
-                return new Dictionary<string, string> { { "Result", "OperationSuccess" } };
+                return new Dictionary<string, string> { { "Result", device.RoleMapResult } };
             case "exportUserInfo":
                 return new Dictionary<string, string> { { "Response.FileName", device.ExportCombined() } };
             case "exportRoleInfoFile":

@@ -16,6 +16,7 @@
 //   --store DIR         where received and exported files are kept (default %TEMP%/DeviceStandIn)
 //   --import-seconds N  how long an importUserInfo runs before a poll reports it finished (default 0)
 //   --contracts FILE    the assembly with the Stage2 contract types (default BusinessLayer.dll beside the exe)
+//   --rolemap-result R  the result importRoleInfoFile answers (default OperationSuccess)
 //   --exit-on-eof       stop when standard input closes (for a parent process that owns it)
 using System;
 using System.Collections.Generic;
@@ -42,7 +43,7 @@ namespace DeviceStandIn
             }
             if (pos.Count < 3)
             {
-                Console.Error.WriteLine("usage: DeviceStandIn.exe [--port N] [--snmp-port N] [--community S] [--store DIR] [--import-seconds N] [--contracts FILE] [--exit-on-eof] <adminUser> <adminPassword> <ip> [<ip> ...]");
+                Console.Error.WriteLine("usage: DeviceStandIn.exe [--port N] [--snmp-port N] [--community S] [--store DIR] [--import-seconds N] [--contracts FILE] [--rolemap-result R] [--exit-on-eof] <adminUser> <adminPassword> <ip> [<ip> ...]");
                 return 2;
             }
             string baseDir = AppDomain.CurrentDomain.BaseDirectory;
@@ -53,9 +54,10 @@ namespace DeviceStandIn
             int importSeconds = opts.TryGetValue("--import-seconds", out v) ? int.Parse(v) : 0;
             string contracts = opts.TryGetValue("--contracts", out v) ? v : Path.Combine(baseDir, "BusinessLayer.dll");
             string community = opts.TryGetValue("--community", out v) ? v : "public";
+            string roleMapResult = opts.TryGetValue("--rolemap-result", out v) ? v : "OperationSuccess";
 
             var soap = new SoapContracts(Assembly.LoadFrom(contracts));
-            var devices = pos.Skip(2).Select(ip => new Device(IPAddress.Parse(ip), pos[0], pos[1], Path.Combine(store, ip), importSeconds)).ToList();
+            var devices = pos.Skip(2).Select(ip => new Device(IPAddress.Parse(ip), pos[0], pos[1], Path.Combine(store, ip), importSeconds) { RoleMapResult = roleMapResult }).ToList();
             var http = new HttpSide(devices, port, soap);
             var snmp = devices.Select(d => new SnmpAgent(d, snmpPort, community)).ToList();
             http.Start();

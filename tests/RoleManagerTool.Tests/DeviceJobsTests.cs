@@ -101,12 +101,13 @@ public class DeviceJobsTests : IDisposable
     }
 
     [Fact]
-    public void DeployReachesBothDevicesAndReportsWrongCredentials()
+    public void DeployReachesEachDeviceAndReportsWrongCredentialsAndAFailedRoleMap()
     {
         var good = StandIn("secret", 0, "127.0.0.2");
         StandIn("other", 0, "127.0.0.3");
+        StandIn("secret", 0, "--rolemap-result", "OperationFailed", "127.0.0.4");
         var bl = DeploymentLogicWithProject();
-        var dmdb = Deployment(Device("127.0.0.2"), Device("127.0.0.3"));
+        var dmdb = Deployment(Device("127.0.0.2"), Device("127.0.0.3"), Device("127.0.0.4"));
         var reported = new List<DeviceInfo>();
         dmdb.completeDel = (di, ex) => { lock (reported) reported.Add(di); };
 
@@ -115,7 +116,9 @@ public class DeviceJobsTests : IDisposable
         Assert.True(DeviceStandInProcess.WaitFor(() => dmdb.AllDeploymentCompleted), good.Log);
         Assert.Equal(DeviceInfo.DeploymentStatus.Success, dmdb.SelectedDevices[0].LastStatus);
         Assert.Equal(DeviceInfo.DeploymentStatus.InvalidCredential, dmdb.SelectedDevices[1].LastStatus);
-        Assert.Equal(2, reported.Count);
+        // a device that answers the role map import with a failed result is not deployed
+        Assert.Equal(DeviceInfo.DeploymentStatus.ErrorDuringDeployment, dmdb.SelectedDevices[2].LastStatus);
+        Assert.Equal(3, reported.Count);
         Assert.Contains("carol", File.ReadAllText(good.Received("127.0.0.2", "site.rbac.xml")));
         Assert.True(File.Exists(good.Received("127.0.0.2", "site.rolemap.xml")));
     }

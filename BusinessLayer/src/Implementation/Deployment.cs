@@ -430,6 +430,11 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation {
                                                               MethodType = Stage2DeviceConfiguration.importMethodNameType.Overwrite
                                                           });
                     _roleMapOperResult = operResult.Result.ToString();
+                    if (operResult.Result != Stage2DeviceConfiguration.operationResultType.OperationSuccess) {
+                        AdvanceTo(State.Error);
+                        _deviceInfo.LastStatus = DeviceInfo.DeploymentStatus.ErrorDuringDeployment;
+                        return;
+                    }
                 } catch (FaultException e) {
                     ReportError(e, null, _deviceInfo.IP);
                     AdvanceTo(State.Error);
