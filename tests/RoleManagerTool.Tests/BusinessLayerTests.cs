@@ -250,9 +250,15 @@ public class BusinessLayerUserTests : BusinessLayerTestBase
         Assert.Equal(new[] { "staff" }, alice.Groups.Select(g => g.Name));
 
         var admin = Prj.Resolve<IUser>(10002, eIdClass.Internal);
+        udb.UndoContext = new ViewContextUndo();     // as the user panel gives each command
         Run(UserUnitCommand.eUserUnitCommand.MoveTo, udb, new List<string> { "guests", "staff" }, new List<IUser> { alice, admin });
         Assert.Equal(("MoveTo:PartialFailed", UserNavCommand.eUserCommand.UpdateGroupListWithError), (udb.FormLevelError, udb.NavCmd));
         Assert.Equal(new[] { "guests" }, alice.Groups.Select(g => g.Name));
+
+        // Dropping a later action leaves the copy and the move their users.
+        Run(UserUnitCommand.eUserUnitCommand.Delete, Udb("y"), Save("carol", 9));
+        Undo.Clear(1);
+        Assert.Equal(new[] { "guests" }, bob.Groups.Select(g => g.Name));
         Undo.Undo();
         Assert.Equal(new[] { "staff" }, alice.Groups.Select(g => g.Name));
     }

@@ -506,8 +506,13 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                             // The users and the target group are referenced by the do and undo
                             // closures. They may only be disposed once the undo stack drops the
                             // action.
-                            undoStack.ActionDisposed += s =>
+                            object copyContext = udb.UndoContext;
+                            ActionDisposedHandler copyDisposed = null;
+                            undoStack.ActionDisposed += copyDisposed = s =>
                                 {
+                                    if( s != copyContext )
+                                        return;
+                                    undoStack.ActionDisposed -= copyDisposed;
                                     Utilities.Dispose( usersToCopy, false );
                                     Utilities.Dispose( copyToGrp, false );
                                 };
@@ -623,8 +628,13 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                                 {
                                     undoMove( undoContext );
                                 }, true, udb.UndoContext );
-                            undoStack.ActionDisposed += s =>
+                            object moveContext = udb.UndoContext;
+                            ActionDisposedHandler moveDisposed = null;
+                            undoStack.ActionDisposed += moveDisposed = s =>
                             {
+                                if( s != moveContext )
+                                    return;
+                                undoStack.ActionDisposed -= moveDisposed;
                                 Utilities.Dispose( usersToMove, false );
                                 Utilities.Dispose( moveToGrp, false );
                             };
