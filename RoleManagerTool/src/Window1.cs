@@ -1495,7 +1495,8 @@ namespace RoleManagerTool
             if (fi.Exists)
                 fi.Attributes = FileAttributes.Normal;
 
-            // The export runs on a pool task and reports progress through the callback.
+            // The export runs on a pool task and reports progress through the callback. A failure
+            // goes to LastChanceHandler, which hides the overlay and shows the error.
             Task.Factory.StartNew(() =>
             {
                 exporter.ExportCombined(prj, fi, true, (pct) =>
@@ -1512,7 +1513,8 @@ namespace RoleManagerTool
                     // the dispatcher synchronously.
                     Dispatcher.Invoke(uiSafeProgressIndicator, pct);
                 });
-            });
+            }).ContinueWith(t => Dispatcher.Invoke(new Action(() => LastChanceHandler(this, new UnhandledExceptionEventArgs(t.Exception.InnerException, false)))),
+                TaskContinuationOptions.OnlyOnFaulted);
         }
 
 		/// <summary>
