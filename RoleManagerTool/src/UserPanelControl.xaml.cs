@@ -1580,11 +1580,11 @@ namespace RoleManagerTool
                 BusinessData.IGroup tempGroup = _selectedGroup;
                 List<int> tempSortedUserIds = _sortedUserIds;
 
+                // Clear out groups UI elements
+                list_groups.Items.OfType<CheckBox>().ToList().ForEach(cb => cb.IsChecked = false);
+
                 NewUser(suggestedUserId, false, tempGroup, tempSortedUserIds);
             }
-            
-            // Clear out groups UI elements
-            list_groups.Items.OfType<CheckBox>().ToList().ForEach(cb => cb.IsChecked = false);
             
             if (list_roles.Items.Count > 0)
             {
