@@ -468,14 +468,14 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
 
         /// <summary>
         /// Returns true when no existing user of the given auth type clashes with the domain; an
-        /// empty or null list returns false.
+        /// empty or null list holds no clash and returns true.
         /// </summary>
         public static bool CheckUserUniqueness(this List<IUser> users, string authType, string domain)
         {
             bool retVal = true;
             if (null == users || users.Count <= 0)
             {
-                return false;
+                return true;
             }
             eUserAuthType type = SetAuthenticationType(authType, domain);
             List<IUser> tmpUsers = users.Where(s => s.AuthenticaionType == type).ToList();
