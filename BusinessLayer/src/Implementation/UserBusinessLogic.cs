@@ -506,16 +506,11 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                             // The users and the target group are referenced by the do and undo
                             // closures. They may only be disposed once the undo stack drops the
                             // action.
-                            object copyContext = udb.UndoContext;
-                            ActionDisposedHandler copyDisposed = null;
-                            undoStack.ActionDisposed += copyDisposed = s =>
+                            WhenActionDropped( undoStack, udb.UndoContext, () =>
                                 {
-                                    if( s != copyContext )
-                                        return;
-                                    undoStack.ActionDisposed -= copyDisposed;
                                     Utilities.Dispose( usersToCopy, false );
                                     Utilities.Dispose( copyToGrp, false );
-                                };
+                                } );
                         }
                         break;
                     case UserUnitCommand.eUserUnitCommand.MoveTo:
@@ -628,16 +623,11 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
                                 {
                                     undoMove( undoContext );
                                 }, true, udb.UndoContext );
-                            object moveContext = udb.UndoContext;
-                            ActionDisposedHandler moveDisposed = null;
-                            undoStack.ActionDisposed += moveDisposed = s =>
+                            WhenActionDropped( undoStack, udb.UndoContext, () =>
                             {
-                                if( s != moveContext )
-                                    return;
-                                undoStack.ActionDisposed -= moveDisposed;
                                 Utilities.Dispose( usersToMove, false );
                                 Utilities.Dispose( moveToGrp, false );
-                            };
+                            } );
                         }
                         break;
                 }
@@ -653,6 +643,22 @@ namespace MidaTra.RoleManagerTool.BusinessLayer.Implementation
             }
 
             return navCmd;
+        }
+
+        /// <summary>
+        /// Runs dispose once, when the undo stack drops the action registered with context.
+        /// </summary>
+        private static void WhenActionDropped(IUndoStack undoStack, object context, Action dispose)
+        {
+            ActionDisposedHandler handler = null;
+            handler = s =>
+            {
+                if (s != context)
+                    return;
+                undoStack.ActionDisposed -= handler;
+                dispose();
+            };
+            undoStack.ActionDisposed += handler;
         }
 
         /// <summary>
